@@ -33,7 +33,7 @@ namespace RA3100FileConverterWPF
         private static void ExeFileConvertStorageMemoryMerge(CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, 
                                                              ref int intActiveChVal, string strOutputFolderPath)
         {
-            SettingInfo[] esiSettingInfo = new SettingInfo[(int)PrinterInfo.EnumMAX_CH_NUM + 1];
+            SettingInfo[] esiSettingInfo = new SettingInfo[DEF_SLOT_MAX_VALUE];
             double dblSampling = 0;
             string strUnit = string.Empty;
             //mdf4用
@@ -76,9 +76,9 @@ namespace RA3100FileConverterWPF
             ulong ulngMdfTotalCnt = 0;
             uint uintWriteDataSize = 0;
 
-            for (int iCnt = 0; iCnt < (int)PrinterInfo.EnumMAX_CH_NUM + 1; iCnt++)
+            for (int iCnt = 0; iCnt < DEF_SLOT_MAX_VALUE; iCnt++)
             {
-                esiSettingInfo[iCnt] = new SettingInfo((int)ConversionInfo.EnumConvertInfoMAX + 1);
+                esiSettingInfo[iCnt] = new SettingInfo(DEF_CHANNEL_MAX_VALUE);
             }
             pbvvViewData.ProBarNameValue++;
             bolReadFlag = true;
@@ -239,7 +239,7 @@ namespace RA3100FileConverterWPF
                         stChannelInfArray[x].chCNTXComment = strText2[1 + (lstConvertDataRelationInfo[x][0] * 4) + lstConvertDataRelationInfo[x][1]];
                         stChannelInfArray[x].dblCCRangeMin = double.MaxValue;
                         stChannelInfArray[x].dblCCRangeMax = double.MinValue;
-                        if ((int)esiSettingInfo[lstConvertDataRelationInfo[x][0]].intChModuleType == (int)ModuleInfo.EnumMDF8Module)
+                        if ((int)esiSettingInfo[lstConvertDataRelationInfo[x][0]].intChModuleType == (int)enumModuleNameID.RA30_108)
                         {
                             stChannelInfArray[x].dblCCValOffset = esiSettingInfo[lstConvertDataRelationInfo[x][0]].dblChOffsetMDFAry[lstConvertDataRelationInfo[x][1]];
                             stChannelInfArray[x].dblCCValGain = esiSettingInfo[lstConvertDataRelationInfo[x][0]].dblChGainMDFAry[lstConvertDataRelationInfo[x][1]];
@@ -279,7 +279,7 @@ namespace RA3100FileConverterWPF
                 // ｷｬﾝｾﾙﾄｰｸﾝ判定
                 if (cToken.IsCancellationRequested)
                 {
-                    if (gintOutputFileFormat == (int)OutputFileFormat.EnumOutputFileFormatMdf4)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                     {
                         MDF4WriterAPI.SaveMDF4();
                         MDF4WriterAPI.CloseMDF4();
@@ -305,7 +305,7 @@ namespace RA3100FileConverterWPF
                         // ｷｬﾝｾﾙﾄｰｸﾝ判定
                         if (cToken.IsCancellationRequested)
                         {
-                            if (gintOutputFileFormat == (int)OutputFileFormat.EnumOutputFileFormatMdf4)
+                            if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                             {
                                 MDF4WriterAPI.SaveMDF4();
                                 MDF4WriterAPI.CloseMDF4();

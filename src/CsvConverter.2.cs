@@ -1,13 +1,10 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using static RA3100FileConverterWPF.DataSetCsvConvert;
-using static RA3100FileConverterWPF.DataSetRecParameter;
 using static RA3100FileConverterWPF.DataSetTestData;
 using System.Threading;
 using Microsoft.Win32;
 using System.IO;
-using Valdedex.RA3100MainteApp;
 using System.Windows;
 using System.Diagnostics;
 #pragma warning disable 1591
@@ -92,21 +89,21 @@ namespace RA3100FileConverterWPF
                     //「1：有効」「0：無効」
                     strUseFile = DEF_REC_PARAM_FILE_NAME;
 
-                    if (Valdedex.RA3100MainteApp.Utility.GetIniValueString(
+                    if (Utility.GetIniValueString(
                         Path.Combine(dr.TestFolderPath, DEF_REC_PARAM_FILE_NAME), DEF_REC_PARAM_SECSION_PRINTERPARAMETERS,
                         DEF_REC_PARAM_KEY_RECORDACTIVE, new UTF8Encoding(false)).Equals("1"))
                     {
                         bolPrinterFlag = true;
                     }
 
-                    if (Valdedex.RA3100MainteApp.Utility.GetIniValueString(
+                    if (Utility.GetIniValueString(
                         Path.Combine(dr.TestFolderPath, DEF_REC_PARAM_FILE_NAME), DEF_REC_PARAM_SECSION_STORAGEPARAMETERS,
                         DEF_REC_PARAM_KEY_RECORDACTIVE, new UTF8Encoding(false)).Equals("1"))
                     {
                         bolStorageFlag = true;
                     }
 
-                    if (!Valdedex.RA3100MainteApp.Utility.GetIniValueString(
+                    if (!Utility.GetIniValueString(
                         Path.Combine(dr.TestFolderPath, DEF_REC_PARAM_FILE_NAME), DEF_REC_PARAM_SECSION_MEMORYPARAMETERS,
                         DEF_REC_PARAM_KEY_RECORDACTIVE, new UTF8Encoding(false)).Equals("0"))
                     {
