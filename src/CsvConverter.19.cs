@@ -1,0 +1,526 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.IO;
+using System.Windows.Threading;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System.Threading;
+
+namespace RA3100FileConverterWPF
+{
+    partial class CsvConverter
+    {
+#region メソッド
+        /// <summary>
+        /// データファイル変換処理(印字)
+        /// </summary>
+        /// <param name="cToken">キャンセルトークン</param>
+        /// <param name="pbvvViewData">進捗バービュー</param>
+        /// <param name="dtRow">データセットクラス</param>
+        /// <param name="bolReadFlag">リードフラグ</param>
+        /// <param name="bolWriteFlag">ライトフラグ</param>
+        /// <param name="intActiveChVal">活性チャンネルの数</param>
+        /// <param name="strOutputFolderPath">抽出変換ファイル物格納フォルダ</param>
+        private static void ExeFileConvertPrinter(System.Threading.CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, ref int intActiveChVal, string strOutputFolderPath)
+        {
+            SettingInfo[] esiChInfoList = new SettingInfo[9];
+            double dblSamplingCycleVal = 0;
+            string strSamplingCycleUnit = string.Empty;
+            string strOutputFileFormatMethodVal = string.Empty;
+            double dblOutputFileXFactor = 0;
+            string[] arrRecordInfoHeadder, arrChInfoData, arrDataInfoData;
+            bool bolUpSamplingCh7 = false, bolUpSamplingCh8 = false;
+            string strFileName2digit = string.Empty;
+            int intFileNameNumber = 0;
+
+            long lngHeaderSize = 0, lngFileAllSize = 0, lngFileCurrentSize = 0, lngCycleNumber;
+            byte[] bteUseData;
+            long lngFileCurrentNumber = 0;
+            long lngDataCount = 0;
+            bool bolMaxSamplingPoint = false;
+            long lngSamplingPoint = 0;
+            byte[] bteOneSampleData;
+            List<string> lstOneSampleData = new List<string>();
+            List<string> lstUseData = new List<string>();
+            int intLineVal = 0;
+            FileStream fsFileData = null;
+            string strChFactor = string.Empty;
+            int intListNumber = 0, intListLineVal = 0;
+            List<int> lstChSizeAy = new List<int>();
+            List<string[]> lstChName_UnitAy = new List<string[]>();
+            List<int[]> lstChTypeIndexAy = new List<int[]>();
+            bool bolChInfoFlag = false;
+            MDF4WriterAPI.stChannelInfo mciChInfo = new MDF4WriterAPI.stChannelInfo();
+            MDF4WriterAPI.stChannelInfo[] mciChInfoAry;
+            List<byte> lstMdf4DataValueAtLayer = new List<byte>();
+            ulong lngCycleCnt = 0;
+            IntPtr intptrGlbMemAlloc;
+            decimal dcmAdaptGain;
+            uint uintBufferSizeMdf4 = 0;
+
+            for (int i = 0; i < 9; i++)
+            {
+                esiChInfoList[i] = new SettingInfo(4);
+            }
+
+            pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
+
+            bolReadFlag = true;
+            bolWriteFlag = false;
+
+            strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_PRINTER;
+            GetSamplingCycleVal(dtRow.PrinterCycle, gintExtSamplingType, ref dblSamplingCycleVal, ref strSamplingCycleUnit, ref strOutputFileFormatMethodVal, ref dblOutputFileXFactor);
+            arrRecordInfoHeadder = GetRecordInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, dtRow.TestName, dtRow.TestDate, strOutputFileFormatMethodVal, ref strChFactor);
+            arrChInfoData = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, ref intActiveChVal, ref esiChInfoList);
+            arrDataInfoData = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, esiChInfoList, dtRow.PrinterCycle, strSamplingCycleUnit, ref bolUpSamplingCh7, ref bolUpSamplingCh8, ref intListNumber, ref intListLineVal, ref lstChSizeAy, ref lstChName_UnitAy, ref lstChTypeIndexAy);
+
+            strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
+            lngHeaderSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER, "OneSampleSize", new UTF8Encoding(false)));
+            strFileName2digit = "D" + Utility.GetDigits(dtRow.Printer / glngPrinterThinning / gintMaxSize);
+
+            bolReadFlag = false;
+            bolWriteFlag = true;
+
+            strUseFolder = Path.GetFileName(strOutputFolderPath);
+            if (gintOutputFileFormat == 0)
+            {
+                intFileNameNumber++;
+                strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                if (gbolHeaderOutput == true)
+                {
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                }
+                else
+                {
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                }
+                mciChInfoAry = new MDF4WriterAPI.stChannelInfo[lstChSizeAy.Count];
+            }
+            else
+            {
+                intFileNameNumber++;
+                strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_MDF4_FILE_NAME, intFileNameNumber);
+                MDF4WriterAPI.CreateMDF4(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_MDF4_FILE_NAME, intFileNameNumber)), "RA3100", 410, strAppLanguage);
+                MDF4WriterAPI.CreateFH(string.Format("<FHcomment><TX>created</TX><tool_id>RA3100 FileConverter</tool_id><tool_vendor>MisaRen Company, Limited</tool_vendor><tool_version>{0}</tool_version></FHcomment>", strAppVersion));
+                MDF4WriterAPI.CreateHD("<HDcomment><TX></TX><common_properties><e name=\"author\"></e><e name=\"department\"></e><e name=\"project\"></e><e name=\"subject\"></e></common_properties></HDcomment>", (ulong)new DateTimeOffset(DateTime.Parse(dtRow.TestDate), TimeZoneInfo.Local.BaseUtcOffset).ToUnixTimeSeconds(), 1u);
+                MDF4WriterAPI.CreateDG();
+                MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strChFactor, intListNumber);
+                mciChInfoAry = new MDF4WriterAPI.stChannelInfo[lstChSizeAy.Count];
+
+                lngCycleCnt = 0UL;
+                uintBufferSizeMdf4 = (uint)(intListNumber * (int)(4194304 / intListNumber));
+                if (dtRow.PrinterCycle != 0x3F || gintExtSamplingType != 0)
+                {
+                    mciChInfo = new MDF4WriterAPI.stChannelInfo();
+                    mciChInfo.intCNType = 2;
+                    if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 1)
+                    {
+                        mciChInfo.intCNSyncType = 1;
+                    }
+                    else if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 2)
+                    {
+                        mciChInfo.intCNSyncType = 2;
+                    }
+                    else if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 3)
+                    {
+                        mciChInfo.intCNSyncType = 3;
+                    }
+                    else
+                    {
+                        mciChInfo.intCNSyncType = 1;
+                    }
+                    mciChInfo.intCNDataType = 4;
+                    mciChInfo.intCNBitOffset = 0;
+                    mciChInfo.intCNBitCount = 8;
+                    mciChInfo.intCNFlags = 0;
+                    mciChInfo.dblCNRangeMin = 0;
+                    mciChInfo.dblCNRangeMax = 0;
+            if (dtRow.PrinterCycle == 0x3F)
+            {
+                mciChInfo.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
+                mciChInfo.chCNTXUnit = strSamplingCycleUnit;
+            }
+            else
+            {
+                mciChInfo.chCNTXName = "TIME";
+                mciChInfo.chCNTXUnit = "sec";
+            }
+                    mciChInfo.chCNTXComment = string.Empty;
+                    mciChInfo.dblCCRangeMin = 0;
+                    mciChInfo.dblCCRangeMax = 0;
+                    mciChInfo.dblCCValOffset = 0;
+                    mciChInfo.dblCCValGain = 1;
+                    mciChInfo.chCCTXName = string.Empty;
+                    mciChInfo.chCCTXUnit = string.Empty;
+                    mciChInfo.chCCTXComment = string.Empty;
+
+                    bolChInfoFlag = true;
+                }
+
+                intLineVal = intListLineVal;
+            for (int i = 0; i < mciChInfoAry.Length; i++)
+            {
+                mciChInfoAry[i].intCNType = 0;
+                mciChInfoAry[i].intCNSyncType = 0;
+
+                if (lstChSizeAy[i] == 8)
+                {
+                    mciChInfoAry[i].intCNDataType = 4;
+                }
+                else if (lstChSizeAy[i] == 2)
+                {
+                    mciChInfoAry[i].intCNDataType = 2;
+                }
+                else if (lstChSizeAy[i] == 1)
+                {
+                    mciChInfoAry[i].intCNDataType = 0;
+                }
+                else
+                {
+                    mciChInfoAry[i].intCNDataType = 0;
+                }
+
+                mciChInfoAry[i].intCNBitOffset = intLineVal;
+                intLineVal = intLineVal + lstChSizeAy[i];
+                mciChInfoAry[i].intCNBitCount = lstChSizeAy[i];
+                mciChInfoAry[i].intCNFlags = 0x08;
+                mciChInfoAry[i].dblCNRangeMin = double.MaxValue;
+                mciChInfoAry[i].dblCNRangeMax = double.MinValue;
+                mciChInfoAry[i].chCNTXName = lstChName_UnitAy[i][0];
+                mciChInfoAry[i].chCNTXUnit = lstChName_UnitAy[i][1].Replace("[", string.Empty).Replace("]", string.Empty);
+
+                if (lstChTypeIndexAy[i][0] == 99)
+                {
+                    mciChInfoAry[i].chCNTXComment = string.Empty;
+                    mciChInfoAry[i].dblCCRangeMin = double.MaxValue;
+                    mciChInfoAry[i].dblCCRangeMax = double.MinValue;
+                    mciChInfoAry[i].dblCCValOffset = 0;
+                    mciChInfoAry[i].dblCCValGain = 1;
+                    mciChInfoAry[i].chCCTXName = mciChInfoAry[i].chCNTXName;
+                    mciChInfoAry[i].chCCTXUnit = mciChInfoAry[i].chCNTXUnit;
+                    mciChInfoAry[i].chCCTXComment = mciChInfoAry[i].chCNTXComment;
+                }
+                else
+                {
+                    mciChInfoAry[i].chCNTXComment = arrChInfoData[1 + lstChTypeIndexAy[i][0] * 4 + lstChTypeIndexAy[i][1]];
+                    mciChInfoAry[i].dblCCRangeMin = double.MaxValue;
+                    mciChInfoAry[i].dblCCRangeMax = double.MinValue;
+                    if (esiChInfoList[lstChTypeIndexAy[i][0]].intChModuleType == 8)
+                    {
+                        mciChInfoAry[i].dblCCValOffset = esiChInfoList[lstChTypeIndexAy[i][0]].dblChOffsetMDFAry[lstChTypeIndexAy[i][1]];
+                        mciChInfoAry[i].dblCCValGain = esiChInfoList[lstChTypeIndexAy[i][0]].dblChGainMDFAry[lstChTypeIndexAy[i][1]];
+                    }
+                    else
+                    {
+                        mciChInfoAry[i].dblCCValOffset = esiChInfoList[lstChTypeIndexAy[i][0]].dblChOffsetAry[lstChTypeIndexAy[i][1]];
+                        if (esiChInfoList[lstChTypeIndexAy[i][0]].intChTypeAry[lstChTypeIndexAy[i][1]] != 0)
+                        {
+                            dcmAdaptGain = (decimal)esiChInfoList[lstChTypeIndexAy[i][0]].dblChCoefPhysicalAry[lstChTypeIndexAy[i][1]] * (decimal)esiChInfoList[lstChTypeIndexAy[i][0]].dblChGainAry[lstChTypeIndexAy[i][1]];
+                            if (esiChInfoList[lstChTypeIndexAy[i][0]].bolChWaveInversionAry[lstChTypeIndexAy[i][1]] == true)
+                            {
+                                dcmAdaptGain = dcmAdaptGain * -1.0M;
+                            }
+                            mciChInfoAry[i].dblCCValGain = (double)dcmAdaptGain;
+                        }
+                        else
+                        {
+                            dcmAdaptGain = (decimal)esiChInfoList[lstChTypeIndexAy[i][0]].dblChCoefAry[lstChTypeIndexAy[i][1]];
+                            if (esiChInfoList[lstChTypeIndexAy[i][0]].bolChWaveInversionAry[lstChTypeIndexAy[i][1]] == true)
+                            {
+                                dcmAdaptGain = dcmAdaptGain * -1.0M;
+                            }
+                            mciChInfoAry[i].dblCCValGain = (double)dcmAdaptGain;
+                        }
+                    }
+                    mciChInfoAry[i].chCCTXName = mciChInfoAry[i].chCNTXName;
+                    mciChInfoAry[i].chCCTXUnit = mciChInfoAry[i].chCNTXUnit;
+                    mciChInfoAry[i].chCCTXComment = mciChInfoAry[i].chCNTXComment;
+                }
+            }
+            }
+
+            foreach (string strFindFile in Directory.GetFiles(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER), string.Format(DEF_PRINTER_DATA_FILE_NAME, "*"), SearchOption.TopDirectoryOnly).OrderBy(f => f.Length).ThenBy(f => f))
+            {
+                if (cToken.IsCancellationRequested)
+                {
+                    if (gintOutputFileFormat == 1)
+                    {
+                        MDF4WriterAPI.SaveMDF4();
+                        MDF4WriterAPI.CloseMDF4();
+                    }
+                    return;
+                }
+
+                bolReadFlag = true;
+                bolWriteFlag = false;
+
+                strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_PRINTER;
+                strUseFile = Path.GetFileName(strFindFile);
+
+                if (glngPrinterEndPoint <= lngFileCurrentNumber)
+                {
+                    pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
+                    continue;
+                }
+
+                fsFileData = new FileStream(strFindFile, FileMode.Open, FileAccess.Read);
+
+                lngFileCurrentSize = fsFileData.Length; //次使うサイズ
+                lngFileAllSize = lngFileCurrentSize / lngHeaderSize;
+                while (lngHeaderSize <= lngFileCurrentSize)
+                {
+                    if (cToken.IsCancellationRequested)
+                    {
+                        if (gintOutputFileFormat == 1)
+                        {
+                            MDF4WriterAPI.SaveMDF4();
+                            MDF4WriterAPI.CloseMDF4();
+                        }
+                        return;
+                    }
+
+                    if (glngPrinterEndPoint <= lngFileCurrentNumber)
+                    {
+                        break;
+                    }
+
+                    if (((lngHeaderSize) * (1000000L)) < lngFileCurrentSize)
+                    {
+                        bteUseData = new byte[(lngHeaderSize) * (1000000L)];
+                        lngFileAllSize = 1000000L;
+                    }
+                    else
+                    {
+                        bteUseData = new byte[lngFileCurrentSize];
+                        lngFileAllSize = lngFileCurrentSize / lngHeaderSize; //次使うサイズ
+                    }
+
+                    if (lngFileCurrentNumber + lngFileAllSize < glngPrinterStartPoint) //順序注意
+                    {
+                        lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
+
+                        fsFileData.Seek((lngHeaderSize) * (lngFileAllSize), SeekOrigin.Current);
+                        lngFileCurrentSize = lngFileCurrentSize - bteUseData.Length;
+                    }
+                    else
+                    {
+                        fsFileData.Read(bteUseData, 0, bteUseData.Length); //次使うサイズ
+                        lngFileCurrentSize = lngFileCurrentSize - bteUseData.Length;
+
+                        if (bolMaxSamplingPoint == true)
+                        {
+                            if ((lngFileCurrentNumber + lngFileAllSize) <= lngSamplingPoint)
+                            {
+                                lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
+                                continue;
+                            }
+                            else
+                            {
+                                lngSamplingPoint = lngSamplingPoint - lngFileCurrentNumber;
+                            }
+                        }
+                        else
+                        {
+                            lngSamplingPoint = glngPrinterStartPoint - lngFileCurrentNumber - 1;
+                            bolMaxSamplingPoint = true;
+                        }
+
+                        for (long i = lngSamplingPoint; i < lngFileAllSize; i++)
+                        {
+                            lstUseData.Clear();
+
+                            bteOneSampleData = new byte[lngHeaderSize];
+                            Array.Copy(bteUseData, i * lngHeaderSize, bteOneSampleData, 0, lngHeaderSize);
+                            lstUseData.Add(((lngFileCurrentNumber + i) * dblSamplingCycleVal).ToString());
+
+                            if (bolChInfoFlag == true)
+                            {
+                                lstMdf4DataValueAtLayer.AddRange(BitConverter.GetBytes((double)((lngFileCurrentNumber + i) * dblSamplingCycleVal / dblOutputFileXFactor)));
+                            }
+
+                            SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, intActiveChVal, esiChInfoList, bolUpSamplingCh7, bolUpSamplingCh8, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
+                            lngCycleCnt = lngCycleCnt + 1;
+
+                            lstOneSampleData.Add(string.Join(estrListSeparator[gintListSeparator], lstUseData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
+
+                            lngSamplingPoint = lngFileCurrentNumber + i + glngPrinterThinning; //この値で次の＋＝される
+                            i = i + glngPrinterThinning - 1; // 1はForセンターにつく
+
+                            if (gintOutputFileFormat == 0)
+                            {
+                                if (1000000 < lstOneSampleData.Count)
+                                {
+                                    bolReadFlag = false;
+                                    bolWriteFlag = true;
+
+                                    strUseFolder = Path.GetFileName(strOutputFolderPath);
+                                    while (gintMaxSize < (lngDataCount + lstOneSampleData.Count))
+                                    {
+                                        strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                                        intLineVal = gintMaxSize - (int)lngDataCount;
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
+                                        lstOneSampleData.RemoveRange(0, intLineVal);
+                                        lngDataCount = 0;
+                                        intFileNameNumber++;
+                                        strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                                        if (gbolHeaderOutput == true)
+                                        {
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                        }
+                                        else
+                                        {
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                        }
+                                    }
+
+                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
+                                    lngDataCount = lngDataCount + lstOneSampleData.Count;
+                                    lstOneSampleData.Clear();
+                                    lstOneSampleData.TrimExcess();
+                                    lstMdf4DataValueAtLayer.Clear();
+                                    lstMdf4DataValueAtLayer.TrimExcess();
+
+                                    bolReadFlag = true;
+                                    bolWriteFlag = false;
+
+                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_PRINTER;
+                                    strUseFile = Path.GetFileName(strFindFile);
+
+                                }
+                            }
+                            else
+                            {
+                                if (uintBufferSizeMdf4 <= lstMdf4DataValueAtLayer.Count)
+                                {
+                                    bolReadFlag = false;
+                                    bolWriteFlag = true;
+
+                                    strUseFolder = Path.GetFileName(strOutputFolderPath);
+                                    strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_MDF4_FILE_NAME, intFileNameNumber);
+
+                                    intptrGlbMemAlloc = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
+                                    System.Runtime.InteropServices.Marshal.Copy(lstMdf4DataValueAtLayer.ToArray(), 0, intptrGlbMemAlloc, System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
+                                    MDF4WriterAPI.WriteData(intptrGlbMemAlloc, lstMdf4DataValueAtLayer.Count, uintBufferSizeMdf4);
+                                    System.Runtime.InteropServices.Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
+                                    lstMdf4DataValueAtLayer.Clear();
+                                    lstMdf4DataValueAtLayer.TrimExcess();
+                                    MDF4WriterAPI.SetCGCycleCount(lngCycleCnt);
+                                    lstOneSampleData.Clear();
+                                    lstOneSampleData.TrimExcess();
+
+                                    bolReadFlag = true;
+                                    bolWriteFlag = false;
+
+                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_PRINTER;
+                                    strUseFile = Path.GetFileName(strFindFile);
+                                }
+                            }
+
+                            if (glngPrinterEndPoint - 1 <= lngFileCurrentNumber + i) //分かりにくい。意味、ループを離れる=i/でみるだから
+                            {
+                                break;
+                            }
+                        }
+
+                        lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
+                    }
+                }
+
+                if (0 < lstOneSampleData.Count || 0 < lstMdf4DataValueAtLayer.Count)
+                {
+                    bolReadFlag = false;
+                    bolWriteFlag = true;
+
+                    strUseFolder = Path.GetFileName(strOutputFolderPath);
+
+                    if (gintOutputFileFormat == 0)
+                    {
+                        while (gintMaxSize < (lngDataCount + lstOneSampleData.Count))
+                        {
+                            strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                            intLineVal = gintMaxSize - (int)lngDataCount;
+                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
+                            lstOneSampleData.RemoveRange(0, intLineVal);
+                            lngDataCount = 0;
+                            intFileNameNumber++;
+                            strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                            if (gbolHeaderOutput == true)
+                            {
+                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                            }
+                            else
+                            {
+                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                            }
+                        }
+
+                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
+                        lngDataCount = lngDataCount + lstOneSampleData.Count;
+                        lstOneSampleData.Clear();
+                        lstOneSampleData.TrimExcess();
+                        lstMdf4DataValueAtLayer.Clear();
+                        lstMdf4DataValueAtLayer.TrimExcess();
+                    }
+                }
+
+                fsFileData.Close();
+                pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
+            }
+
+            if (gintOutputFileFormat == 1)
+            {
+                if (lstMdf4DataValueAtLayer.Count != 0)
+                {
+                    strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_MDF4_FILE_NAME, intFileNameNumber);
+
+                    if (lstMdf4DataValueAtLayer.Count < uintBufferSizeMdf4)
+                    {
+                        uintBufferSizeMdf4 = (uint)lstMdf4DataValueAtLayer.Count;
+                    }
+
+                    intptrGlbMemAlloc = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
+                    System.Runtime.InteropServices.Marshal.Copy(lstMdf4DataValueAtLayer.ToArray(), 0, intptrGlbMemAlloc, System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
+                    MDF4WriterAPI.WriteData(intptrGlbMemAlloc, lstMdf4DataValueAtLayer.Count, uintBufferSizeMdf4);
+                    System.Runtime.InteropServices.Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
+                    lstMdf4DataValueAtLayer.Clear();
+                    lstMdf4DataValueAtLayer.TrimExcess();
+                    MDF4WriterAPI.SetCGCycleCount(lngCycleCnt);
+                    lstOneSampleData.Clear();
+                    lstOneSampleData.TrimExcess();
+                }
+
+                if (bolChInfoFlag == true)
+                {
+                    intptrGlbMemAlloc = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
+                    System.Runtime.InteropServices.Marshal.StructureToPtr(mciChInfo, intptrGlbMemAlloc, false);
+                    MDF4WriterAPI.CreateCN(intptrGlbMemAlloc);
+                    System.Runtime.InteropServices.Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
+                }
+                for (int i = 0; i < mciChInfoAry.Length; i++)
+                {
+                    intptrGlbMemAlloc = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
+                    System.Runtime.InteropServices.Marshal.StructureToPtr(mciChInfoAry[i], intptrGlbMemAlloc, false);
+                    MDF4WriterAPI.CreateCN(intptrGlbMemAlloc);
+                    System.Runtime.InteropServices.Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
+                }
+
+                MDF4WriterAPI.SaveMDF4();
+                MDF4WriterAPI.CloseMDF4();
+            }
+            if (fsFileData != null)
+            {
+                fsFileData.Dispose();
+            }
+        }
+#endregion
+    }
+}
