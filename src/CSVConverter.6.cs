@@ -147,20 +147,20 @@ namespace RA3100FileConverterWPF
                 uintWriteDataSize = (uint)(intPrinterDataIndex * (4194304 / intPrinterDataIndex));
 
                 // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ作成の判定
-                if (!((int)dtRow.PrinterCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
+                if (!((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
                 {
                     // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ情報初期化
                     stChannelInf = new MDF4WriterAPI.stChannelInfo();
                     stChannelInf.intCNType = 2;
-                    if ((int)dtRow.PrinterCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath01)
+                    if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath01)
                     {
                         stChannelInf.intCNSyncType = 1;
                     }
-                    else if ((int)dtRow.PrinterCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath02)
+                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath02)
                     {
                         stChannelInf.intCNSyncType = 2;
                     }
-                    else if ((int)dtRow.PrinterCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath03)
+                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath03)
                     {
                         stChannelInf.intCNSyncType = 3;
                     }
@@ -174,7 +174,7 @@ namespace RA3100FileConverterWPF
                     stChannelInf.intCNFlags = 0;
                     stChannelInf.dblCNRangeMin = 0;
                     stChannelInf.dblCNRangeMax = 0;
-                    if ((int)dtRow.PrinterCycle == 0x3f)
+                    if ((int)dtRow.StorageCycle == 0x3f)
                     {
                         stChannelInf.chCNTXName = estrExtSamplingSignalName[(int)gintExtSamplingType];
                         stChannelInf.chCNTXUnit = strUnit;
@@ -341,7 +341,7 @@ namespace RA3100FileConverterWPF
                             if (bolFirstSet)
                             {
                                 // 変換開始位置が含まれてない（変換終了位置だけ含む）ﾌｧｲﾙだったら
-                                if ((lngDataCnt + lngFileDataCnt) < lngStartPoint)
+                                if ((lngDataCnt + lngFileDataCnt) <= lngStartPoint)
                                 {
                                     lngDataCnt += lngFileDataCnt;
                                     continue;

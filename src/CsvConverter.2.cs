@@ -69,7 +69,7 @@ namespace RA3100FileConverterWPF
                 //「Excel」選択時は以下設定を無条件にする
                 if (gintOutputFileFormat == 1)
                 {
-                    gintListSeparator = 2;   //「タブ」
+                    gintListSeparator = (int)enumListSeparator.Tab;   //「タブ」
                     gintDecimalSymbol = 0;   //「ドット」
                 }
 

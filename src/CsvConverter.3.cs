@@ -104,19 +104,19 @@ namespace RA3100FileConverterWPF
 
                 lngCycleCnt = 0UL;
                 uintBufferSizeMdf4 = (uint)(intListNumber * (int)(4194304 / intListNumber));
-                if (dtRow.PrinterCycle != 0x3F || gintExtSamplingType != 0)
+                if (dtRow.StorageCycle != 0x3F || gintExtSamplingType != 0)
                 {
                     mciChInfo = new MDF4WriterAPI.stChannelInfo();
                     mciChInfo.intCNType = 2;
-                    if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 1)
+                    if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 1)
                     {
                         mciChInfo.intCNSyncType = 1;
                     }
-                    else if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 2)
+                    else if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 2)
                     {
                         mciChInfo.intCNSyncType = 2;
                     }
-                    else if (dtRow.PrinterCycle == 0x3F && gintExtSamplingType == 3)
+                    else if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 3)
                     {
                         mciChInfo.intCNSyncType = 3;
                     }
@@ -130,7 +130,7 @@ namespace RA3100FileConverterWPF
                     mciChInfo.intCNFlags = 0;
                     mciChInfo.dblCNRangeMin = 0;
                     mciChInfo.dblCNRangeMax = 0;
-            if (dtRow.PrinterCycle == 0x3F)
+            if (dtRow.StorageCycle == 0x3F)
             {
                 mciChInfo.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
                 mciChInfo.chCNTXUnit = strSamplingCycleUnit;
@@ -304,7 +304,7 @@ namespace RA3100FileConverterWPF
 
                         if (bolMaxSamplingPoint == true)
                         {
-                            if ((lngFileCurrentNumber + lngFileAllSize) < lngSamplingPoint)
+                            if ((lngFileCurrentNumber + lngFileAllSize) <= lngSamplingPoint)
                             {
                                 lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
                                 continue;

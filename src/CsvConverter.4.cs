@@ -166,20 +166,20 @@ namespace RA3100FileConverterWPF
                     writeBlockSize = (uint)(intChBitSum * (4194304 / intChBitSum));
 
                     //時間Ch
-                    if (dtRow.PrinterCycle != 63 || gintExtSamplingType != 0)
+                    if (dtRow.MemoryCycle != 63 || gintExtSamplingType != 0)
                     {
                         stTimeSyncChannel = new MDF4WriterAPI.stChannelInfo();
                         stTimeSyncChannel.intCNType = 2;
 
-                        if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 1)
+                        if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 1)
                         {
                             stTimeSyncChannel.intCNSyncType = 1;
                         }
-                        else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 2)
+                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 2)
                         {
                             stTimeSyncChannel.intCNSyncType = 2;
                         }
-                        else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 3)
+                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 3)
                         {
                             stTimeSyncChannel.intCNSyncType = 3;
                         }
@@ -193,7 +193,7 @@ namespace RA3100FileConverterWPF
                         stTimeSyncChannel.intCNFlags = 0;
                         stTimeSyncChannel.dblCNRangeMin = 0.0;
                         stTimeSyncChannel.dblCNRangeMax = 0.0;
-                        if (dtRow.PrinterCycle == 63)
+                        if (dtRow.MemoryCycle == 63)
                         {
                             stTimeSyncChannel.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
                             stTimeSyncChannel.chCNTXUnit = strUnitSec;
@@ -356,7 +356,7 @@ namespace RA3100FileConverterWPF
                             lngDataSize -= bytData.Length;
                             if (bolWorkFlag)
                             {
-                                if ((lngIndexWork + lngDataPointer) < lngPointWork)
+                                if ((lngIndexWork + lngDataPointer) <= lngPointWork)
                                 {
                                     lngIndexWork += lngDataPointer;
                                     continue;
@@ -457,7 +457,7 @@ namespace RA3100FileConverterWPF
                                         ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
                                         Marshal.Copy(writeBytes.ToArray(), 0, ip, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
                                         MDF4WriterAPI.WriteData(ip, writeBytes.Count, writeBlockSize);
-                                        Marshal.FreeHGlobal(ip);
+                                        Marshal.FreeCoTaskMem(ip);
                                         writeBytes.Clear();
                                         writeBytes.TrimExcess();
 
@@ -512,7 +512,7 @@ namespace RA3100FileConverterWPF
                         ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
                         Marshal.Copy(writeBytes.ToArray(), 0, ip, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
                         MDF4WriterAPI.WriteData(ip, writeBytes.Count, writeBlockSize);
-                        Marshal.FreeHGlobal(ip);
+                        Marshal.FreeCoTaskMem(ip);
                         writeBytes.Clear();
                         writeBytes.TrimExcess();
 
@@ -525,7 +525,7 @@ namespace RA3100FileConverterWPF
                             ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
                             Marshal.StructureToPtr(stTimeSyncChannel, ip, false);
                             MDF4WriterAPI.CreateCN(ip);
-                            Marshal.FreeHGlobal(ip);
+                            Marshal.FreeCoTaskMem(ip);
                         }
 
                         for (int i = 0; i < stChannelInfoSet.Length; ++i)
@@ -533,7 +533,7 @@ namespace RA3100FileConverterWPF
                             ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
                             Marshal.StructureToPtr(stChannelInfoSet[i], ip, false);
                             MDF4WriterAPI.CreateCN(ip);
-                            Marshal.FreeHGlobal(ip);
+                            Marshal.FreeCoTaskMem(ip);
                         }
 
                         MDF4WriterAPI.SaveMDF4();

@@ -372,7 +372,7 @@ namespace RA3100FileConverterWPF
                     //最初のメモリ開始点から開始する
                     if (isStartDataFind == true)
                     {//データ範囲内のみ抽出処理を行う（データの書き出しが必要）
-                        if (lngSaveCount + lngReadSize < lngSaveDataCount)    //次に保存するデータがこのバッファより後ろにある場合
+                        if (lngSaveCount + lngReadSize <= lngSaveDataCount)    //次に保存するデータがこのバッファより後ろにある場合
                         {
                             lngSaveCount += lngReadSize;
                             continue;

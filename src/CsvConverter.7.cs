@@ -138,7 +138,7 @@ namespace RA3100FileConverterWPF
                     lngMemoryFileByte -= bytMemoryWriteData.Length;
                     if (bolCopyFlag)
                     {
-                        if (lngCounter + lngSamplingCount < lngCopyCount)
+                        if (lngCounter + lngSamplingCount <= lngCopyCount)
                         {
                             lngCounter += lngSamplingCount;
                             continue;
@@ -253,7 +253,7 @@ namespace RA3100FileConverterWPF
                                     bolReadFlag = false;
                                     bolWriteFlag = true;
                                     CsvConverter.strUseFolder = Path.GetFileName(strOutputFolderPath);
-                                    CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFolderPath, intFileNumber);
+                                    CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFileName, intFileNumber);
                                     IntPtr unmanagedPointer = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstM4WriteData.Count);
                                     // Copy the array to unmanaged memory.
                                     System.Runtime.InteropServices.Marshal.Copy(lstM4WriteData.ToArray(), 0, unmanagedPointer, System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstM4WriteData.Count);
@@ -345,8 +345,8 @@ namespace RA3100FileConverterWPF
             }
             GetSamplingCycleVal(dtRow.MemoryCycle, gintExtSamplingType, ref dblCycleM, ref strDataTypeM, ref strDataTypeDM, ref dblSecSampleM);
 
-            decStartMemoryPoint = (decimal)((lngPSStartPoint - 1) * dblSecSamplePS);
-            decEndMemoryPoint = (decimal)((lngPSEndPoint - 1) * dblSecSamplePS);
+            decStartMemoryPoint = (decimal)((lngPSStartPoint - 1) * dblCyclePS);
+            decEndMemoryPoint = (decimal)((lngPSEndPoint - 1) * dblCyclePS);
 
             int intEndCount = dtRow.MemoryRecBlockNum;
             if (1 < dtRow.MemoryStartBlockNo)

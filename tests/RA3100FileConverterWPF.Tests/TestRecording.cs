@@ -188,9 +188,19 @@ namespace RA3100FileConverterWPF.Tests
             CsvConverter.GetFullScaleInfo(DefFolderPath);
         }
 
-        public static string NewTempFolder()
+        // テストの作業フォルダ(テスト実行の終了時に削除する)
+        private static readonly string strTempRoot = CreateTempRoot();
+
+        private static string CreateTempRoot()
         {
             string strPath = Path.Combine(Path.GetTempPath(), "ra3100test_" + Guid.NewGuid().ToString("N"));
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (Directory.Exists(strPath)) Directory.Delete(strPath, true); };
+            return strPath;
+        }
+
+        public static string NewTempFolder()
+        {
+            string strPath = Path.Combine(strTempRoot, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strPath);
             return strPath;
         }
