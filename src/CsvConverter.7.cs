@@ -276,6 +276,11 @@ namespace RA3100FileConverterWPF
                                 break;
                             }
                         }
+                        else
+                        {
+                            // 範囲前のサンプルも次のチャンクの開始位置に数える
+                            lngCopyCount = lngCounter + i + 1;
+                        }
                     }
                     lngCounter += lngSamplingCount;
                 }

@@ -115,6 +115,32 @@ namespace RA3100FileConverterWPF.Tests
         }
 
         /// <summary>
+        /// 結合変換の開始時刻(保存10001番目、100 ms周期で1000000 ms)が記憶データの最初のチャンク(1000000件)より後でも、
+        /// その時刻からの記憶データを取り出す
+        /// </summary>
+        [Fact]
+        public void Join_WindowPastTheFirstMemoryChunk_TakesTheMemoryRowsOfThatWindow()
+        {
+            TestRecording.ResetSettings();
+            Properties.Settings.Default.HEADER_OUTPUT_FLAG = false;
+            Properties.Settings.Default.STORAGE_START_POINT = 10001;
+            Properties.Settings.Default.STORAGE_END_POINT = 10002;
+            Properties.Settings.Default.DATA_JOIN_STORAGE_MEMORY = true;
+            string strPicked = TestRecording.NewTempFolder();
+            TestRecording rec = NewRecording(strPicked, 12, 6).SetActive("Storage", 6);
+            rec.WriteRecords("Storage", TestRecording.Records(10010, 2, (i, w) => i + 1));
+            WriteMemory(rec, 1000010, 0).Save();
+            string strOut = TestRecording.NewTempFolder();
+
+            ConvertOk(strPicked, strOut);
+
+            // 記憶 1000000～1000009 ms、続いて保存10002番目(1000100 ms)
+            string[] strMemoryTimeAry = Enumerable.Range(1000000, 10).Select(t => t.ToString()).ToArray();
+            Assert.Equal(strMemoryTimeAry.Concat(new[] { "1000100" }).ToArray(), CsvTimes(strOut, "*_S*.csv"));
+            Assert.Equal(strMemoryTimeAry, CsvTimes(strOut, "*_S*.csv", true));
+        }
+
+        /// <summary>
         /// 結合変換の開始点・終了点(3～7番目、2～6 ms)で、記憶データも保存・印字の時刻(番号×周期)の範囲から取る
         /// </summary>
         [Theory]
