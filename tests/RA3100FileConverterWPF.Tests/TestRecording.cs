@@ -188,13 +188,16 @@ namespace RA3100FileConverterWPF.Tests
             CsvConverter.GetFullScaleInfo(DefFolderPath);
         }
 
-        // テストの作業フォルダ(テスト実行の終了時に削除する)
+        // テストの作業フォルダ(前回の実行で残ったものは最初に削除する)
         private static readonly string strTempRoot = CreateTempRoot();
 
         private static string CreateTempRoot()
         {
-            string strPath = Path.Combine(Path.GetTempPath(), "ra3100test_" + Guid.NewGuid().ToString("N"));
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (Directory.Exists(strPath)) Directory.Delete(strPath, true); };
+            string strPath = Path.Combine(Path.GetTempPath(), "ra3100test");
+            if (Directory.Exists(strPath))
+            {
+                Directory.Delete(strPath, true);
+            }
             return strPath;
         }
 
