@@ -16,6 +16,24 @@ namespace RA3100FileConverterWPF
 #region メソッド
         private static void ExeFileConvertStorage(System.Threading.CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, ref int intActiveChVal, string strOutputFolderPath)
         {
+            ExeFileConvertPrinterStorage(DEF_REC_DATA_FOLDER_NAME_STORAGE, cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag, ref intActiveChVal, strOutputFolderPath);
+        }
+
+        /// <summary>
+        /// 印字・保存データの変換処理(strDataFolderKeyのPrinter/Storageで系統の設定・ファイル名を選ぶ)
+        /// </summary>
+        private static void ExeFileConvertPrinterStorage(string strDataFolderKey, System.Threading.CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, ref int intActiveChVal, string strOutputFolderPath)
+        {
+            bool bolPrinter = strDataFolderKey == DEF_REC_DATA_FOLDER_NAME_PRINTER;
+            int intSamplingCycle = bolPrinter ? dtRow.PrinterCycle : dtRow.StorageCycle;
+            long lngSampleCount = bolPrinter ? dtRow.Printer : dtRow.Storage;
+            long lngThinning = bolPrinter ? glngPrinterThinning : glngStorageThinning;
+            long lngStartPoint = bolPrinter ? glngPrinterStartPoint : glngStorageStartPoint;
+            long lngEndPoint = bolPrinter ? glngPrinterEndPoint : glngStorageEndPoint;
+            string strHeaderSection = bolPrinter ? DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER : DEF_REC_DATA_INFO_STORAGE_SECSION_STORAGERECORDHEADER;
+            string strDataFileName = bolPrinter ? DEF_PRINTER_DATA_FILE_NAME : DEF_STORAGE_DATA_FILE_NAME;
+            string strCsvFileName = bolPrinter ? DEF_PRINTER_CSV_FILE_NAME : DEF_STORAGE_CSV_FILE_NAME;
+            string strMdf4FileName = bolPrinter ? DEF_PRINTER_MDF4_FILE_NAME : DEF_STORAGE_MDF4_FILE_NAME;
             SettingInfo[] esiChInfoList = new SettingInfo[9];
             double dblSamplingCycleVal = 0;
             string strSamplingCycleUnit = string.Empty;
@@ -61,15 +79,15 @@ namespace RA3100FileConverterWPF
             bolReadFlag = true;
             bolWriteFlag = false;
 
-            strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_STORAGE;
-            GetSamplingCycleVal(dtRow.StorageCycle, gintExtSamplingType, ref dblSamplingCycleVal, ref strSamplingCycleUnit, ref strOutputFileFormatMethodVal, ref dblOutputFileXFactor);
-            arrRecordInfoHeadder = GetRecordInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, dtRow.TestName, dtRow.TestDate, strOutputFileFormatMethodVal, ref strChFactor);
-            arrChInfoData = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, ref intActiveChVal, ref esiChInfoList);
-            arrDataInfoData = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, esiChInfoList, dtRow.StorageCycle, strSamplingCycleUnit, ref bolUpSamplingCh7, ref bolUpSamplingCh8, ref intListNumber, ref intListLineVal, ref lstChSizeAy, ref lstChName_UnitAy, ref lstChTypeIndexAy);
+            strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + strDataFolderKey;
+            GetSamplingCycleVal(intSamplingCycle, gintExtSamplingType, ref dblSamplingCycleVal, ref strSamplingCycleUnit, ref strOutputFileFormatMethodVal, ref dblOutputFileXFactor);
+            arrRecordInfoHeadder = GetRecordInfoHeader(dtRow.TestFolderPath, strDataFolderKey, dtRow.TestName, dtRow.TestDate, strOutputFileFormatMethodVal, ref strChFactor);
+            arrChInfoData = GetChInfoHeader(dtRow.TestFolderPath, strDataFolderKey, ref intActiveChVal, ref esiChInfoList);
+            arrDataInfoData = GetDataInfoHeader(dtRow.TestFolderPath, strDataFolderKey, esiChInfoList, intSamplingCycle, strSamplingCycleUnit, ref bolUpSamplingCh7, ref bolUpSamplingCh8, ref intListNumber, ref intListLineVal, ref lstChSizeAy, ref lstChName_UnitAy, ref lstChTypeIndexAy);
 
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-            lngHeaderSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_STORAGE_SECSION_STORAGERECORDHEADER, "OneSampleSize", new UTF8Encoding(false)));
-            strFileName2digit = "D" + Utility.GetDigits(dtRow.Storage / glngStorageThinning / gintMaxSize);
+            lngHeaderSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, strDataFolderKey, DEF_REC_DATA_INFO_FILE_NAME), strHeaderSection, "OneSampleSize", new UTF8Encoding(false)));
+            strFileName2digit = "D" + Utility.GetDigits(lngSampleCount / lngThinning / gintMaxSize);
 
             bolReadFlag = false;
             bolWriteFlag = true;
@@ -78,24 +96,24 @@ namespace RA3100FileConverterWPF
             if (gintOutputFileFormat == 0)
             {
                 intFileNameNumber++;
-                strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                 if (gbolHeaderOutput == true)
                 {
-                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
-                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
-                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                 }
                 else
                 {
-                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                 }
                 mciChInfoAry = new MDF4WriterAPI.stChannelInfo[lstChSizeAy.Count];
             }
             else
             {
                 intFileNameNumber++;
-                strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_MDF4_FILE_NAME, intFileNameNumber);
-                MDF4WriterAPI.CreateMDF4(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_MDF4_FILE_NAME, intFileNameNumber)), "RA3100", 410, strAppLanguage);
+                strUseFile = dtRow.TestName + string.Format(strMdf4FileName, intFileNameNumber);
+                MDF4WriterAPI.CreateMDF4(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strMdf4FileName, intFileNameNumber)), "RA3100", 410, strAppLanguage);
                 MDF4WriterAPI.CreateFH(string.Format("<FHcomment><TX>created</TX><tool_id>RA3100 FileConverter</tool_id><tool_vendor>MisaRen Company, Limited</tool_vendor><tool_version>{0}</tool_version></FHcomment>", strAppVersion));
                 MDF4WriterAPI.CreateHD("<HDcomment><TX></TX><common_properties><e name=\"author\"></e><e name=\"department\"></e><e name=\"project\"></e><e name=\"subject\"></e></common_properties></HDcomment>", (ulong)new DateTimeOffset(DateTime.Parse(dtRow.TestDate), TimeZoneInfo.Local.BaseUtcOffset).ToUnixTimeSeconds(), 1u);
                 MDF4WriterAPI.CreateDG();
@@ -104,19 +122,19 @@ namespace RA3100FileConverterWPF
 
                 lngCycleCnt = 0UL;
                 uintBufferSizeMdf4 = (uint)(intListNumber * (int)(4194304 / intListNumber));
-                if (dtRow.StorageCycle != 0x3F || gintExtSamplingType != 0)
+                if (intSamplingCycle != 0x3F || gintExtSamplingType != 0)
                 {
                     mciChInfo = new MDF4WriterAPI.stChannelInfo();
                     mciChInfo.intCNType = 2;
-                    if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 1)
+                    if (intSamplingCycle == 0x3F && gintExtSamplingType == 1)
                     {
                         mciChInfo.intCNSyncType = 1;
                     }
-                    else if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 2)
+                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == 2)
                     {
                         mciChInfo.intCNSyncType = 2;
                     }
-                    else if (dtRow.StorageCycle == 0x3F && gintExtSamplingType == 3)
+                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == 3)
                     {
                         mciChInfo.intCNSyncType = 3;
                     }
@@ -130,7 +148,7 @@ namespace RA3100FileConverterWPF
                     mciChInfo.intCNFlags = 0;
                     mciChInfo.dblCNRangeMin = 0;
                     mciChInfo.dblCNRangeMax = 0;
-            if (dtRow.StorageCycle == 0x3F)
+            if (intSamplingCycle == 0x3F)
             {
                 mciChInfo.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
                 mciChInfo.chCNTXUnit = strSamplingCycleUnit;
@@ -234,7 +252,7 @@ namespace RA3100FileConverterWPF
             }
             }
 
-            foreach (string strFindFile in Directory.GetFiles(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE), string.Format(DEF_STORAGE_DATA_FILE_NAME, "*"), SearchOption.TopDirectoryOnly).OrderBy(f => f.Length).ThenBy(f => f))
+            foreach (string strFindFile in Directory.GetFiles(Path.Combine(dtRow.TestFolderPath, strDataFolderKey), string.Format(strDataFileName, "*"), SearchOption.TopDirectoryOnly).OrderBy(f => f.Length).ThenBy(f => f))
             {
                 if (cToken.IsCancellationRequested)
                 {
@@ -249,10 +267,10 @@ namespace RA3100FileConverterWPF
                 bolReadFlag = true;
                 bolWriteFlag = false;
 
-                strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_STORAGE;
+                strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + strDataFolderKey;
                 strUseFile = Path.GetFileName(strFindFile);
 
-                if (glngStorageEndPoint <= lngFileCurrentNumber)
+                if (lngEndPoint <= lngFileCurrentNumber)
                 {
                     pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
                     continue;
@@ -274,7 +292,7 @@ namespace RA3100FileConverterWPF
                         return;
                     }
 
-                    if (glngStorageEndPoint <= lngFileCurrentNumber)
+                    if (lngEndPoint <= lngFileCurrentNumber)
                     {
                         break;
                     }
@@ -290,7 +308,7 @@ namespace RA3100FileConverterWPF
                         lngFileAllSize = lngFileCurrentSize / lngHeaderSize; //次使うサイズ
                     }
 
-                    if (lngFileCurrentNumber + lngFileAllSize < glngStorageStartPoint) //順序注意
+                    if (lngFileCurrentNumber + lngFileAllSize < lngStartPoint) //順序注意
                     {
                         lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
 
@@ -316,7 +334,7 @@ namespace RA3100FileConverterWPF
                         }
                         else
                         {
-                            lngSamplingPoint = glngStorageStartPoint - lngFileCurrentNumber - 1;
+                            lngSamplingPoint = lngStartPoint - lngFileCurrentNumber - 1;
                             bolMaxSamplingPoint = true;
                         }
 
@@ -333,13 +351,13 @@ namespace RA3100FileConverterWPF
                                 lstMdf4DataValueAtLayer.AddRange(BitConverter.GetBytes((double)((lngFileCurrentNumber + i) * dblSamplingCycleVal / dblOutputFileXFactor)));
                             }
 
-                            SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, intActiveChVal, esiChInfoList, bolUpSamplingCh7, bolUpSamplingCh8, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
+                            SetAdConvertData(dtRow.TestFolderPath, strDataFolderKey, intActiveChVal, esiChInfoList, bolUpSamplingCh7, bolUpSamplingCh8, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
                             lngCycleCnt = lngCycleCnt + 1;
 
                             lstOneSampleData.Add(string.Join(estrListSeparator[gintListSeparator], lstUseData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
 
-                            lngSamplingPoint = lngFileCurrentNumber + i + glngStorageThinning; //この値で次の＋＝される
-                            i = i + glngStorageThinning - 1; // 1はForセンターにつく
+                            lngSamplingPoint = lngFileCurrentNumber + i + lngThinning; //この値で次の＋＝される
+                            i = i + lngThinning - 1; // 1はForセンターにつく
 
                             if (gintOutputFileFormat == 0)
                             {
@@ -351,26 +369,26 @@ namespace RA3100FileConverterWPF
                                     strUseFolder = Path.GetFileName(strOutputFolderPath);
                                     while (gintMaxSize < (lngDataCount + lstOneSampleData.Count))
                                     {
-                                        strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                                        strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                                         intLineVal = gintMaxSize - (int)lngDataCount;
-                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
                                         lstOneSampleData.RemoveRange(0, intLineVal);
                                         lngDataCount = 0;
                                         intFileNameNumber++;
-                                        strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                                        strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                                         if (gbolHeaderOutput == true)
                                         {
-                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
-                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
-                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                                         }
                                         else
                                         {
-                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                                         }
                                     }
 
-                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
+                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
                                     lngDataCount = lngDataCount + lstOneSampleData.Count;
                                     lstOneSampleData.Clear();
                                     lstOneSampleData.TrimExcess();
@@ -380,7 +398,7 @@ namespace RA3100FileConverterWPF
                                     bolReadFlag = true;
                                     bolWriteFlag = false;
 
-                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_STORAGE;
+                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + strDataFolderKey;
                                     strUseFile = Path.GetFileName(strFindFile);
 
                                 }
@@ -393,7 +411,7 @@ namespace RA3100FileConverterWPF
                                     bolWriteFlag = true;
 
                                     strUseFolder = Path.GetFileName(strOutputFolderPath);
-                                    strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_MDF4_FILE_NAME, intFileNameNumber);
+                                    strUseFile = dtRow.TestName + string.Format(strMdf4FileName, intFileNameNumber);
 
                                     intptrGlbMemAlloc = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
                                     System.Runtime.InteropServices.Marshal.Copy(lstMdf4DataValueAtLayer.ToArray(), 0, intptrGlbMemAlloc, System.Runtime.InteropServices.Marshal.SizeOf(typeof(byte)) * lstMdf4DataValueAtLayer.Count);
@@ -408,12 +426,12 @@ namespace RA3100FileConverterWPF
                                     bolReadFlag = true;
                                     bolWriteFlag = false;
 
-                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_STORAGE;
+                                    strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + strDataFolderKey;
                                     strUseFile = Path.GetFileName(strFindFile);
                                 }
                             }
 
-                            if (glngStorageEndPoint - 1 <= lngFileCurrentNumber + i) //分かりにくい。意味、ループを離れる=i/でみるだから
+                            if (lngEndPoint - 1 <= lngFileCurrentNumber + i) //分かりにくい。意味、ループを離れる=i/でみるだから
                             {
                                 break;
                             }
@@ -434,26 +452,26 @@ namespace RA3100FileConverterWPF
                     {
                         while (gintMaxSize < (lngDataCount + lstOneSampleData.Count))
                         {
-                            strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                            strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                             intLineVal = gintMaxSize - (int)lngDataCount;
-                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
+                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.GetRange(0, intLineVal).ToArray(), System.Text.Encoding.UTF8);
                             lstOneSampleData.RemoveRange(0, intLineVal);
                             lngDataCount = 0;
                             intFileNameNumber++;
-                            strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit));
+                            strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                             if (gbolHeaderOutput == true)
                             {
-                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
-                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
-                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
+                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                             }
                             else
                             {
-                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
+                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                             }
                         }
 
-                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
+                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), lstOneSampleData.ToArray(), System.Text.Encoding.UTF8);
                         lngDataCount = lngDataCount + lstOneSampleData.Count;
                         lstOneSampleData.Clear();
                         lstOneSampleData.TrimExcess();
@@ -470,7 +488,7 @@ namespace RA3100FileConverterWPF
             {
                 if (lstMdf4DataValueAtLayer.Count != 0)
                 {
-                    strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_MDF4_FILE_NAME, intFileNameNumber);
+                    strUseFile = dtRow.TestName + string.Format(strMdf4FileName, intFileNameNumber);
 
                     if (lstMdf4DataValueAtLayer.Count < uintBufferSizeMdf4)
                     {
