@@ -310,6 +310,7 @@ namespace RA3100FileConverterWPF
                                 MDF4WriterAPI.SaveMDF4();
                                 MDF4WriterAPI.CloseMDF4();
                             }
+                            fs.Close();
                             return;
                         }
                         // 変換終了位置になったら

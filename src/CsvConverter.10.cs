@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 
 namespace RA3100FileConverterWPF
@@ -149,8 +150,8 @@ namespace RA3100FileConverterWPF
                         strWriteChInfoVal = strWriteChInfoVal + " [WaveINV=" + estrRA30_101WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intChNum - 1])] + "]";
 
                         setInfo.intChTypeAry[intChNum - 1] = 1;
-                        setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal);
-                        setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal);
+                        setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal, CultureInfo.InvariantCulture);
                     }
 
                     if (intChNum == 1)
@@ -332,8 +333,8 @@ namespace RA3100FileConverterWPF
                     strWriteChInfoVal = strWriteChInfoVal + " [WaveINV=" + estrRA30_102WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intChNum - 1])] + "]";
 
                     setInfo.intChTypeAry[intChNum - 1] = 1;
-                    setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal);
-                    setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal);
+                    setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal, CultureInfo.InvariantCulture);
+                    setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal, CultureInfo.InvariantCulture);
                 }
 
                 if (intChNum == 1)
@@ -504,8 +505,8 @@ namespace RA3100FileConverterWPF
                         strWriteChInfoVal = strWriteChInfoVal + " [WaveINV=" + estrRA30_103WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intChNum - 1])] + "]";
 
                         setInfo.intChTypeAry[intChNum - 1] = 1;
-                        setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal);
-                        setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal);
+                        setInfo.dblChGainAry[intChNum - 1] = Double.Parse(strConvGainVal, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetAry[intChNum - 1] = Double.Parse(strConvOffsetVal, CultureInfo.InvariantCulture);
                     }
 
                     if (intChNum == 1)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 namespace RA3100FileConverterWPF
 {
@@ -110,8 +111,8 @@ namespace RA3100FileConverterWPF
                     strData = strData + " [WaveINV=" + estrRA30_104WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intCount - 1])] + "]";
                     // convert type gain offset
                     setInfo.intChTypeAry[intCount - 1] = 1;
-                    setInfo.dblChGainAry[intCount - 1] = double.Parse(strConvertGain);
-                    setInfo.dblChOffsetAry[intCount - 1] = double.Parse(strConvertOffset);
+                    setInfo.dblChGainAry[intCount - 1] = double.Parse(strConvertGain, CultureInfo.InvariantCulture);
+                    setInfo.dblChOffsetAry[intCount - 1] = double.Parse(strConvertOffset, CultureInfo.InvariantCulture);
                 }
                 if (intCount == 1)
                 {
@@ -374,8 +375,8 @@ namespace RA3100FileConverterWPF
                     strData = strData + " [WaveINV=" + estrRA30_106WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intCount - 1])] + "]";
                     // convert type gain offset
                     setInfo.intChTypeAry[intCount - 1] = 1;
-                    setInfo.dblChGainAry[intCount - 1] = double.Parse(strConvertGain);
-                    setInfo.dblChOffsetAry[intCount - 1] = double.Parse(strConvertOffset);
+                    setInfo.dblChGainAry[intCount - 1] = double.Parse(strConvertGain, CultureInfo.InvariantCulture);
+                    setInfo.dblChOffsetAry[intCount - 1] = double.Parse(strConvertOffset, CultureInfo.InvariantCulture);
                 }
 
                 if (intCount == 1)

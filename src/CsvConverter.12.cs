@@ -4,6 +4,7 @@ using System.Windows;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
+using System.Globalization;
 
 using Microsoft.Win32;
 
@@ -94,8 +95,8 @@ namespace RA3100FileConverterWPF
                         strChInfoHeader = strChInfoHeader + " [OFFSET=" + strConversnoinOffset + "]";                           // チャンネル5
                         strChInfoHeader = strChInfoHeader + " [WaveINV=" + estrRA30_107WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[i - 1])] + "]";    // チャンネル5
                         setInfo.intChTypeAry[i - 1] = 1;
-                        setInfo.dblChGainAry[i - 1] = double.Parse(strConversionGain);
-                        setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversnoinOffset);
+                        setInfo.dblChGainAry[i - 1] = double.Parse(strConversionGain, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversnoinOffset, CultureInfo.InvariantCulture);
                     }
                     if (i == 1)
                     {

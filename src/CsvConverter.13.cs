@@ -7,6 +7,7 @@ using System.Xml.Schema;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
+using System.Globalization;
 using Microsoft.Win32;
 
 /// <summary>
@@ -181,8 +182,8 @@ namespace RA3100FileConverterWPF
                     strChAllInfo += " [OFFSET=" + tagConversionOffset + "]";
 
                     setInfo.intChTypeAry[i - 1] = 1;
-                    setInfo.dblChGainAry[i - 1] = double.Parse(tagConversionGain);
-                    setInfo.dblChOffsetAry[i - 1] = double.Parse(tagConversionOffset);
+                    setInfo.dblChGainAry[i - 1] = double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                    setInfo.dblChOffsetAry[i - 1] = double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                 }
 
                 // CH1 Pulse Setting
@@ -231,8 +232,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter9)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter9)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter9)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter9)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Freq
@@ -275,8 +276,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter11)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter11)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter11)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter11)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse RPM
@@ -320,8 +321,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter13)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter13)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter13)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter13)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Width
@@ -365,8 +366,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter15)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter15)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter15)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter15)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Duty
@@ -410,8 +411,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Power Freq
@@ -436,8 +437,8 @@ namespace RA3100FileConverterWPF
                                 strChAllInfo += " [PulseAve=" + estrRA30_108PulseAveInfo[int.Parse(tagInfoParameter41)] + "]";
                             }
                             strChAllInfo += " [RESP=" + tagInfoParameter7 + "ms]";
-                            setInfo.dblChCoefAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)]) / 32000d;
-                            setInfo.dblChCoefPhysicalAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)]) / 32000d;
+                            setInfo.dblChCoefAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)], CultureInfo.InvariantCulture) / 32000d;
+                            setInfo.dblChCoefPhysicalAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)], CultureInfo.InvariantCulture) / 32000d;
                             setInfo.dblCalcParameter2Ary[i - 1] = dblRA30_108PowerFreqRangeAry[int.Parse(tagInfoParameter19)];
                             if (tagConversionType.Equals("0"))
                             {
@@ -449,13 +450,13 @@ namespace RA3100FileConverterWPF
                             }
                             if (tagConversionType.Equals("0"))
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)]) / 32000d;
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)], CultureInfo.InvariantCulture) / 32000d;
                                 setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangeAry[int.Parse(tagInfoParameter19)];
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)]) / 32000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangePhysicalAry[int.Parse(tagInfoParameter19)] * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter19)], CultureInfo.InvariantCulture) / 32000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangePhysicalAry[int.Parse(tagInfoParameter19)] * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Freq Deviation
@@ -498,8 +499,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqDeviationRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqDeviationRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Count
@@ -526,8 +527,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = 32000d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = 32000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Integ
@@ -554,8 +555,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter23)] / 50000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = 0.64 * dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter23)] * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter23)] / 50000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = 0.64 * dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter23)] * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         default:
@@ -608,8 +609,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter10)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter10)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter10)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PeriodRangePhysicalAry[int.Parse(tagInfoParameter10)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
 
                             break;
@@ -653,8 +654,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter12)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter12)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter12)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108FreqRangePhysicalAry[int.Parse(tagInfoParameter12)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse RPM
@@ -698,8 +699,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter14)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter14)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter14)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108RpmRangePhysicalAry[int.Parse(tagInfoParameter14)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                            break;
                         // Pulse Width
@@ -743,8 +744,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter16)] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter16)] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter16)] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PulseWidthRangePhysicalAry[int.Parse(tagInfoParameter16)] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Duty
@@ -788,8 +789,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 2d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108DutyRangePhysicalAry[0] / 2d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Power Freq
@@ -814,8 +815,8 @@ namespace RA3100FileConverterWPF
                                 strChAllInfo += " [PulseAve=" + estrRA30_108PulseAveInfo[int.Parse(tagInfoParameter42)] + "]";
                             }
                             strChAllInfo += " [RESP=" + tagInfoParameter8 + "ms]";
-                            setInfo.dblChCoefAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)]) / 32000d;
-                            setInfo.dblChCoefPhysicalAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)]) / 32000d;
+                            setInfo.dblChCoefAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)], CultureInfo.InvariantCulture) / 32000d;
+                            setInfo.dblChCoefPhysicalAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)], CultureInfo.InvariantCulture) / 32000d;
                             setInfo.dblCalcParameter2Ary[i - 1] = dblRA30_108PowerFreqRangeAry[int.Parse(tagInfoParameter20)];
                            if (tagConversionType.Equals("0"))
                             {
@@ -827,13 +828,13 @@ namespace RA3100FileConverterWPF
                             }
                             if (tagConversionType.Equals("0"))
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)]) / 32000d;
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)], CultureInfo.InvariantCulture) / 32000d;
                                 setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangeAry[int.Parse(tagInfoParameter20)];
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)]) / 32000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangePhysicalAry[int.Parse(tagInfoParameter20)] * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(strRA30_108PowerFreqDeviationAry[int.Parse(tagInfoParameter20)], CultureInfo.InvariantCulture) / 32000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = dblRA30_108PowerFreqRangePhysicalAry[int.Parse(tagInfoParameter20)] * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Freq Deviation
@@ -876,8 +877,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqDeviationRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108FreqDeviationRangePhysicalAry[0] / 64000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                            break;
                         // Pulse Count
@@ -904,8 +905,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = 32000d * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = 32000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         // Pulse Integ
@@ -932,8 +933,8 @@ namespace RA3100FileConverterWPF
                             }
                             else
                             {
-                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter24)] / 50000d * double.Parse(tagConversionGain);
-                                setInfo.dblChOffsetMDFAry[i - 1] = 0.64 * dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter24)] * double.Parse(tagConversionGain) + double.Parse(tagConversionOffset);
+                                setInfo.dblChGainMDFAry[i - 1] = dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter24)] / 50000d * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                                setInfo.dblChOffsetMDFAry[i - 1] = 0.64 * dblRA30_108PulseIntegRangePhysicalAry[int.Parse(tagInfoParameter24)] * double.Parse(tagConversionGain, CultureInfo.InvariantCulture) + double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                             }
                             break;
                         default:
@@ -967,8 +968,8 @@ namespace RA3100FileConverterWPF
                     }
                     else
                     {
-                        setInfo.dblChGainMDFAry[i - 1] = (dblRA30_108VoltRangePhysicalAry[int.Parse(tagInfoParameter1)] / 32000d) * double.Parse(tagConversionGain);
-                        setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset);
+                        setInfo.dblChGainMDFAry[i - 1] = (dblRA30_108VoltRangePhysicalAry[int.Parse(tagInfoParameter1)] / 32000d) * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                     }
 
 
@@ -999,8 +1000,8 @@ namespace RA3100FileConverterWPF
                     }
                     else
                     {
-                        setInfo.dblChGainMDFAry[i - 1] = (dblRA30_108VoltRangePhysicalAry[int.Parse(tagInfoParameter2)] / 32000d) * double.Parse(tagConversionGain);
-                        setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset);
+                        setInfo.dblChGainMDFAry[i - 1] = (dblRA30_108VoltRangePhysicalAry[int.Parse(tagInfoParameter2)] / 32000d) * double.Parse(tagConversionGain, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetMDFAry[i - 1] = double.Parse(tagConversionOffset, CultureInfo.InvariantCulture);
                     }
                 }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 namespace RA3100FileConverterWPF
 {
@@ -159,8 +160,8 @@ namespace RA3100FileConverterWPF
                             strItemChLine = strItemChLine + " [OFFSET=" + strConversionOffset5 + "]";
                             strItemChLine = strItemChLine + " [WaveINV=" + estrRA30_109WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intI - 1])] + "]";
                             setInfo.intChTypeAry[(intI - 1)] = 1;
-                            setInfo.dblChGainAry[(intI - 1)] = double.Parse(strConversionGain5);
-                            setInfo.dblChOffsetAry[(intI - 1)] = double.Parse(strConversionOffset5);
+                            setInfo.dblChGainAry[(intI - 1)] = double.Parse(strConversionGain5, CultureInfo.InvariantCulture);
+                            setInfo.dblChOffsetAry[(intI - 1)] = double.Parse(strConversionOffset5, CultureInfo.InvariantCulture);
                             break;
                     }
 

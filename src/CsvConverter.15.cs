@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 namespace RA3100FileConverterWPF
 {
@@ -126,8 +127,8 @@ namespace RA3100FileConverterWPF
                     strLine = strLine + " [OFFSET=" + strConversionOffset + "]";
                     strLine = strLine + " [WaveINV=" + CsvConverter.estrRA30_113WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[i - 1])] + "]";
                     setInfo.intChTypeAry[i - 1] = 1;
-                    setInfo.dblChGainAry[i - 1] = double.Parse(strConversionGain);
-                    setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversionOffset);
+                    setInfo.dblChGainAry[i - 1] = double.Parse(strConversionGain, CultureInfo.InvariantCulture);
+                    setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversionOffset, CultureInfo.InvariantCulture);
                 }
                 if (i == 1)
                 {

@@ -375,7 +375,7 @@ namespace RA3100FileConverterWPF
 						}
 						else
 						{
-							SetRangeMinMax(ref stM4ChInfo[intDataChPos].dblCNRangeMin, ref stM4ChInfo[intDataChPos].dblCNRangeMax, -1);
+							SetRangeMinMax(ref stM4ChInfo[intDataChPos].dblCNRangeMin, ref stM4ChInfo[intDataChPos].dblCNRangeMax, 2.0);
 							intDataChPos += 1;
 						}
 

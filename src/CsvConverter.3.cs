@@ -289,6 +289,7 @@ namespace RA3100FileConverterWPF
                             MDF4WriterAPI.SaveMDF4();
                             MDF4WriterAPI.CloseMDF4();
                         }
+                        fsFileData.Close();
                         return;
                     }
 

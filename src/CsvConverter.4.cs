@@ -327,6 +327,7 @@ namespace RA3100FileConverterWPF
                                 MDF4WriterAPI.SaveMDF4();
                                 MDF4WriterAPI.CloseMDF4();
                             }
+                            fs.Close();
                             return;
                         }
                         if (glngMemoryEndPoint <= lngIndexWork)
@@ -480,7 +481,7 @@ namespace RA3100FileConverterWPF
                     #endregion
 
                     #region ファイル閉じ設定
-                    if (lststrDataOut.Count == 0 && writeBytes.Count == 0)
+                    if (gintOutputFileFormat == 0 && lststrDataOut.Count == 0 && writeBytes.Count == 0)
                     {
                         if (fs != null)
                             fs.Close();

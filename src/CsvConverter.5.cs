@@ -332,6 +332,7 @@ namespace RA3100FileConverterWPF
 
                             MDF4WriterAPI.CloseMDF4();
                         }
+                        fileSteram.Close();
                         return;     //押された場合は終了する
                     }
 

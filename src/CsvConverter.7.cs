@@ -108,7 +108,7 @@ namespace RA3100FileConverterWPF
             while (lngOneSampleByte <= lngMemoryFileByte)
             {
                 // メモリーデータ処理
-                if (cToken.IsCancellationRequested) { return; }
+                if (cToken.IsCancellationRequested) { fsMemoryReader.Close(); return; }
 
                 if (glngMemoryEndPoint <= lngCounter)
                 {
@@ -196,6 +196,8 @@ namespace RA3100FileConverterWPF
 
                             if (smpStartMemoryPoint.decEndPointSP <= decCalcPoint)
                             {
+                                // 終了点に達したので後のチャンクも読まない
+                                lngMemoryFileByte = 0;
                                 break;
                             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace RA3100FileConverterWPF
 {
@@ -120,13 +121,13 @@ namespace RA3100FileConverterWPF
         {
             dblRangeAry = new double[strKeyAry.Length];
 
-            dblFullScale = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, CsvConverter.DEF_REC_DATA_SCALE_FILE_SECSION_KEY_AD, new System.Text.UTF8Encoding(false)));
+            dblFullScale = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, CsvConverter.DEF_REC_DATA_SCALE_FILE_SECSION_KEY_AD, new System.Text.UTF8Encoding(false)), CultureInfo.InvariantCulture);
 
             for (int i = 0; i < strKeyAry.Length; i++)
             {
                 if (!strKeyAry[i].Equals(string.Empty))
                 {
-                    dblRangeAry[i] = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, strKeyAry[i], new System.Text.UTF8Encoding(false)));
+                    dblRangeAry[i] = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, strKeyAry[i], new System.Text.UTF8Encoding(false)), CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -139,7 +140,7 @@ namespace RA3100FileConverterWPF
             {
                 if (!strKeyAry[i].Equals(string.Empty))
                 {
-                    dblRangeAry[i] = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, strKeyAry[i], new System.Text.UTF8Encoding(false)));
+                    dblRangeAry[i] = double.Parse(Utility.GetIniValueString(strFilePath, strSecsion, strKeyAry[i], new System.Text.UTF8Encoding(false)), CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -349,7 +350,10 @@ namespace RA3100FileConverterWPF
                     strSamplingText = RA3100FileConverterWPF.Properties.Resources.TextMsgExtSampling;
                     dblSamplingSecRatio = 1;
                     break;
+                default:
+                    return blSuccess;
             }
+            blSuccess = true;
 
             return blSuccess;
         }

@@ -172,6 +172,30 @@ namespace RA3100FileConverterWPF.Tests
         }
 
         /// <summary>
+        /// 結合変換の終了点(6番目、5 ms)が100万件を超える記憶データの最初のチャンクにあっても、後のチャンクを読まずに
+        /// 記憶データはその時刻で終わる
+        /// </summary>
+        [Fact]
+        public void Join_EndPointInTheFirstChunkOfALongMemoryBlock_EndsTheMemoryRowsThere()
+        {
+            TestRecording.ResetSettings();
+            Properties.Settings.Default.HEADER_OUTPUT_FLAG = false;
+            Properties.Settings.Default.STORAGE_END_POINT = 6;
+            Properties.Settings.Default.DATA_JOIN_STORAGE_MEMORY = true;
+            string strPicked = TestRecording.NewTempFolder();
+            TestRecording rec = NewRecording(strPicked).SetActive("Storage", 12);
+            rec.WriteRecords("Storage", TestRecording.Records(10, 2, (i, w) => i + 1));
+            WriteMemory(rec, 1000005, 3).Save();
+            string strOut = TestRecording.NewTempFolder();
+
+            ConvertOk(strPicked, strOut);
+
+            // 保存0～2 ms、記憶3～5 ms
+            Assert.Equal(new[] { "0", "1", "2", "3", "4", "5" }, CsvTimes(strOut, "*_S*.csv"));
+            Assert.Equal(new[] { "3", "4", "5" }, CsvTimes(strOut, "*_S*.csv", true));
+        }
+
+        /// <summary>
         /// 保存(S)・記憶(M)・保存と記憶の結合(J: 保存0～4、記憶5～8、保存9)をMDF4にする。bolExternalなら変換する系統が
         /// 外部サンプリング(63、種別0: 時間チャンネルなし)で印字は1 ms、そうでなければ変換する系統が1 msで印字が63
         /// </summary>
@@ -234,6 +258,26 @@ namespace RA3100FileConverterWPF.Tests
             Mdf4TestReader mdfFile = ConvertMdf4("S", false);
 
             Assert.StartsWith("S1-CH1\tRA30-102\tA\t", mdfFile.GetChannel("A").strComment);
+        }
+
+        /// <summary>
+        /// 記憶データのMDF4で最後のレコードがちょうど書込み単位(1レコード10バイト、4194300バイト=419430件)を満たしても、
+        /// チャンネルを作って保存する
+        /// </summary>
+        [Fact]
+        public void Mdf4_MemoryRecordsExactlyFillingAWriteBlock_SavesTheChannels()
+        {
+            TestRecording.ResetSettings();
+            Properties.Settings.Default.OUTPUT_FILE_FORMAT = 1;
+            string strPicked = TestRecording.NewTempFolder();
+            WriteMemory(NewRecording(strPicked), 419430, 0).Save();
+            string strOut = TestRecording.NewTempFolder();
+
+            ConvertOk(strPicked, strOut);
+
+            Mdf4TestReader mdfFile = new Mdf4TestReader(Directory.GetFiles(strOut, "*.mf4", SearchOption.AllDirectories).Single());
+            Assert.Equal(new[] { "TIME", "A" }, mdfFile.lstChannels.Select(c => c.strName));
+            Assert.Equal(419430, mdfFile.lngCycleCount);
         }
 
         /// <summary>
