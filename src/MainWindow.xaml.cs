@@ -1,291 +1,433 @@
+using Microsoft.Win32;
 using System;
+using System.Data;
+using System.Diagnostics;
 using System.IO;
-using System.Text;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
+using RA3100FileConverterWPF.Properties;
+using System.Globalization;
+using System.Collections.Generic;
 
 namespace RA3100FileConverterWPF
 {
-    /// <summary>
-    /// メインのCSV変換クラス
-    /// </summary>
-    partial class CsvConverter
+    // MainWindow.xamlの相互作用ロジック
+    public partial class MainWindow : Window
     {
-        public const int DEF_READ_DATA_MAX_VALUE = 1000000;
+        private DataGridScrollSynchronizer ScrollSynchronizer;
+        private System.Windows.Forms.FolderBrowserDialog fdgRecFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+        private System.Windows.Forms.FolderBrowserDialog fdgCsvFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+        private DataSetTestData.TestDataTableDataTable dtTestDataTable = new DataSetTestData.TestDataTableDataTable();
 
-        public const int DEF_WRITE_DATA_MAX_VALUE = 1000000;
+        private delegate void dgtDataGrid();   // 非同期処理用
 
-        public const string DEF_SPCE_SMCLN_REPLACE_BEFORE = "\\SMCLN";
-        public const string DEF_SPCE_SMCLN_REPLACE_AFTER = ";";
-        public const string DEF_SPCE_HSH_REPLACE_BEFORE = "\\HSH";
-        public const string DEF_SPCE_HSH_REPLACE_AFTER = "#";
-
-        public const int DEF_REC_DATA_FOLDER_NAME_LEN = 18;
-
-        public const int DEF_SLOT_MAX_VALUE = 9;
-        public const int DEF_CHANNEL_MAX_VALUE = 4;
-        public const string DEF_CHANNEL_ITEM_NAME = "S{0}-CH{1}";
-
-        public const string DEF_PRINTER_DATA_FILE_NAME = "P{0}.bin";
-        public const string DEF_STORAGE_DATA_FILE_NAME = "S{0}.bin";
-        public const string DEF_MEMORY_DATA_FILE_NAME = "M{0}.bin";
-
-        public const string DEF_PRINTER_CSV_FILE_NAME = "_P{0}.csv";
-        public const string DEF_STORAGE_CSV_FILE_NAME = "_S{0}.csv";
-        public const string DEF_MEMORY_CSV_FILE_NAME = "_M{0}_{1}.csv";
-
-        public const string DEF_PRINTER_MDF4_FILE_NAME = "_P{0}.mf4";
-        public const string DEF_STORAGE_MDF4_FILE_NAME = "_S{0}.mf4";
-        public const string DEF_MEMORY_MDF4_FILE_NAME = "_M{0}.mf4";
-
-        /// <summary>
-        /// 記録データフォルダ設定
-        /// </summary>
-        public const string DEF_DATA_FOLDER_NAME = "record";              //記録データフォルダ名
-
-        public const string DEF_REC_DATA_FOLDER_NAME_MEMORY = "Memory"; //DEF_DATA_FOLDER_NAME
-        public const string DEF_REC_DATA_FOLDER_NAME_PRINTER = "Printer";//DEF_DATA_FOLDER_NAME
-        public const string DEF_REC_DATA_FOLDER_NAME_STORAGE = "Storage";//DEF_DATA_FOLDER_NAME
-
-        /// <summary>
-        /// 記録情報情報ファイル
-        /// </summary>
-        public const string DEF_REC_DATA_INFO_FILE_NAME = "Header.txt";         //記録情報情報ファイル
-        public const string DEF_REC_INFO_FILE_NAME = "RecordHeader.txt";        //ソフト設定情報ファイル+M410
-        public const string DEF_REC_GUI_INFO_FILE_NAME = "GUISettingKirokuFile.ini";        //GUI設定情報ファイル
-        public const string DEF_REC_MODULE_PARAM_INFO_FILE_NAME = "RAModuleParameter.txt";  //ソフト内モジュール設定情報ファイル
-        public const string DEF_REC_PARAM_FILE_NAME = "RARecordParameter.txt";  //ソフト記録パラメータ設定情報ファイル
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME = "GUIModuleParameterFile.ini";    //GUIモジュール設定情報ファイル
-        public const string DEF_REC_DATA_INFO_MEMORY_SECSION_MEMORYRECORDHEADER = "MemoryRecordHeader";//情報
-        public const string DEF_REC_DATA_INFO_MEMORY_KEY_RECORDBLOCKNUMBER = "RecordBlockNumber";//情報
-        public const string DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK = "Block";                   //情報
-        public const string DEF_REC_DATA_INFO_MEMORY_KEY_SAMPLECOUNT = "SamplingCount";         //情報
-        public const string DEF_REC_DATA_INFO_MEMORY_KEY_ONESAMPLESIZE = "OneSampleSize";       //情報
-        public const string DEF_REC_DATA_INFO_MEMORY_KEY_TRIGGERPOINT = "TriggerPoint";         //情報
-        public const string DEF_REC_DATA_INFO_MEMORY_KEY_TOTALSAMPLECOUNTATTRIGGERPOINT = "TotalSampleCountAtTriggerPoint";//情報
-
-        public const string DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER = "PrinterRecordHeader";//情報
-        public const string DEF_REC_DATA_INFO_PRINTER_KEY_ONESAMPLESIZE = "OneSampleSize";                //情報
-        public const string DEF_REC_DATA_INFO_PRINTER_KEY_SAMPLECOUNT = "SampleCount";                    //情報
-
-        public const string DEF_REC_DATA_INFO_STORAGE_SECSION_STORAGERECORDHEADER = "StorageRecordHeader";//情報
-        public const string DEF_REC_DATA_INFO_STORAGE_KEY_ONESAMPLESIZE = "OneSampleSize";                //情報
-        public const string DEF_REC_DATA_INFO_STORAGE_KEY_SAMPLECOUNT = "SampleCount";                    //情報
-
-        public const string DEF_REC_INFO_SECSION_VERSION = "Version";                   //Version
-        public const string DEF_REC_INFO_KEY_MAJOR = "Major";                           //Major
-        public const string DEF_REC_INFO_KEY_MINOR = "Minor";                           //Minor
-        public const string DEF_REC_INFO_KEY_REVISION = "Revision";                     //Revision
-
-        public const string DEF_REC_INFO_SECSION_SERIALNUMBER = "SerialNumber";         //SerialNumber
-        public const string DEF_REC_INFO_KEY_SERIALNUMBER = "SerialNumber";             //SerialNumber
-
-        public const string DEF_REC_INFO_SECSION_COMPUTERNAME = "ComputerName";         //ComputerName
-        public const string DEF_REC_INFO_KEY_COMPUTERNAME = "ComputerName";             //ComputerName
-
-        public const string DEF_REC_INFO_SECSION_RECORD = "Record";                     //Record
-        public const string DEF_REC_INFO_KEY_RECSTARTTIME = "RecStartTime";             //RecStartTime
-
-        public const string DEF_REC_GUI_INFO_SECSION_RECORDNAME = "RecordName";         //RecordName
-        public const string DEF_REC_GUI_INFO_KEY_NO = "No";                             //No
-        public const string DEF_REC_GUI_INFO_KEY_AUTO = "Auto";                         //Auto
-        public const string DEF_REC_GUI_INFO_KEY_NAME = "Name";                         //Name
-
-        public const string DEF_REC_MODULE_PARAM_INFO_SECSION_SLOT = "Slot";            //Slot1～Slot9
-        public const string DEF_REC_MODULE_PARAM_INFO_KEY_ID = "ID";                    //ID
-        public const string DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH = "ActiveCh";        //ActiveCh
-        public const string DEF_REC_MODULE_PARAM_INFO_KEY_PARAMETER = "Parameter";      //Parameter
-
-        public const string DEF_REC_PARAM_SECSION_PRINTERPARAMETERS = "PrinterParameters";      //PrinterParameters
-        public const string DEF_REC_PARAM_SECSION_STORAGEPARAMETERS = "StorageParameters";      //StorageParameters
-        public const string DEF_REC_PARAM_KEY_DATATYPE = "DataType";                            //DataType
-
-        public const string DEF_REC_PARAM_SECSION_MEMORYPARAMETERS = "MemoryParameters";        //MemoryParameters
-        public const string DEF_REC_PARAM_KEY_BLOCKNUMBER = "BlockNumber";                      //BlockNumber
-        public const string DEF_REC_PARAM_KEY_RECORDACTIVE = "RecordActive";                    //RecordActive
-        public const string DEF_REC_PARAM_KEY_SAMPLINGCYCLESEL = "SamplingCycleSel";            //SamplingCycleSel
-        public const string DEF_REC_PARAM_KEY_BLOCKSAMPLESIZE = "BlockSamlpeSize";              //BlockSamlpeSize
-
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_SECSION_SLOT = "Slot";                //Slot1～Slot9
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_NAME = "Name";                    //Name
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONTYPE = "ConversionType";//ConversionType
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONGAIN = "ConversionGain";//ConversionGain
-
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONOFFSET = "ConversionOffset";//ConversionOffset
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONUNITINDEX = "ConversionUnitIndex";//ConversionUnitIndex
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_SECSION_CONVERSIONUNITSCUSTOM = "ConversionUnitsCustom";//ConversionUnitsCustom
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_UNIT = "Unit";                    //Unit
-        public const string DEF_REC_GUI_MODULE_PARAM_INFO_KEY_WAVEINVERSION = "WaveInversion";  //WaveInversion
-
-        /// <summary>
-        /// スケール設定ファイルフォルダ設定
-        /// </summary>
-        public const string DEF_DEFINITION_FILE_FOLDER_NAME = "def";              //スケール設定ファイルフォルダ名
-
-        public const string DEF_REC_DATA_SCALE_FILE_NAME = "FullScale.ini";             //スケール設定ファイル
-        public const string DEF_REC_DATA_SCALE_FILE_SECSION_FULLSCALE = "FullScale";           //スケール設定ファイル
-        public const string DEF_REC_DATA_SCALE_FILE_SECSION_FULLSCALE_PHYSICAL = "FullScale_for_PhysicalValConv";     //スケール設定ファイル
-        public const string DEF_REC_DATA_SCALE_FILE_SECSION_KEY_AD = "AD";            //スケール設定ファイル
-
-        public const string DEF_REC_TYPE_NAME_MEMORY = "MEMORY";
-        public const string DEF_REC_TYPE_NAME_PRINTER = "PRINTER";
-        public const string DEF_REC_TYPE_NAME_STORAGE = "SSD";
-
-        /// <summary>
-        /// 計測データフォルダを検索し、パラメータ一覧に取得する。
-        /// </summary>
-        public static bool GetListDataInfo(string strFolderPath, ref DataSetTestData.TestDataTableDataTable dtTestDataTable)
+        public MainWindow()
         {
-            bool boResult = false;
+            InitializeComponent();
+        }
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            string strTmpVerInfo = string.Empty;
+            // バージョン情報を取得
+            FileVersionInfo myFinfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
 
-            DataSetTestData.TestDataTableRow rowTestData;
-            bool boAutoName;
+            strTmpVerInfo = " Ver";
+            strTmpVerInfo += " " + myFinfo.FileMajorPart.ToString();
+            strTmpVerInfo += "." + myFinfo.FileMinorPart.ToString();
+            strTmpVerInfo += "." + myFinfo.FileBuildPart.ToString();
+            Title += strTmpVerInfo;
 
-            foreach (string strDataModulePath in Directory.GetDirectories(strFolderPath, "*", SearchOption.TopDirectoryOnly))
+            // Ver:1.0.1 : アプリバージョン情報の変数セット
+            CsvConverter.strAppVersion = myFinfo.FileMajorPart.ToString() + "." + myFinfo.FileMinorPart.ToString() + "." + myFinfo.FileBuildPart.ToString();
+
+            // Ver:1.0.1 : 現在環境の言語種別セット
+            CsvConverter.strAppLanguage = CultureInfo.CurrentUICulture.Name;
+
+            // Ver1.4.2 アプリ起動時にフルスケール情報登録
+            if (Directory.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "def")))
             {
+                CsvConverter.GetFullScaleInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "def"));
+            }
 
-                if (File.Exists(Path.Combine(strDataModulePath, DEF_REC_INFO_FILE_NAME))                    //ソフト設定情報ファイル+M410
-                && File.Exists(Path.Combine(strDataModulePath, DEF_REC_GUI_INFO_FILE_NAME))                 //GUI設定情報ファイル
-                && File.Exists(Path.Combine(strDataModulePath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME))            //ソフト内モジュール設定情報ファイル
-                && File.Exists(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME))                        //ソフト記録パラメータ設定情報ファイル
-                && File.Exists(Path.Combine(strDataModulePath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME)))   //GUIモジュール設定情報ファイル
+            SetListUpdate();
+        }
+
+        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            Settings.Default.Save();
+        }
+        private void Window_ContentRendered(object sender, EventArgs e)
+        {
+            // クリックポイントからエラー回避用、内部的にはFALSEでないと分割した画面の表示がリサイズできない
+            GetDataGridRow(dgv_TestListDummy, 0).Height = 0;
+
+            // 表ヘッダの分割コントロールと表内容の分割コントロールの同期スクロールを設定
+            List<DataGrid> listGrid = new List<DataGrid>();
+            listGrid.Add(dgv_TestList as DataGrid);
+            listGrid.Add(dgv_TestListDummy as DataGrid);
+
+            this.ScrollSynchronizer = new DataGridScrollSynchronizer(listGrid, SynchronizeDirection.Horizontal);
+
+        }
+        private void Btn_FolderSelect_Click(object sender, RoutedEventArgs e)
+        {
+            // 計測DATAフォルダの選択
+            fdgRecFolderDialog.Description = Properties.Resources.InfoMsg02;
+            fdgRecFolderDialog.ShowNewFolderButton = false;
+            fdgRecFolderDialog.RootFolder = System.Environment.SpecialFolder.Desktop;
+            if (Directory.Exists(Settings.Default.INITIAL_FOLDER_PATH) == true)
+            {
+                fdgRecFolderDialog.SelectedPath = Settings.Default.INITIAL_FOLDER_PATH;
+            }
+
+            if (fdgRecFolderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                Settings.Default.INITIAL_FOLDER_PATH = fdgRecFolderDialog.SelectedPath;
+                SetListUpdate();
+            }
+        }
+        private void Btn_ListUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            // データグリッドビューをユーザ指定の表示にリフレッシュする。
+            SetListUpdate();
+        }
+        private void Btn_Setting_Click(object sender, RoutedEventArgs e)
+        {
+            bool bolCsvListRead = false;
+            // 設定画面を開く
+            SettingWindow subWin = new SettingWindow();
+            // 設定画面の表示
+            subWin.dtTestDataTable = this.dtTestDataTable;
+
+            if (dgv_TestList.SelectedItem != null)
+                subWin.intTestNameSelectNum = dgv_TestList.Items.IndexOf(dgv_TestList.SelectedItem);
+
+            // 設定画面を表示する
+            subWin.ShowDialog();
+
+            // 設定画面から戻ってきた時の処理
+            if (subWin.bolSettingChangeFlag == true)
+            {
+                // 設定変更時の処理
+                if (Settings.Default.INVALID_CHARS_MODE != subWin.svvViewData.InvalidCharsMode)
                 {
-                    rowTestData = dtTestDataTable.NewTestDataTableRow();
-                    //作成
-                    rowTestData.Target = false;
-                    rowTestData.TestName = SetInvalidCharsReplace(SetSpecialStringReplace(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_GUI_INFO_FILE_NAME),
-                                                DEF_REC_GUI_INFO_SECSION_RECORDNAME,
-                                                DEF_REC_GUI_INFO_KEY_NAME,
-                                                 new System.Text.UTF8Encoding(true))), Properties.Settings.Default.INVALID_CHARS_MODE);
+                    bolCsvListRead = true;
+                }
+                else { }
+                Settings.Default.OUTPUT_DATA_MAXSIZE = subWin.svvViewData.MaxSize;
+                Settings.Default.PRINTER_CHECK_FLAG = subWin.svvViewData.Printer;
+                Settings.Default.PRINTER_START_POINT = subWin.svvViewData.PrinterStartPoint;
+                Settings.Default.PRINTER_END_POINT = subWin.svvViewData.PrinterEndPoint;
+                Settings.Default.PRINTER_THINNING_VALUE = subWin.svvViewData.PrinterThinning;
+                Settings.Default.STORAGE_CHECK_FLAG = subWin.svvViewData.Storage;
+                Settings.Default.STORAGE_START_POINT = subWin.svvViewData.StorageStartPoint;
+                Settings.Default.STORAGE_END_POINT = subWin.svvViewData.StorageEndPoint;
+                Settings.Default.STORAGE_THINNING_VALUE = subWin.svvViewData.StorageThinning;
+                Settings.Default.MEMORY_CHECK_FLAG = subWin.svvViewData.Memory;
+                Settings.Default.MEMORY_START_POINT = subWin.svvViewData.MemoryStartPoint;
+                Settings.Default.MEMORY_END_POINT = subWin.svvViewData.MemoryEndPoint;
+                Settings.Default.MEMORY_THINNING_VALUE = subWin.svvViewData.MemoryThinning;
 
-                    boAutoName = false;
-                    if (bool.TryParse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_GUI_INFO_FILE_NAME),
-                                                DEF_REC_GUI_INFO_SECSION_RECORDNAME,
-                                                DEF_REC_GUI_INFO_KEY_AUTO,
-                                                 new System.Text.UTF8Encoding(true)), out boAutoName))
+                // [V1.0.3] 2023/0712 出力ファイル形式(CSV:0,EXCEL:1)
+                Settings.Default.OUTPUT_FILE_FORMAT = subWin.svvViewData.OutputFileFormat;
+
+                // [V1.0.7] 2023/0719 出力ファイル印字・記憶データ連結出力
+                Settings.Default.DATA_JOIN_PRINTER_MEMORY = subWin.svvViewData.DataJoinPM;
+
+                // [V1.1.16] 2023/0725 出力ファイル保存データ・記憶データ連続はしご読出し出力
+                Settings.Default.DATA_JOIN_STORAGE_MEMORY = subWin.svvViewData.DataJoinSM;
+
+                // Ver 1.2.1 2023.07.25 トリガ情報オプション追加
+                Settings.Default.TRIGGER_INFO_OPTION = subWin.svvViewData.TriggerInfoOpt;
+
+                // Ver 1.2.2 2023.07.25 追加サンプリング情報
+                Settings.Default.EXTERNAL_SAMPLING_DELTA = subWin.svvViewData.ExtSamplingDelta;
+                Settings.Default.EXTERNAL_SAMPLING_UNIT = subWin.svvViewData.ExtSamplingUnit;
+                Settings.Default.EXTERNAL_SAMPLING_TYPE = subWin.svvViewData.ExtSamplingType;
+
+                // Ver 1.3.0　使用不可文字置換え選択
+                Settings.Default.INVALID_CHARS_MODE = subWin.svvViewData.InvalidCharsMode;
+
+                // Ver 1.3.4
+                Settings.Default.LIST_SEPARATOR = subWin.svvViewData.ListSeparator;
+                Settings.Default.DECIMAL_SYMBOL = subWin.svvViewData.DecimalSymbol;
+
+                // Ver 1.4.2 ヘッダ項目出力ON/OFF
+                Settings.Default.HEADER_OUTPUT_FLAG = subWin.svvViewData.HeaderOutput;
+
+                // 出力可能な一覧の更新
+                if (bolCsvListRead == true)
+                {
+                    SetListUpdate();
+                }
+
+                // テスト名の選択状態をライストに戻し処理
+                ((DataSetTestData.TestDataTableRow)((System.Data.DataRowView)dgv_TestList.Items[Convert.ToInt32(subWin.intTestNameSelectNum)]).Row).Target = true;
+
+                dgv_TestList.SelectedIndex = subWin.intTestNameSelectNum;
+            }
+            else { }
+        }
+
+        private void Btn_Convert_Click(object sender, RoutedEventArgs e)
+        {
+            DataSetTestData.TestDataTableRow[] dtTestRowAry;
+
+            // 変換実行ターゲットの数量チェック
+            dtTestRowAry = (DataSetTestData.TestDataTableRow[])this.dtTestDataTable.Select("Target = TRUE");
+
+            if (dtTestRowAry.Length == 0)
+            {
+                MessageBox.Show(Properties.Resources.ErrMsg05, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+
+            // 変換先フォルダ選択ダイアログ
+            fdgCsvFolderDialog.Description = Properties.Resources.InfoMsg03;
+            fdgCsvFolderDialog.ShowNewFolderButton = true;
+            fdgCsvFolderDialog.RootFolder = System.Environment.SpecialFolder.Desktop;
+            if (Directory.Exists(Settings.Default.SAVE_FOLDER_PATH) == true)
+            {
+                fdgCsvFolderDialog.SelectedPath = Settings.Default.SAVE_FOLDER_PATH;
+            }
+
+            if (fdgCsvFolderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                // フォルダの存在確認
+                // Ver:1.2.1 出力フォルダ・データファイル名の文字列を引数でもたせて混合チェックする
+                for (int cnt = 0; cnt < dtTestRowAry.Length; cnt++)
+                {
+                    if (Directory.Exists(Path.Combine(fdgCsvFolderDialog.SelectedPath, dtTestRowAry[cnt].CsvSubFolderName)) == true)
                     {
-                        if (boAutoName)
+                        // 同じフォルダがあれば上書き確認
+                        if (MessageBox.Show(Properties.Resources.InfoMsg01, Title, MessageBoxButton.OKCancel, MessageBoxImage.Warning) != MessageBoxResult.Cancel)
                         {
-
-                            rowTestData.TestName += SetSpecialStringReplace(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_GUI_INFO_FILE_NAME),
-                                                        DEF_REC_GUI_INFO_SECSION_RECORDNAME,
-                                                        DEF_REC_GUI_INFO_KEY_NO,
-                                                         new System.Text.UTF8Encoding(true)));
+                            break;
                         }
-                    }
-
-                    //テスト開始日時
-
-                    rowTestData.TestDate = Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_INFO_FILE_NAME),
-                                            DEF_REC_INFO_SECSION_RECORD,
-                                            DEF_REC_INFO_KEY_RECSTARTTIME,
-                                             new System.Text.UTF8Encoding(false));
-                    if (File.Exists(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_PRINTER, DEF_REC_DATA_INFO_FILE_NAME)))
-                    {
-                        //printerのサンプル数を取得
-                        rowTestData.Printer = long.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_PRINTER, DEF_REC_DATA_INFO_FILE_NAME),
-                                                DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER,
-                                                DEF_REC_DATA_INFO_PRINTER_KEY_SAMPLECOUNT,
-                                                 new System.Text.UTF8Encoding(false)));
-                    }
-                    if (File.Exists(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_STORAGE, DEF_REC_DATA_INFO_FILE_NAME)))
-                    {
-                        //Storageのサンプル数を取得
-                        rowTestData.Storage = long.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_STORAGE, DEF_REC_DATA_INFO_FILE_NAME),
-                                                DEF_REC_DATA_INFO_STORAGE_SECSION_STORAGERECORDHEADER,
-                                                DEF_REC_DATA_INFO_STORAGE_KEY_SAMPLECOUNT,
-                                                 new System.Text.UTF8Encoding(false)));
-                    }
-                    if (File.Exists(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME)))
-                    {
-                        //Memoryの記録ブロック数を取得
-                        rowTestData.MemoryRecBlockNum = int.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME),
-                                                DEF_REC_DATA_INFO_MEMORY_SECSION_MEMORYRECORDHEADER,
-                                                DEF_REC_DATA_INFO_MEMORY_KEY_RECORDBLOCKNUMBER,
-                                                 new System.Text.UTF8Encoding(false)));
-                        //Memoryの記録開始ブロック位置を取得
-                        long lngTotalSampleCountAtTriggerPoint = long.MaxValue;
-                        long lngTotalSampleCountAtTriggerPoint_temp = 0;
-                        for (int intBlockIndex = 0; intBlockIndex < (rowTestData.MemoryRecBlockNum + 1); intBlockIndex++)
+                        else
                         {
-                            try
-                            {
-                                lngTotalSampleCountAtTriggerPoint_temp = long.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME),
-                                                    DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + intBlockIndex,
-                                                    DEF_REC_DATA_INFO_MEMORY_KEY_TOTALSAMPLECOUNTATTRIGGERPOINT,
-                                                     new System.Text.UTF8Encoding(false)));
-                            }
-                            catch
-                            {
-                                continue;
-                            }
-                            if (lngTotalSampleCountAtTriggerPoint_temp < lngTotalSampleCountAtTriggerPoint)
-                            {
-                                lngTotalSampleCountAtTriggerPoint = lngTotalSampleCountAtTriggerPoint_temp;
-                                rowTestData.MemoryStartBlockNo = (intBlockIndex + 1);
-                            }
+                            // 上書きしない場合はリターン
+                            return;
                         }
-
-
                     }
+                    else { };
+                }
+            }
+            else
+            {
+                return;
+            }
 
-                    if (File.Exists(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME)))
-                    {//ソフト記録パラメータ設定情報ファイル
+            // 選択フォルダ保持
+            Settings.Default.SAVE_FOLDER_PATH = fdgCsvFolderDialog.SelectedPath;
 
-                        if (rowTestData.MemoryRecBlockNum != 0)
-                        {   //メモリは記録ブロック数が0でなければ
-                            rowTestData.Memory = DEF_MEM_BLOCKSAMPLESIZE[long.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME),  //ソフト記録パラメータ設定情報ファイル
-                                                        DEF_REC_PARAM_SECSION_MEMORYPARAMETERS,
-                                                        DEF_REC_PARAM_KEY_BLOCKSAMPLESIZE,
-                                                         new System.Text.UTF8Encoding(false)))];//サンプル数
+            ProgressBarWindow SubProBarWin = new ProgressBarWindow();
 
-                        }
-                        rowTestData.MemoryBlockNum = int.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME),  //ソフト記録パラメータ設定情報ファイル
-                                                    DEF_REC_PARAM_SECSION_MEMORYPARAMETERS,
-                                                    DEF_REC_PARAM_KEY_BLOCKNUMBER,
-                                                     new System.Text.UTF8Encoding(false)));
+            // プログレッシブバーウィンドウの表示開始
+            SubProBarWin.dtTestDataTable = this.dtTestDataTable;
+            SubProBarWin.ShowDialog();
 
-                        rowTestData.PrinterCycle = int.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME),  //ソフト記録パラメータ設定情報ファイル
-                                                    DEF_REC_PARAM_SECSION_PRINTERPARAMETERS,
-                                                    DEF_REC_PARAM_KEY_SAMPLINGCYCLESEL,
-                                                     new System.Text.UTF8Encoding(false)));//サンプル取得周期の設定値
-                        rowTestData.StorageCycle = int.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME),  //ソフト記録パラメータ設定情報ファイル
-                                                    DEF_REC_PARAM_SECSION_STORAGEPARAMETERS,
-                                                    DEF_REC_PARAM_KEY_SAMPLINGCYCLESEL,
-                                                     new System.Text.UTF8Encoding(false)));//サンプル取得周期の設定値
-                        rowTestData.MemoryCycle = int.Parse(Utility.GetIniValueString(Path.Combine(strDataModulePath, DEF_REC_PARAM_FILE_NAME),  //ソフト記録パラメータ設定情報ファイル
-                                                    DEF_REC_PARAM_SECSION_MEMORYPARAMETERS,
-                                                    DEF_REC_PARAM_KEY_SAMPLINGCYCLESEL,
-                                                     new System.Text.UTF8Encoding(false)));//サンプル取得周期の設定値
-                    }
+            // プログレッシブバーウィンドウ終了後
+            if (SubProBarWin.bolConvertCompletionFlag == true)
+            {
+                // 変換終了され場合は、フォルダ移動
+                Process.Start(Settings.Default.SAVE_FOLDER_PATH);
+            }
+            else { }
 
-                    rowTestData.MemoryFile = rowTestData.MemoryRecBlockNum.ToString() + "/" + rowTestData.MemoryBlockNum.ToString();
+        }
+        private void Btn_End_Click(object sender, RoutedEventArgs e)
+        {
+            // アプリケーションの終了
+            Close();
+        }
+        private void Btn_AllSelect_Click(object sender, RoutedEventArgs e)
+        {
+            if (this.dtTestDataTable.Rows.Count == 0) return;
 
-                    // テストフォルダのパスを設定する。
-                    rowTestData.TestFolderPath = strDataModulePath;
-                    if (Path.GetFileName(strDataModulePath).Length == DEF_REC_DATA_FOLDER_NAME_LEN)
+            for (int intCnt = 0; intCnt < dtTestDataTable.Rows.Count; intCnt++)
+            {
+                dtTestDataTable.Rows[intCnt][0] = true;
+            }
+        }
+        private void Btn_AllClear_Click(object sender, RoutedEventArgs e)
+        {
+            if (this.dtTestDataTable.Rows.Count == 0) return;
+
+            for (int intCnt = 0; intCnt < dtTestDataTable.Rows.Count; intCnt++)
+            {
+                dtTestDataTable.Rows[intCnt][0] = false;
+            }
+        }
+        private void Dgv_TestList_MouseUp(object sender, MouseButtonEventArgs e)
+        {
+            // ターゲットセルにチェック借りを追加する処理
+            if (dgv_TestList.SelectedItem != null)
+            {
+                if (dgv_TestList.CurrentCell.Column != null)
+                {
+                    if (dgv_TestList.CurrentCell.Column.DisplayIndex == 0)
                     {
-                        rowTestData.CsvSubFolderName = rowTestData.TestName
-                            + "_"
-                            + Path.GetFileName(strDataModulePath)
-                                .Insert(14, "-")
-                                .Insert(8, "-");
+                        // ターゲット変更
+                        System.Data.DataRowView drv = (System.Data.DataRowView)dgv_TestList.SelectedItem;
+
+                        ((DataSetTestData.TestDataTableRow)(drv.Row)).Target = !((DataSetTestData.TestDataTableRow)(drv.Row)).Target;
+                    }
+                }
+            }
+        }
+        private void Dgv_TestList_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            DataGridCellInfo newCellInfo;
+            int iSelectIndex = 0;
+
+            if (e.Key == Key.Tab)
+            {
+                if (dgv_TestList.SelectedItem != null)
+                {
+                    iSelectIndex = dgv_TestList.Items.IndexOf(dgv_TestList.SelectedItem);
+
+                    if (e.KeyboardDevice.Modifiers == ModifierKeys.Shift)
+                    {
+                        // 一行上に移動
+                        // 先頭行の場合の処理
+                        if (iSelectIndex == 0)
+                        {
+                            newCellInfo = new DataGridCellInfo(dgv_TestList.Items[iSelectIndex], dgv_TestList.Columns[0]);
+                            dgv_TestList.CurrentCell = newCellInfo;
+                            return;
+                        }
+                        else { }
+
+                        newCellInfo = new DataGridCellInfo(dgv_TestList.Items[iSelectIndex - 1], dgv_TestList.Columns[1]);
+                        dgv_TestList.SelectedIndex = iSelectIndex - 1;
+                        dgv_TestList.CurrentCell = newCellInfo;
                     }
                     else
                     {
-                        rowTestData.CsvSubFolderName = rowTestData.TestName
-                            + "_"
-                            + Path.GetFileName(strDataModulePath);
+                        // 一行下に移動
+                        // 最下行の場合の処理
+                        if (iSelectIndex + 1 == dgv_TestList.Items.Count)
+                        {
+                            newCellInfo = new DataGridCellInfo(dgv_TestList.Items[iSelectIndex], dgv_TestList.Columns[6]);
+                            dgv_TestList.CurrentCell = newCellInfo;
+                            return;
+                        }
+                        else { }
+
+                        newCellInfo = new DataGridCellInfo(dgv_TestList.Items[iSelectIndex], dgv_TestList.Columns[6]);
+                        dgv_TestList.SelectedIndex = iSelectIndex + 1;
+                        dgv_TestList.CurrentCell = newCellInfo;
                     }
-
-
-                    dtTestDataTable.AddTestDataTableRow(rowTestData);
-
-                    boResult = true;
                 }
             }
+        }
+        private void Dgv_TestListDummy_GotFocus(object sender, RoutedEventArgs e)
+        {
+            dgv_TestList.Focus();
+            dgv_TestList.SelectedIndex = 0;
+            if (dgv_TestList.Items.Count != 0)
+            {
+                DataGridCellInfo newCellInfo = new DataGridCellInfo(dgv_TestList.Items[0], dgv_TestList.Columns[0]);
 
-            return boResult;
+                dgv_TestList.CurrentCell = newCellInfo;
+            }
+            else { }
+        }
+        private void SetListUpdate()
+        {
+            btn_ListUpdate.IsEnabled = false;
+            btn_Setting.IsEnabled = false;
+            btn_Convert.IsEnabled = false;
+
+            // データをクリア
+            this.dgv_TestListDummy.Items.Clear();
+            this.dgv_TestListDummy.Items.Add(string.Empty);
+            this.dtTestDataTable.Clear();
+
+            // レコードフォルダの有無を確認
+            if (Directory.Exists(Settings.Default.INITIAL_FOLDER_PATH))
+            {
+                lbl_FoldrePath.Content = Settings.Default.INITIAL_FOLDER_PATH;
+            }
+            else
+            {
+                lbl_FoldrePath.Content = string.Empty;
+                return;
+            }
+
+            // 選択フォルダ配下にrecordフォルダが存在するかで対象フォルダ位置を判断する
+            if (Directory.Exists(Path.Combine(lbl_FoldrePath.Content.ToString(), "record")) == false)
+            {
+                // 計測ファイルの存在確認
+                MessageBox.Show(Properties.Resources.ErrMsg06, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            else
+            {
+                if (CsvConverter.GetListDataInfo(Path.Combine(lbl_FoldrePath.Content.ToString(), "record"), ref dtTestDataTable) == true)
+                {
+                    btn_ListUpdate.IsEnabled = true;
+                    btn_Setting.IsEnabled = true;
+                    btn_Convert.IsEnabled = true;
+                }
+                else { }
+            }
+
+            dgv_TestList.DataContext = dtTestDataTable;
+
+            // 一覧データ更新
+            this.dgv_TestList.Items.Refresh();
+
+            // ディミットデータグリッドビューの列幅を設定
+            SetDataGridDummyColumnsWidth();
+        }
+        private DataGridRow GetDataGridRow(System.Windows.Controls.DataGrid dataGrid, int rowIndex)
+        {
+            System.Windows.Controls.ItemContainerGenerator generator = dgv_TestListDummy.ItemContainerGenerator;
+            DataGridRow row = (DataGridRow)generator.ContainerFromIndex(rowIndex);
+            if (row == null)
+            {
+                dgv_TestListDummy.UpdateLayout();
+                object item = dgv_TestListDummy.Items[rowIndex];
+                dgv_TestListDummy.ScrollIntoView(item);
+                row = (DataGridRow)generator.ContainerFromIndex(rowIndex);
+            }
+            return row;
+        }
+        private void SetDataGridDummyColumnsWidth()
+        {
+            double dblTmpVal = 0;
+
+            // 列幅の確定後に反映するため非同期で実行する
+            this.Dispatcher.BeginInvoke
+            (
+                new dgtDataGrid(() =>
+                {
+                    // TEST NAME
+                    dblTmpVal = this.dgv_TestList.Columns[0].ActualWidth
+                                + this.dgv_TestList.Columns[1].ActualWidth
+                                + this.dgv_TestList.Columns[2].ActualWidth;
+
+                    this.dgv_TestListDummy.Columns[0].Width = dblTmpVal;
+
+                    // TEST DATE
+                    dblTmpVal = this.dgv_TestList.Columns[3].ActualWidth
+                                + this.dgv_TestList.Columns[4].ActualWidth
+                                + this.dgv_TestList.Columns[5].ActualWidth;
+
+                    this.dgv_TestListDummy.Columns[1].Width = dblTmpVal;
+
+                    // MEMORY
+                    dblTmpVal = this.dgv_TestList.Columns[6].ActualWidth;
+
+                    this.dgv_TestListDummy.Columns[2].Width = dblTmpVal;
+                }),
+                System.Windows.Threading.DispatcherPriority.Loaded,
+                new object[0]
+            );
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the native MDF4 writer library that the converters call. The real library cannot be
- * had here, so this class was written from its callers (CsvConverter.3/.4/.5/.7/.16/.17 and
- * CSVConverter.6) and produces a real MDF 4.10 file: ID block, HD at offset 64, FH, one DG, one CG,
+ * had here, so this class was written from its callers (the CsvConverter conversion files) and
+ * produces a real MDF 4.10 file: ID block, HD at offset 64, FH, one DG, one CG,
  * its CNs with linear CCs, TX/MD text blocks and a single DT block, little-endian and 8-byte aligned.
  *
  * Call order per file: CreateMDF4, CreateFH, CreateHD, CreateDG, CreateCG, then data chunks
