@@ -61,15 +61,15 @@ namespace RA3100FileConverterWPF
 					{
 						switch (setInfoAry[isetNo].intChModuleType)
 						{
-							case (int)CsvConverter.enumModuleType.eOnlyAccelType:         // ADData+order
-							case (int)CsvConverter.enumModuleType.eOnlyVelocityType:      // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccelVelocityType:     // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccelType:             // ADData+order
-							case (int)CsvConverter.enumModuleType.eVelocityType:          // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccel2Type:            // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccelOnly2Type:        // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccel3Type:            // ADData+order
-							case (int)CsvConverter.enumModuleType.eAccel4Type:            // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_101:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_102:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_103:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_104:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_106:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_107:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_108:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_109:    // ADData+order
+							case (int)CsvConverter.enumModuleNameID.RA30_113:    // ADData+order
 								if (bolPPFlag)
 								{
 									if (bolMemoryMergeFlag)
@@ -205,7 +205,7 @@ namespace RA3100FileConverterWPF
 									lstData.Add(dblConvertAD.ToString("0.00000E+00"));
 								}
 								break;
-							case (int)CsvConverter.enumModuleType.eAccelType2:            // INフラグ
+							case (int)CsvConverter.enumModuleNameID.RA30_105:    // INフラグ
 								if (bolPPFlag)
 								{
 									if (bolMemoryMergeFlag)

@@ -152,15 +152,15 @@ namespace RA3100FileConverterWPF
                     // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ情報初期化
                     stChannelInf = new MDF4WriterAPI.stChannelInfo();
                     stChannelInf.intCNType = 2;
-                    if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath01)
+                    if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
                     {
                         stChannelInf.intCNSyncType = 1;
                     }
-                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath02)
+                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
                     {
                         stChannelInf.intCNSyncType = 2;
                     }
-                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingPath03)
+                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
                     {
                         stChannelInf.intCNSyncType = 3;
                     }

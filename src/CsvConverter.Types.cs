@@ -440,73 +440,17 @@ namespace RA3100FileConverterWPF
             /// <summary>
             /// 時間
             /// </summary>
-            EnumExtSamplingPath01 = 1,
+            EnumExtSamplingTime = 1,
 
             /// <summary>
             /// 角度
             /// </summary>
-            EnumExtSamplingPath02 = 2,
+            EnumExtSamplingAngle = 2,
 
             /// <summary>
             /// 距離
             /// </summary>
-            EnumExtSamplingPath03 = 3
-        }
-
-        /// <summary>
-        /// データ抽出時のモジュール種別(モジュール名のID)
-        /// </summary>
-        public enum enumModuleType
-        {
-            /// <summary>
-            /// RA30_101
-            /// </summary>
-            eOnlyAccelType = 1,
-
-            /// <summary>
-            /// RA30_102
-            /// </summary>
-            eOnlyVelocityType = 2,
-
-            /// <summary>
-            /// RA30_103
-            /// </summary>
-            eAccelVelocityType = 3,
-
-            /// <summary>
-            /// RA30_104
-            /// </summary>
-            eAccelType = 4,
-
-            /// <summary>
-            /// RA30_105(INフラグ)
-            /// </summary>
-            eAccelType2 = 5,
-
-            /// <summary>
-            /// RA30_106
-            /// </summary>
-            eVelocityType = 6,
-
-            /// <summary>
-            /// RA30_107
-            /// </summary>
-            eAccel2Type = 7,
-
-            /// <summary>
-            /// RA30_108
-            /// </summary>
-            eAccelOnly2Type = 8,
-
-            /// <summary>
-            /// RA30_109
-            /// </summary>
-            eAccel3Type = 9,
-
-            /// <summary>
-            /// RA30_113
-            /// </summary>
-            eAccel4Type = 13
+            EnumExtSamplingDistance = 3
         }
 
         /// <summary>
