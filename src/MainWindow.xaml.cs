@@ -46,9 +46,9 @@ namespace RA3100FileConverterWPF
             CsvConverter.strAppLanguage = CultureInfo.CurrentUICulture.Name;
 
             // Ver1.4.2 アプリ起動時にフルスケール情報登録
-            if (Directory.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "def")))
+            if (Directory.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), CsvConverter.DEF_DEFINITION_FILE_FOLDER_NAME)))
             {
-                CsvConverter.GetFullScaleInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "def"));
+                CsvConverter.GetFullScaleInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), CsvConverter.DEF_DEFINITION_FILE_FOLDER_NAME));
             }
 
             SetListUpdate();
@@ -65,8 +65,8 @@ namespace RA3100FileConverterWPF
 
             // 表ヘッダの分割コントロールと表内容の分割コントロールの同期スクロールを設定
             List<DataGrid> listGrid = new List<DataGrid>();
-            listGrid.Add(dgv_TestList as DataGrid);
-            listGrid.Add(dgv_TestListDummy as DataGrid);
+            listGrid.Add(dgv_TestList);
+            listGrid.Add(dgv_TestListDummy);
 
             this.ScrollSynchronizer = new DataGridScrollSynchronizer(listGrid, SynchronizeDirection.Horizontal);
 
@@ -164,7 +164,7 @@ namespace RA3100FileConverterWPF
                 }
 
                 // テスト名の選択状態をライストに戻し処理
-                ((DataSetTestData.TestDataTableRow)((System.Data.DataRowView)dgv_TestList.Items[Convert.ToInt32(subWin.intTestNameSelectNum)]).Row).Target = true;
+                ((DataSetTestData.TestDataTableRow)((System.Data.DataRowView)dgv_TestList.Items[subWin.intTestNameSelectNum]).Row).Target = true;
 
                 dgv_TestList.SelectedIndex = subWin.intTestNameSelectNum;
             }
@@ -359,7 +359,7 @@ namespace RA3100FileConverterWPF
             }
 
             // 選択フォルダ配下にrecordフォルダが存在するかで対象フォルダ位置を判断する
-            if (Directory.Exists(Path.Combine(lbl_FoldrePath.Content.ToString(), "record")) == false)
+            if (Directory.Exists(Path.Combine(lbl_FoldrePath.Content.ToString(), CsvConverter.DEF_DATA_FOLDER_NAME)) == false)
             {
                 // 計測ファイルの存在確認
                 MessageBox.Show(Properties.Resources.ErrMsg06, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -367,7 +367,7 @@ namespace RA3100FileConverterWPF
             }
             else
             {
-                if (CsvConverter.GetListDataInfo(Path.Combine(lbl_FoldrePath.Content.ToString(), "record"), ref dtTestDataTable) == true)
+                if (CsvConverter.GetListDataInfo(Path.Combine(lbl_FoldrePath.Content.ToString(), CsvConverter.DEF_DATA_FOLDER_NAME), ref dtTestDataTable) == true)
                 {
                     btn_ListUpdate.IsEnabled = true;
                     btn_Setting.IsEnabled = true;

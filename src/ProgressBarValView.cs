@@ -7,8 +7,6 @@
  */
 using System;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.IO.Ports;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
