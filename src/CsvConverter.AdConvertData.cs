@@ -52,9 +52,9 @@ namespace RA3100FileConverterWPF
 			Int16 shtInput = 0;
 			Int16 shtInput2 = 0;
 
-			for (int isetNo = 0; isetNo < 9; isetNo++)
+			for (int isetNo = 0; isetNo < DEF_SLOT_MAX_VALUE; isetNo++)
             {
-                for (int ichNo = 0; ichNo < 4; ichNo++)
+                for (int ichNo = 0; ichNo < DEF_CHANNEL_MAX_VALUE; ichNo++)
                 {
 					// チャンネル種別
 					if (setInfoAry[isetNo].bolChActiveFlagAry[ichNo])
@@ -308,7 +308,7 @@ namespace RA3100FileConverterWPF
 			if (bolStatusFlag)
             {
 				// トリガ情報設定なし
-				if (intTriggerInfoOpt == (-1))
+				if (intTriggerInfoOpt == (int)enumTriggerInfoOpt.OptionNone)
 				{
 					// ステータスフラグ（トリガ選択なし：ステータス情報）
 					shtInput = BitConverter.ToInt16(bytData, intBuf);
@@ -342,7 +342,7 @@ namespace RA3100FileConverterWPF
 					}
 				}
 				// トリガ情報設定(時系列機能)
-				else if(intTriggerInfoOpt == (0))
+				else if(intTriggerInfoOpt == (int)enumTriggerInfoOpt.OptionM)
 				{
 					// 前Mergeデータ
 					if (bolMemoryMergeFlag)
@@ -408,7 +408,7 @@ namespace RA3100FileConverterWPF
 					}
 				}
 				// トリガ情報設定(SD内トリガ機能)
-				else if (intTriggerInfoOpt == (1))
+				else if (intTriggerInfoOpt == (int)enumTriggerInfoOpt.OptionPS)
 				{
 					// 前Mergeデータ
 					if (bolMemoryMergeFlag)
@@ -503,17 +503,17 @@ namespace RA3100FileConverterWPF
 			for (int index = 0; index < DEF_INVALID_CHARS_REPLACE_BEFORE.Length; index++)
             {
 				// モード置換（置き換え）
-				if (intMode == 0)
+				if (intMode == (int)enumInvalidCharsMode.FullWidth)
                 {
 					strHeader = strHeader.Replace(DEF_INVALID_CHARS_REPLACE_BEFORE[index].ToString(), DEF_INVALID_CHARS_REPLACE_AFTER[index]);
 				}
 				// モード置換（半角スペースに変更）
-				else if (intMode == 1)
+				else if (intMode == (int)enumInvalidCharsMode.Space)
 				{
 					strHeader = strHeader.Replace(DEF_INVALID_CHARS_REPLACE_BEFORE[index].ToString(), " ");
 				}
 				// モード置換（空文字に変更）
-				else if (intMode == 2)
+				else if (intMode == (int)enumInvalidCharsMode.Delete)
 				{
 					strHeader = strHeader.Replace(DEF_INVALID_CHARS_REPLACE_BEFORE[index].ToString(), string.Empty);
 				}

@@ -16,34 +16,34 @@ namespace RA3100FileConverterWPF
         {
             List<string> items = new List<string>();
 
-            int inttmpdr = 0;
-            int inttmpat = 0;
+            int intModuleID = 0;
+            int intActiveCh = 0;
             strUseFile = DEF_REC_MODULE_PARAM_INFO_FILE_NAME;
 
             items.Add("[CH Info]");
 
-            for (int i = 1; i <= 9; i++)
+            for (int i = 1; i <= DEF_SLOT_MAX_VALUE; i++)
             {
-                inttmpdr = 0;
-                inttmpat = 0;
+                intModuleID = 0;
+                intActiveCh = 0;
 
                 int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ID,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpdr);
+                                                            out intModuleID);
 
-                setInfoAry[i - 1].intChModuleType = inttmpdr;
-                switch (inttmpdr)
+                setInfoAry[i - 1].intChModuleType = intModuleID;
+                switch (intModuleID)
                 {
                     case 1:     //RA30-101
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_101(strDataFolderPath, i, enumModuleNameID.RA30_101.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_101(strDataFolderPath, i, enumModuleNameID.RA30_101.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 2:     //RA30-102
@@ -51,9 +51,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_102(strDataFolderPath, i, enumModuleNameID.RA30_102.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_102(strDataFolderPath, i, enumModuleNameID.RA30_102.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 3:     //RA30-103
@@ -61,9 +61,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_103(strDataFolderPath, i, enumModuleNameID.RA30_103.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_103(strDataFolderPath, i, enumModuleNameID.RA30_103.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 4:     //RA30-104
@@ -71,9 +71,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_104(strDataFolderPath, i, enumModuleNameID.RA30_104.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_104(strDataFolderPath, i, enumModuleNameID.RA30_104.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 5:     //RA30-105
@@ -81,9 +81,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_105(strDataFolderPath, i, enumModuleNameID.RA30_105.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_105(strDataFolderPath, i, enumModuleNameID.RA30_105.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 6:     //RA30-106
@@ -91,9 +91,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_106(strDataFolderPath, i, enumModuleNameID.RA30_106.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_106(strDataFolderPath, i, enumModuleNameID.RA30_106.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 7:     //RA30-107
@@ -101,9 +101,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_107(strDataFolderPath, i, enumModuleNameID.RA30_107.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_107(strDataFolderPath, i, enumModuleNameID.RA30_107.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 8:     //RA30-108
@@ -111,9 +111,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_108(strDataFolderPath, i, enumModuleNameID.RA30_108.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_108(strDataFolderPath, i, enumModuleNameID.RA30_108.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 9:     //RA30-109
@@ -121,9 +121,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_109(strDataFolderPath, i, enumModuleNameID.RA30_109.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_109(strDataFolderPath, i, enumModuleNameID.RA30_109.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 12:     //RA30-112
@@ -131,9 +131,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_112(strDataFolderPath, i, enumModuleNameID.RA30_112.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_112(strDataFolderPath, i, enumModuleNameID.RA30_112.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     case 13:     //RA30-113
@@ -141,9 +141,9 @@ namespace RA3100FileConverterWPF
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
                                                             new System.Text.UTF8Encoding(false)),
-                                                            out inttmpat);
+                                                            out intActiveCh);
 
-                        items.AddRange(GetChInfoHeaderRA30_113(strDataFolderPath, i, enumModuleNameID.RA30_113.ToString().Replace("_", "-"), inttmpat, ref intActiveChVal, ref setInfoAry[i - 1]));
+                        items.AddRange(GetChInfoHeaderRA30_113(strDataFolderPath, i, enumModuleNameID.RA30_113.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
                     default:

@@ -70,7 +70,7 @@ namespace RA3100FileConverterWPF
                                                          "Slot" + intSlotNum.ToString(), "Parameter8",
                                                          new System.Text.UTF8Encoding(false));
 
-            for (int intChNum = 1; intChNum <= 4; intChNum++)
+            for (int intChNum = 1; intChNum <= DEF_CHANNEL_MAX_VALUE; intChNum++)
             {
                 if (intChNum == 3 || intChNum == 4)
                 {
@@ -263,7 +263,7 @@ namespace RA3100FileConverterWPF
                                                                         "Slot" + intSlotNum.ToString(), "Parameter12",
                                                                         new System.Text.UTF8Encoding(false));
 
-            for (int intChNum = 1; intChNum <= 4; intChNum++)
+            for (int intChNum = 1; intChNum <= DEF_CHANNEL_MAX_VALUE; intChNum++)
             {
                 strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
@@ -429,7 +429,7 @@ namespace RA3100FileConverterWPF
                                                                        "Slot" + intSlotNum.ToString(), "Parameter6",
                                                                        new System.Text.UTF8Encoding(false));
 
-            for (int intChNum = 1; intChNum <= 4; intChNum++)
+            for (int intChNum = 1; intChNum <= DEF_CHANNEL_MAX_VALUE; intChNum++)
             {
                 if (intChNum == 3 || intChNum == 4)
                 {

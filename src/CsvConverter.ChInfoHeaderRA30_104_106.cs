@@ -59,7 +59,7 @@ namespace RA3100FileConverterWPF
             strCalibration = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter9", new UTF8Encoding(false));
             strCalibration2 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter10", new UTF8Encoding(false));
 
-            for (int intCount = 1; intCount <= 4; intCount++)
+            for (int intCount = 1; intCount <= DEF_CHANNEL_MAX_VALUE; intCount++)
             {
                 if (intCount == 3 || intCount == 4)
                 {
@@ -159,9 +159,9 @@ namespace RA3100FileConverterWPF
             List<string> elstReturn = new List<string>();
 
             string strChName = string.Empty;
-            string strConvertType = string.Empty;
-            string strConvertGain = string.Empty;
-            string strConvertOffset = string.Empty;
+            string strChOnOff = string.Empty;
+            string strInputSetting = string.Empty;
+            string strInputSetting2 = string.Empty;
 
             string strData = string.Empty;
             string strData2 = string.Empty;
@@ -172,11 +172,11 @@ namespace RA3100FileConverterWPF
 
             strUseFile = DEF_REC_MODULE_PARAM_INFO_FILE_NAME;
 
-            strConvertType = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter1", new UTF8Encoding(false));
-            strConvertGain = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter2", new UTF8Encoding(false));
-            strConvertOffset = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter10", new UTF8Encoding(false));
+            strChOnOff = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter1", new UTF8Encoding(false));
+            strInputSetting = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter2", new UTF8Encoding(false));
+            strInputSetting2 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter10", new UTF8Encoding(false));
 
-            for (int intCount = 1; intCount <= 4; intCount++)
+            for (int intCount = 1; intCount <= DEF_CHANNEL_MAX_VALUE; intCount++)
             {
                 if (intCount == 3 || intCount == 4)
                 {
@@ -198,7 +198,7 @@ namespace RA3100FileConverterWPF
                 strData = string.Format(DEF_CHANNEL_ITEM_NAME, intSlotNum.ToString(), intCount.ToString()) + ",";
                 strData = strData + strModuleType + ",";
                 strData = strData + SetSpecialStringReplace(strChName) + ",";
-                intData = int.Parse(strConvertType);
+                intData = int.Parse(strChOnOff);
 
                 if ((intData & (int)Math.Pow(2, intCount - 1)) == (int)Math.Pow(2, intCount - 1))
                 {
@@ -211,8 +211,8 @@ namespace RA3100FileConverterWPF
 
                 if (intCount == 1)
                 {
-                    strData2 = Convert.ToString(int.Parse(strConvertGain), 2);
-                    intData = int.Parse(strConvertGain);
+                    strData2 = Convert.ToString(int.Parse(strInputSetting), 2);
+                    intData = int.Parse(strInputSetting);
 
                     if (strData2.Substring(strData2.Length - 1, 1).Equals("1"))
                     {
@@ -230,8 +230,8 @@ namespace RA3100FileConverterWPF
                 }
                 else
                 {
-                    strData2 = Convert.ToString(int.Parse(strConvertOffset), 2);
-                    intData = int.Parse(strConvertOffset);
+                    strData2 = Convert.ToString(int.Parse(strInputSetting2), 2);
+                    intData = int.Parse(strInputSetting2);
 
                     if (strData2.Substring(strData2.Length - 1, 1).Equals("1"))
                     {
@@ -324,7 +324,7 @@ namespace RA3100FileConverterWPF
             strTypeRtd = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter15", new UTF8Encoding(false));
             strTypeRtd2 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter16", new UTF8Encoding(false));
 
-            for (int intCount = 1; intCount <= 4; intCount++)
+            for (int intCount = 1; intCount <= DEF_CHANNEL_MAX_VALUE; intCount++)
             {
                 if (intCount == 3 || intCount == 4)
                 {

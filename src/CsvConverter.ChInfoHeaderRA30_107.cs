@@ -34,7 +34,7 @@ namespace RA3100FileConverterWPF
             string[] strUseCh = GetConvert2IntToOnOff(intActiveCh, ref intActiveChVal, ref setInfo);    // ON/OFFアクティブチャンネル
 
             string strConversionGain = "";          // コンバージョンゲイン
-            string strConversnoinOffset = "";       // コンバージョンオフセット
+            string strConversionOffset = "";        // コンバージョンオフセット
             string strWaveInversion = "";           // 波形反転
             bool boolInversion = false;
 
@@ -50,7 +50,7 @@ namespace RA3100FileConverterWPF
             string strCh1ResponseSpeed = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter9", new UTF8Encoding(false)); // チャンネル1RMS応答速度情報
             string strCh2ResponseSpeed = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter10", new UTF8Encoding(false)); // チャンネル2RMS応答速度情報
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= DEF_CHANNEL_MAX_VALUE; i++)
             {
                 // OFFチャンネル処理
                 if (i == 3 || i == 4)
@@ -64,7 +64,7 @@ namespace RA3100FileConverterWPF
                     string strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), "Name" + (i - 1).ToString(), new UTF8Encoding(true));                                    // チャンネルごとの名前情報
                     string strConvType = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONTYPE + (i - 1).ToString(), new UTF8Encoding(true));        // チャンネルごとのコンバージョンタイプ
                     strConversionGain = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONGAIN + (i - 1).ToString(), new UTF8Encoding(true));      // チャンネルごとのコンバージョンゲイン
-                    strConversnoinOffset = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONOFFSET + (i - 1).ToString(), new UTF8Encoding(true)); // チャンネルごとのコンバージョンオフセット
+                    strConversionOffset = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONOFFSET + (i - 1).ToString(), new UTF8Encoding(true)); // チャンネルごとのコンバージョンオフセット
                     strWaveInversion = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_WAVEINVERSION + (i - 1).ToString(), new UTF8Encoding(true));       // チャンネルごとの波形反転情報
                     setInfo.strChNameAry[i - 1] = SetSpecialStringReplace(strChName);
                     if (strWaveInversion.Equals(string.Empty) || !(bool.TryParse(strWaveInversion, out boolInversion)))
@@ -92,11 +92,11 @@ namespace RA3100FileConverterWPF
                     else
                     {
                         strChInfoHeader = strChInfoHeader + "[GAIN=" + strConversionGain + "]";                                 // チャンネル5
-                        strChInfoHeader = strChInfoHeader + " [OFFSET=" + strConversnoinOffset + "]";                           // チャンネル5
+                        strChInfoHeader = strChInfoHeader + " [OFFSET=" + strConversionOffset + "]";                            // チャンネル5
                         strChInfoHeader = strChInfoHeader + " [WaveINV=" + estrRA30_107WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[i - 1])] + "]";    // チャンネル5
                         setInfo.intChTypeAry[i - 1] = 1;
                         setInfo.dblChGainAry[i - 1] = double.Parse(strConversionGain, CultureInfo.InvariantCulture);
-                        setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversnoinOffset, CultureInfo.InvariantCulture);
+                        setInfo.dblChOffsetAry[i - 1] = double.Parse(strConversionOffset, CultureInfo.InvariantCulture);
                     }
                     if (i == 1)
                     {

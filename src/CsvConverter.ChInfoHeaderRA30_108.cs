@@ -147,7 +147,7 @@ namespace RA3100FileConverterWPF
             string tagInfoParameter56 = Utility.GetIniValueString(System.IO.Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter56", new UTF8Encoding(false));
 
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= DEF_CHANNEL_MAX_VALUE; i++)
             {
                 strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
                 string tagInfoName = Utility.GetIniValueString(System.IO.Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), "Name" + (i - 1).ToString(), new UTF8Encoding(true));

@@ -24,7 +24,7 @@ namespace RA3100FileConverterWPF
             List<string> arrChInfoHeader = new List<string>();
             // 設定情報ファイルより取得した文字列より "ch1:on,ch2:on, ..." というフォーマットのデータを生成する
             string[] estrActiveChX_ON_OFF5Ary;
-            string strChNameAry = string.Empty;
+            string strChName = string.Empty;
             string strRangeVal_Moti5 = string.Empty;
             string strRangeVal_Moti6 = string.Empty;
             string strIEPE_CHARGE5 = string.Empty;
@@ -41,15 +41,15 @@ namespace RA3100FileConverterWPF
             string strChargeAmp_Gain6 = string.Empty;
             string strCalc_Mode5 = string.Empty;
             string strCalc_Mode6 = string.Empty;
-            string intAntiAliasing_Filter5 = string.Empty;
-            string intAntiAliasing_Filter6 = string.Empty;
-            string strConversionType5 = string.Empty;
-            string strConversionGain5 = string.Empty;
-            string strConversionOffset5 = string.Empty;
-            string strWaveInversion5 = string.Empty;
+            string strAntiAliasing_Filter5 = string.Empty;
+            string strAntiAliasing_Filter6 = string.Empty;
+            string strConversionType = string.Empty;
+            string strConversionGain = string.Empty;
+            string strConversionOffset = string.Empty;
+            string strWaveInversion = string.Empty;
             string strItemChLine = string.Empty;
 
-            bool bolItemChkFlg = false;
+            bool bolWaveInversion = false;
 
 
             // アクティブChなどの設定情報の取得
@@ -100,14 +100,14 @@ namespace RA3100FileConverterWPF
             Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter21", new System.Text.UTF8Encoding(false));
             Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter22", new System.Text.UTF8Encoding(false));
             // ch1 AAF
-            intAntiAliasing_Filter5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter23", new System.Text.UTF8Encoding(false));
+            strAntiAliasing_Filter5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter23", new System.Text.UTF8Encoding(false));
             // ch2 AAF
-            intAntiAliasing_Filter6 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter24", new System.Text.UTF8Encoding(false));
+            strAntiAliasing_Filter6 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter24", new System.Text.UTF8Encoding(false));
 
             // ３．モジュールの設定情報の取得 ===おわり
 
             // 各Chの必要項目の取得を行い、ヘッダー文字列を生成する
-            for (int intI = 1; intI <= 4; intI++)
+            for (int intI = 1; intI <= DEF_CHANNEL_MAX_VALUE; intI++)
             {
                 // ch3,4は固定値
                 if (intI == 3 || intI == 4)
@@ -119,16 +119,16 @@ namespace RA3100FileConverterWPF
                     strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
                     // ｃｈの名前
-                    strChNameAry = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), "Name" + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
+                    strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), "Name" + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
 
-                    strConversionType5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONTYPE + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
-                    strConversionGain5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONGAIN + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
-                    strConversionOffset5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONOFFSET + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
-                    strWaveInversion5 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_WAVEINVERSION + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
+                    strConversionType = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONTYPE + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
+                    strConversionGain = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONGAIN + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
+                    strConversionOffset = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONOFFSET + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
+                    strWaveInversion = Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), DEF_REC_GUI_MODULE_PARAM_INFO_KEY_WAVEINVERSION + (intI - 1).ToString(), new System.Text.UTF8Encoding(true));
 
-                    setInfo.strChNameAry[intI - 1] = SetSpecialStringReplace(strChNameAry);
-                    if (!strWaveInversion5.Equals(string.Empty) && bool.TryParse(strWaveInversion5, out bolItemChkFlg))
-                        setInfo.bolChWaveInversionAry[(intI - 1)] = bolItemChkFlg;
+                    setInfo.strChNameAry[intI - 1] = SetSpecialStringReplace(strChName);
+                    if (!strWaveInversion.Equals(string.Empty) && bool.TryParse(strWaveInversion, out bolWaveInversion))
+                        setInfo.bolChWaveInversionAry[(intI - 1)] = bolWaveInversion;
                     else
                         setInfo.bolChWaveInversionAry[(intI - 1)] = false;
 
@@ -140,12 +140,12 @@ namespace RA3100FileConverterWPF
                     strItemChLine = strItemChLine + strModuleType + ",";
 
                     // チャンネル名
-                    strItemChLine = strItemChLine + SetSpecialStringReplace(strChNameAry) + ",";
+                    strItemChLine = strItemChLine + SetSpecialStringReplace(strChName) + ",";
 
                     // ON/OFF
                     strItemChLine = strItemChLine + estrActiveChX_ON_OFF5Ary[intI - 1] + ",";
 
-                    switch (strConversionType5)
+                    switch (strConversionType)
                     {
                         case "0"://  "Voltage -> Physical"
                             strItemChLine = strItemChLine + "[GAIN=1]";
@@ -156,12 +156,12 @@ namespace RA3100FileConverterWPF
                             setInfo.dblChOffsetAry[(intI - 1)] = 0;
                             break;
                         default://GAIN部分は切り替えた値を載せる
-                            strItemChLine = strItemChLine + "[GAIN=" + strConversionGain5 + "]";
-                            strItemChLine = strItemChLine + " [OFFSET=" + strConversionOffset5 + "]";
+                            strItemChLine = strItemChLine + "[GAIN=" + strConversionGain + "]";
+                            strItemChLine = strItemChLine + " [OFFSET=" + strConversionOffset + "]";
                             strItemChLine = strItemChLine + " [WaveINV=" + estrRA30_109WaveInversionInfo[Convert.ToInt32(setInfo.bolChWaveInversionAry[intI - 1])] + "]";
                             setInfo.intChTypeAry[(intI - 1)] = 1;
-                            setInfo.dblChGainAry[(intI - 1)] = double.Parse(strConversionGain5, CultureInfo.InvariantCulture);
-                            setInfo.dblChOffsetAry[(intI - 1)] = double.Parse(strConversionOffset5, CultureInfo.InvariantCulture);
+                            setInfo.dblChGainAry[(intI - 1)] = double.Parse(strConversionGain, CultureInfo.InvariantCulture);
+                            setInfo.dblChOffsetAry[(intI - 1)] = double.Parse(strConversionOffset, CultureInfo.InvariantCulture);
                             break;
                     }
 
@@ -180,7 +180,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109AcclRangeAry[int.Parse(strRangeVal_Moti5)].ToString() + strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti5)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling5)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff5)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter5)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter5)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE5)] + "]";
                                 if (int.Parse(strIEPE_CHARGE5) == 1)
                                 {
@@ -201,7 +201,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode5)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109AcclRangeAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109AcclRangePhysicalAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti5)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti5)], enumModuleNameID.RA30_109);
@@ -216,7 +216,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109VeloRangeAry[int.Parse(strRangeVal_Moti5)].ToString() + strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti5)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling5)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff5)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter5)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter5)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE5)] + "]";
                                 if (int.Parse(strIEPE_CHARGE5) == 1)
                                 {
@@ -235,7 +235,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode5)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109VeloRangeAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109VeloRangePhysicalAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti5)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti5)], enumModuleNameID.RA30_109);
@@ -251,7 +251,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109DispRangeAry[int.Parse(strRangeVal_Moti5)].ToString() + strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti5)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling5)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff5)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter5)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter5)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE5)] + "]";
                                 if (int.Parse(strIEPE_CHARGE5) == 1)
                                 {
@@ -270,7 +270,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode5)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109DispRangeAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109DispRangePhysicalAry[int.Parse(strRangeVal_Moti5)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti5)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti5)], enumModuleNameID.RA30_109);
@@ -290,7 +290,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109AcclRangeAry[int.Parse(strRangeVal_Moti6)].ToString() + strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti6)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling6)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff6)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter6)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter6)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE6)] + "]";
                                 if (int.Parse(strIEPE_CHARGE6) == 1)
                                 {
@@ -309,7 +309,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode6)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109AcclRangeAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109AcclRangePhysicalAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti6)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109AcclUnitAry[int.Parse(strRangeVal_Moti6)], enumModuleNameID.RA30_109);
@@ -323,7 +323,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109VeloRangeAry[int.Parse(strRangeVal_Moti6)].ToString() + strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti6)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling6)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff6)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter6)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter6)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE6)] + "]";
                                 if (int.Parse(strIEPE_CHARGE6) == 1)
                                 {
@@ -342,7 +342,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode6)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109VeloRangeAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109VeloRangePhysicalAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti6)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109VeloUnitAry[int.Parse(strRangeVal_Moti6)], enumModuleNameID.RA30_109);
@@ -357,7 +357,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [RANGE=" + dblRA30_109DispRangeAry[int.Parse(strRangeVal_Moti6)].ToString() + strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti6)] + "]";
                                 strItemChLine = strItemChLine + " [COUPLING=" + estrRA30_109InputCouplingInfo[int.Parse(strInputcoupling6)] + "]";
                                 strItemChLine = strItemChLine + " [L.P.F.=" + estrRA30_109LowPassFilterInfo[int.Parse(strLowPass_Cutoff6)] + "]";
-                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(intAntiAliasing_Filter6)] + "]";
+                                strItemChLine = strItemChLine + " [A.A.F.=" + estrRA30_109AntiAliasingFilterInfo[int.Parse(strAntiAliasing_Filter6)] + "]";
                                 strItemChLine = strItemChLine + " [Senser=" + estrRA30_109SenserInfo[int.Parse(strIEPE_CHARGE6)] + "]";
                                 if (int.Parse(strIEPE_CHARGE6) == 1)
                                 {
@@ -376,7 +376,7 @@ namespace RA3100FileConverterWPF
                                 strItemChLine = strItemChLine + " [CalcMode=" + estrRA30_109CalcModeInfo[int.Parse(strCalc_Mode6)] + "]";
                                 setInfo.dblChCoefAry[(intI - 1)] = dblRA30_109DispRangeAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScale;
                                 setInfo.dblChCoefPhysicalAry[(intI - 1)] = dblRA30_109DispRangePhysicalAry[int.Parse(strRangeVal_Moti6)] / dblRA30_109FullScalePhysical;
-                                if (strConversionType5.Equals("0"))
+                                if (strConversionType.Equals("0"))
                                     setInfo.strChUnitAry[(intI - 1)] = strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti6)];
                                 else
                                     setInfo.strChUnitAry[(intI - 1)] = SetRangePrefixReplace(strRA30_109DispUnitAry[int.Parse(strRangeVal_Moti6)], enumModuleNameID.RA30_109);

@@ -21,7 +21,7 @@ namespace RA3100FileConverterWPF
             string strOscExt = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter6", new UTF8Encoding(false));
             string strExt1Value = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter7", new UTF8Encoding(false));
             string strExt2Value = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter8", new UTF8Encoding(false));
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= DEF_CHANNEL_MAX_VALUE; i++)
             {
                 if (i == 2 || i == 3 || i == 4)
                 {
@@ -87,7 +87,7 @@ namespace RA3100FileConverterWPF
             string strLpf2 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter10", new UTF8Encoding(false));
             string strLpf3 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter11", new UTF8Encoding(false));
             string strLpf4 = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotNum.ToString(), "Parameter12", new UTF8Encoding(false));
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= DEF_CHANNEL_MAX_VALUE; i++)
             {
                 strUseFile = CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
                 string strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotNum - 1).ToString(), "Name" + (i - 1).ToString(), new UTF8Encoding(true));

@@ -36,7 +36,7 @@ namespace RA3100FileConverterWPF
             List<string> lstHeaderAry = new List<string>();
 
             // 単位IDの一時保存
-            int dataTypeLabel = 0;
+            int intUnitID = 0;
 
             // 単位文字列の一時保存
             string strUnit = string.Empty;
@@ -94,7 +94,7 @@ namespace RA3100FileConverterWPF
             if (intSamplingCycle == 63)
             {
                 // 変数gintExtSamplingTypeのINDEXが0のとき
-                if (gintExtSamplingType == 0)
+                if (gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE)
                 {
                     // 短縮名保存 (例:"-")
                     strOneLineString = estrExtSamplingSignalName[gintExtSamplingType];
@@ -107,7 +107,7 @@ namespace RA3100FileConverterWPF
                 }
 
                 // 外部サンプリング列があるときはマスター分を加算
-                if (gintExtSamplingType != 0)
+                if (gintExtSamplingType != (int)ExternalSampling.EnumExtSamplingNONE)
                 {
                     intM4OneSampleBytes = intM4OneSampleBytes + 8;
                     intM4BitCountMaster = 8;
@@ -123,13 +123,13 @@ namespace RA3100FileConverterWPF
                 intM4BitCountMaster = 8;
             }
 
-            for (int intSlotCount = 0; intSlotCount < 9; intSlotCount++)
+            for (int intSlotCount = 0; intSlotCount < DEF_SLOT_MAX_VALUE; intSlotCount++)
             {
                 // Ch分のループ
-                for (int intChCount = 0; intChCount < 4; intChCount++)
+                for (int intChCount = 0; intChCount < DEF_CHANNEL_MAX_VALUE; intChCount++)
                 {
                     // 初期化
-                    dataTypeLabel = 0;
+                    intUnitID = 0;
 
                     // 記録CHが動作中のchがあれば
                     if (setInfoAry[intSlotCount].bolChActiveFlagAry[intChCount])
@@ -138,20 +138,20 @@ namespace RA3100FileConverterWPF
                         strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
                         // GUIモジュールパラメータファイルから「ConversionUnitIndex[ch]」の単位IDを取得する
-                        int.TryParse((Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotCount, DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONUNITINDEX + intChCount, new UTF8Encoding(true))), out dataTypeLabel);
+                        int.TryParse((Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), "Slot" + intSlotCount, DEF_REC_GUI_MODULE_PARAM_INFO_KEY_CONVERSIONUNITINDEX + intChCount, new UTF8Encoding(true))), out intUnitID);
 
                         // 単位IDが0より大きく、チャンネル種類が1のときはカスタム単位を使用する
-                        if (0 < dataTypeLabel && setInfoAry[intSlotCount].intChTypeAry[intChCount] == 1)
+                        if (0 < intUnitID && setInfoAry[intSlotCount].intChTypeAry[intChCount] == 1)
                         {
                             // [ConversionUnitsCustom]セクションの「Unit(ID-1)」から単位文字列を取得する
-                            strUnit = "[" + Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), DEF_REC_GUI_MODULE_PARAM_INFO_SECSION_CONVERSIONUNITSCUSTOM, CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_KEY_UNIT + (dataTypeLabel - 1), new UTF8Encoding(true)) + "]";
+                            strUnit = "[" + Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME), DEF_REC_GUI_MODULE_PARAM_INFO_SECSION_CONVERSIONUNITSCUSTOM, CsvConverter.DEF_REC_GUI_MODULE_PARAM_INFO_KEY_UNIT + (intUnitID - 1), new UTF8Encoding(true)) + "]";
                         }
                         else
                         {
                             strUseFile = DEF_REC_MODULE_PARAM_INFO_FILE_NAME;
 
                             // モジュール種類に応じて単位を決定する
-                            if (setInfoAry[intSlotCount].intChModuleType == 1)
+                            if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_101)
                             {
                                 if (intChCount == 0)
                                 {
@@ -165,7 +165,7 @@ namespace RA3100FileConverterWPF
                                     strUnit = "[" + Regex.Replace(estrRA30_101RangeInfo[int.Parse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotCount + 1), "Parameter2", new UTF8Encoding(false)))], @"\d", "") + "]";
                                 }
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 3)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_103)
                             {
                                 if (intChCount == 0)
                                 {
@@ -179,23 +179,23 @@ namespace RA3100FileConverterWPF
                                     strUnit = "[" + Regex.Replace(estrRA30_103RangeInfo[int.Parse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, CsvConverter.DEF_REC_MODULE_PARAM_INFO_FILE_NAME), "Slot" + (intSlotCount + 1), "Parameter2", new UTF8Encoding(false)))], @"\d", "") + "]";
                                 }
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 4)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_104)
                             {
                                 strUnit = "[" + setInfoAry[intSlotCount].strChUnitAry[intChCount] + "]";
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 6)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_106)
                             {
                                 strUnit = "[°C]";
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 7)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_107)
                             {
                                 strUnit = "[" + setInfoAry[intSlotCount].strChUnitAry[intChCount] + "]";
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 8)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_108)
                             {
                                 strUnit = "[" + setInfoAry[intSlotCount].strChUnitAry[intChCount] + "]";
                             }
-                            else if (setInfoAry[intSlotCount].intChModuleType == 9)
+                            else if (setInfoAry[intSlotCount].intChModuleType == (int)enumModuleNameID.RA30_109)
                             {
                                 strUnit = "[" + setInfoAry[intSlotCount].strChUnitAry[intChCount] + "]";
                             }
