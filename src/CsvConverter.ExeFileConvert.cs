@@ -29,12 +29,12 @@ namespace RA3100FileConverterWPF
                                           ref string strExMsg)
         {
             bool bolResult = false;
-            bool bolFilePrinterErr = false;
-            bool bolFileDbStorageErr = false;
+            bool bolFileReadErr = false;
+            bool bolFileWriteErr = false;
             bool bolPrinterFlag = false;
             bool bolStorageFlag = false;
             bool bolMemoryFlag = false;
-            int intMemorySelect = 0;
+            int intActiveChVal = 0;
             bool bolDataJoin = false;
 
             try
@@ -67,16 +67,16 @@ namespace RA3100FileConverterWPF
                 gbolHeaderOutput = Properties.Settings.Default.HEADER_OUTPUT_FLAG;
 
                 //「Excel」選択時は以下設定を無条件にする
-                if (gintOutputFileFormat == 1)
+                if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                 {
                     gintListSeparator = (int)enumListSeparator.Tab;   //「タブ」
-                    gintDecimalSymbol = 0;   //「ドット」
+                    gintDecimalSymbol = (int)enumDecimalSymbol.Period;   //「ドット」
                 }
 
                 foreach (TestDataTableRow dr in dtTestRowAry)
                 {
-                    bolFilePrinterErr = true;
-                    bolFileDbStorageErr = false;
+                    bolFileReadErr = true;
+                    bolFileWriteErr = false;
                     bolPrinterFlag = false;
                     bolStorageFlag = false;
                     bolMemoryFlag = false;
@@ -141,16 +141,16 @@ namespace RA3100FileConverterWPF
 
                     if (gbolPrinter && bolPrinterFlag && gbolMemory && bolMemoryFlag && gbolDataJoinPM) //プリンタとメモリがTrue~無条件で行う
                     {
-                        intMemorySelect = 0;
-                        ExeFileConvertPrinterMemoryMerge(cToken, pbvvViewData, dr, ref bolFilePrinterErr,
-                                                         ref bolFileDbStorageErr, ref intMemorySelect, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
+                        intActiveChVal = 0;
+                        ExeFileConvertPrinterMemoryMerge(cToken, pbvvViewData, dr, ref bolFileReadErr,
+                                                         ref bolFileWriteErr, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
                         bolDataJoin = true;
                     }
                     else if (gbolPrinter && bolPrinterFlag)                //プリンタがTrue、プリンタ設定で無効でない~プリンタ設定で無効のものは行わない
                     {
-                        intMemorySelect = 0;
-                        ExeFileConvertPrinter(cToken, pbvvViewData, dr, ref bolFilePrinterErr,
-                                              ref bolFileDbStorageErr, ref intMemorySelect, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
+                        intActiveChVal = 0;
+                        ExeFileConvertPrinter(cToken, pbvvViewData, dr, ref bolFileReadErr,
+                                              ref bolFileWriteErr, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
                     }
 
                     //中断チェック
@@ -161,16 +161,16 @@ namespace RA3100FileConverterWPF
 
                     if (gbolStorage && bolStorageFlag && gbolMemory && bolMemoryFlag && gbolDataJoinSM) //ストレージとメモリがTrue~無条件で行う
                     {
-                        intMemorySelect = 0;
-                        ExeFileConvertStorageMemoryMerge(cToken, pbvvViewData, dr, ref bolFilePrinterErr,
-                                                         ref bolFileDbStorageErr, ref intMemorySelect, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
+                        intActiveChVal = 0;
+                        ExeFileConvertStorageMemoryMerge(cToken, pbvvViewData, dr, ref bolFileReadErr,
+                                                         ref bolFileWriteErr, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
                         bolDataJoin = true;
                     }
                     else if (gbolStorage && bolStorageFlag)                //ストレージがTrue、ストレージ設定で無効でない~ストレージ設定で無効のものは行わない
                     {
-                        intMemorySelect = 0;
-                        ExeFileConvertStorage(cToken, pbvvViewData, dr, ref bolFilePrinterErr,
-                                              ref bolFileDbStorageErr, ref intMemorySelect, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
+                        intActiveChVal = 0;
+                        ExeFileConvertStorage(cToken, pbvvViewData, dr, ref bolFileReadErr,
+                                              ref bolFileWriteErr, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
                     }
 
                     //中断チェック
@@ -182,9 +182,9 @@ namespace RA3100FileConverterWPF
                     if (gbolMemory && bolMemoryFlag && !bolDataJoin)
                     //メモリがTrue、メモリ設定で無効でない、データ結合も行なっていない~メモリ設定で無効のものは行わない
                     {
-                        intMemorySelect = 0;
-                        ExeFileConvertMemory(cToken, pbvvViewData, dr, ref bolFilePrinterErr,
-                                             ref bolFileDbStorageErr, ref intMemorySelect, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
+                        intActiveChVal = 0;
+                        ExeFileConvertMemory(cToken, pbvvViewData, dr, ref bolFileReadErr,
+                                             ref bolFileWriteErr, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dr.CsvSubFolderName)); //CSV変換処理
                     }
 
                     //プログレスバー更新
@@ -200,11 +200,11 @@ namespace RA3100FileConverterWPF
             }
             catch (Exception exp)
             {
-                if (bolFilePrinterErr)
+                if (bolFileReadErr)
                 {
                     strErrMsg = string.Format(Properties.Resources.ErrMsg03_1, strUseFolder, strUseFile);
                 }
-                else if (bolFileDbStorageErr)
+                else if (bolFileWriteErr)
                 {
                     strErrMsg = string.Format(Properties.Resources.ErrMsg03_2, strUseFolder, strUseFile);
                 }

@@ -36,7 +36,7 @@ namespace RA3100FileConverterWPF
 
             string strNumFillString = string.Empty;
 
-            int i2 = 0;
+            int intBlockNumber = 0;
 
             Int64 lngTriggerPoint = 0;                      //トリガポイント取得用
             Int64 lngDataSize = 0;                          //データサイズ合計
@@ -107,11 +107,11 @@ namespace RA3100FileConverterWPF
                 bolReadFlag = false;
                 bolWriteFlag = true;
                 strUseFolder = Path.GetFileName(strOutputFolderPath);
-                i2 = Int32.Parse(Regex.Replace(Path.GetFileName(selectedFile), "[^0-9]", ""));
+                intBlockNumber = Int32.Parse(Regex.Replace(Path.GetFileName(selectedFile), "[^0-9]", ""));
                 //トリガポイント取得
                 {
                     strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-                    lngTriggerPoint = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (i2 - 1).ToString(), DEF_REC_DATA_INFO_MEMORY_KEY_TOTALSAMPLECOUNTATTRIGGERPOINT, new UTF8Encoding(false))) - 1;
+                    lngTriggerPoint = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (intBlockNumber - 1).ToString(), DEF_REC_DATA_INFO_MEMORY_KEY_TOTALSAMPLECOUNTATTRIGGERPOINT, new UTF8Encoding(false))) - 1;
                     if (dtRow.MemoryCycle == 2)
                         strHeaderRecord[strHeaderRecord.Length - 1] = "TriggeredTime" + estrListSeparator[gintListSeparator] + (lngTriggerPoint * dblUnitSec).ToString("0.0") + strUnitSec;
                     else
@@ -119,29 +119,29 @@ namespace RA3100FileConverterWPF
                 }
 
                 #region ファイル作成
-                if (gintOutputFileFormat == 0)
+                if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                 {
                     intFileMaxSize = 0;
                     lngWorkIndex = 1;
-                    strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString));
+                    strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
                     //新データファイル生成
                     if (gbolHeaderOutput)
                     {
-                        File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderRecord, Encoding.UTF8);
-                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderChData, Encoding.UTF8);
-                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
+                        File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderRecord, Encoding.UTF8);
+                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderChData, Encoding.UTF8);
+                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
                     }
                     else
                     {
-                        File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
+                        File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
                     }
                     stChannelInfoSet = new MDF4WriterAPI.stChannelInfo[intBitCountAry.Count];
                 }
                 else
                 {
-                    strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, i2);
+                    strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, intBlockNumber);
 
-                    MDF4WriterAPI.CreateMDF4(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, i2)), "RA3100", 410, strAppLanguage);
+                    MDF4WriterAPI.CreateMDF4(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, intBlockNumber)), "RA3100", 410, strAppLanguage);
 
                     MDF4WriterAPI.CreateFH("<FHcomment>"
                         + "<TX>created</TX>"
@@ -166,20 +166,20 @@ namespace RA3100FileConverterWPF
                     writeBlockSize = (uint)(intChBitSum * (4194304 / intChBitSum));
 
                     //時間Ch
-                    if (dtRow.MemoryCycle != 63 || gintExtSamplingType != 0)
+                    if (dtRow.MemoryCycle != 63 || gintExtSamplingType != (int)ExternalSampling.EnumExtSamplingNONE)
                     {
                         stTimeSyncChannel = new MDF4WriterAPI.stChannelInfo();
                         stTimeSyncChannel.intCNType = 2;
 
-                        if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 1)
+                        if (dtRow.MemoryCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
                         {
                             stTimeSyncChannel.intCNSyncType = 1;
                         }
-                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 2)
+                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
                         {
                             stTimeSyncChannel.intCNSyncType = 2;
                         }
-                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == 3)
+                        else if (dtRow.MemoryCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
                         {
                             stTimeSyncChannel.intCNSyncType = 3;
                         }
@@ -309,7 +309,7 @@ namespace RA3100FileConverterWPF
                     lngDataSize = fs.Length;
                     //1サンプルサイズ取得
                     strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-                    lngDataRemaining = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (i2 - 1).ToString(), "OneSampleSize", new UTF8Encoding(false)));
+                    lngDataRemaining = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (intBlockNumber - 1).ToString(), "OneSampleSize", new UTF8Encoding(false)));
                     lngDataPointer = dtRow.Memory;
                     #endregion
 
@@ -322,7 +322,7 @@ namespace RA3100FileConverterWPF
                     {
                         if (cToken.IsCancellationRequested)
                         {
-                            if (gintOutputFileFormat == 1)
+                            if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                             {
                                 MDF4WriterAPI.SaveMDF4();
                                 MDF4WriterAPI.CloseMDF4();
@@ -384,7 +384,7 @@ namespace RA3100FileConverterWPF
                                 //MDF4コンバートの場合
                                 if (bolSyncExists)
                                 {
-                                    writeBytes.AddRange(BitConverter.GetBytes((double)((lngIndexWork + lngDataLength) * dblUnitSec / dblCoefMDF)));
+                                    writeBytes.AddRange(BitConverter.GetBytes((lngIndexWork + lngDataLength) * dblUnitSec / dblCoefMDF));
                                 }
 
                                 SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, intActiveChVal, sinfAry, bolMicFlag, bolInflowFlag, tempBytdby, ref lststrDataRaw, -1, false, -1, ref writeBytes, ref stChannelInfoSet);
@@ -394,15 +394,15 @@ namespace RA3100FileConverterWPF
                                 lngPointWork = lngIndexWork + lngDataLength + glngMemoryThinning;
                                 lngDataLength += glngMemoryThinning - 1;
 
-                                if (gintOutputFileFormat == 0)
+                                if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                                 {
                                     if (1000000 < lststrDataOut.Count)
                                     {   //一定行数以上の場合ファイル追加
                                         bolReadFlag = false;
                                         bolWriteFlag = true;
                                         strUseFolder = Path.GetFileName(strOutputFolderPath);
-                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString));
-                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, 1000000).ToArray(), Encoding.UTF8);
+                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, 1000000).ToArray(), Encoding.UTF8);
                                         lststrDataOut.RemoveRange(0, 1000000);
                                         intFileMaxSize += 1000000;
                                         bolReadFlag = true;
@@ -417,29 +417,29 @@ namespace RA3100FileConverterWPF
                                         bolWriteFlag = true;
                                         strUseFolder = Path.GetFileName(strOutputFolderPath);
 
-                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString));
+                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
                                         //残り行数が新規ファイルで表示される最大行数を下回るまでデータ行格納
                                         intProgressBarMaxCount = gintMaxSize - intFileMaxSize;
-                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, intProgressBarMaxCount).ToArray(), Encoding.UTF8);
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, intProgressBarMaxCount).ToArray(), Encoding.UTF8);
                                         lststrDataOut.RemoveRange(0, intProgressBarMaxCount);
                                         intFileMaxSize = 0;
                                         lngWorkIndex++;
 
                                         //N番号付け
-                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString));
+                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
 
                                         //ヘッダー等付加して出力する設定の場合
                                         if (gbolHeaderOutput)
                                         {
                                             //ここでヘッダー生成
-                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderRecord, Encoding.UTF8);
-                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderChData, Encoding.UTF8);
-                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderRecord, Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strHeaderChData, Encoding.UTF8);
+                                            File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
                                         }
                                         //通常出力時
                                         else
                                         {
-                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), strDataOneLine, Encoding.UTF8);
                                         }
                                         bolReadFlag = true;
                                         bolWriteFlag = false;
@@ -453,7 +453,7 @@ namespace RA3100FileConverterWPF
                                         bolReadFlag = false;
                                         bolWriteFlag = true;
                                         strUseFolder = Path.GetFileName(strOutputFolderPath);
-                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, i2);
+                                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, intBlockNumber);
 
                                         ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
                                         Marshal.Copy(writeBytes.ToArray(), 0, ip, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
@@ -481,7 +481,7 @@ namespace RA3100FileConverterWPF
                     #endregion
 
                     #region ファイル閉じ設定
-                    if (gintOutputFileFormat == 0 && lststrDataOut.Count == 0 && writeBytes.Count == 0)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV && lststrDataOut.Count == 0 && writeBytes.Count == 0)
                     {
                         if (fs != null)
                             fs.Close();
@@ -493,10 +493,10 @@ namespace RA3100FileConverterWPF
                     bolWriteFlag = true;
                     strUseFolder = Path.GetFileName(strOutputFolderPath);
                     //CSV出力
-                    if (gintOutputFileFormat == 0)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                     {
-                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString));
-                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, i2.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.ToArray(), Encoding.UTF8);
+                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
+                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.ToArray(), Encoding.UTF8);
 
                         lststrDataOut.Clear();
                         lststrDataOut.TrimExcess();
@@ -506,7 +506,7 @@ namespace RA3100FileConverterWPF
                     //MDF出力の場合
                     else
                     {
-                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, i2);
+                        strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, intBlockNumber);
                         if (writeBytes.Count < writeBlockSize)
                             writeBlockSize = (uint)writeBytes.Count;
 

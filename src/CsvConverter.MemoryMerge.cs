@@ -67,7 +67,7 @@ namespace RA3100FileConverterWPF
             long lngOneSampleByte = 0;
             long lngMemoryFileByte = 0;
             long lngSamplingCount;
-            byte[] bytMemoryWriteData;
+            byte[] bytMemoryReadData;
             long lngCopyCount = 0;
             bool bolCopyFlag = false;
             long i;
@@ -99,7 +99,7 @@ namespace RA3100FileConverterWPF
                 DEF_REC_DATA_FOLDER_NAME_MEMORY,
                 DEF_REC_DATA_INFO_FILE_NAME),
                 DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + intStartMemoryNum.ToString(),
-                "OneSampleSize",
+                DEF_REC_DATA_INFO_MEMORY_KEY_ONESAMPLESIZE,
                 new System.Text.UTF8Encoding(false)
                 ));
             lngSamplingCount = dtRow.Memory;
@@ -115,14 +115,14 @@ namespace RA3100FileConverterWPF
                     break;
                 }
 
-                if (lngOneSampleByte * 1000000 < lngMemoryFileByte)
+                if (lngOneSampleByte * DEF_READ_DATA_MAX_VALUE < lngMemoryFileByte)
                 {
-                    bytMemoryWriteData = new byte[lngOneSampleByte * 1000000];
-                    lngSamplingCount = 1000000;
+                    bytMemoryReadData = new byte[lngOneSampleByte * DEF_READ_DATA_MAX_VALUE];
+                    lngSamplingCount = DEF_READ_DATA_MAX_VALUE;
                 }
                 else
                 {
-                    bytMemoryWriteData = new byte[lngMemoryFileByte];
+                    bytMemoryReadData = new byte[lngMemoryFileByte];
                     lngSamplingCount = lngMemoryFileByte / lngOneSampleByte;
                 }
                 if (lngCounter + lngSamplingCount < glngMemoryStartPoint)
@@ -130,12 +130,12 @@ namespace RA3100FileConverterWPF
                     // 出力対象まで飛ばす
                     lngCounter += lngSamplingCount;
                     fsMemoryReader.Seek(lngOneSampleByte * lngSamplingCount, SeekOrigin.Current);
-                    lngMemoryFileByte -= bytMemoryWriteData.Length;
+                    lngMemoryFileByte -= bytMemoryReadData.Length;
                 }
                 else
                 {
-                    fsMemoryReader.Read(bytMemoryWriteData, 0, bytMemoryWriteData.Length);
-                    lngMemoryFileByte -= bytMemoryWriteData.Length;
+                    fsMemoryReader.Read(bytMemoryReadData, 0, bytMemoryReadData.Length);
+                    lngMemoryFileByte -= bytMemoryReadData.Length;
                     if (bolCopyFlag)
                     {
                         if (lngCounter + lngSamplingCount <= lngCopyCount)
@@ -159,7 +159,7 @@ namespace RA3100FileConverterWPF
                         strTempWriteData.Clear();
                         byte[] byteOneSampleData = new byte[lngOneSampleByte];
                         Array.Copy(
-                            bytMemoryWriteData,
+                            bytMemoryReadData,
                             i * lngOneSampleByte,
                             byteOneSampleData,
                             0,
@@ -201,17 +201,17 @@ namespace RA3100FileConverterWPF
                                 break;
                             }
 
-                            if (gintOutputFileFormat == 0)
+                            if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                             {
-                                if (1000000 < lstWriteData.Count)
+                                if (DEF_WRITE_DATA_MAX_VALUE < lstWriteData.Count)
                                 {
                                     bolReadFlag = false;
                                     bolWriteFlag = true;
                                     CsvConverter.strUseFolder = Path.GetFileName(strOutputFolderPath);
                                     CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits));
-                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits))), lstWriteData.GetRange(0, 1000000).ToArray(), System.Text.Encoding.UTF8);
-                                    lstWriteData.RemoveRange(0, 1000000);
-                                    intWriteCount += 1000000;
+                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits))), lstWriteData.GetRange(0, DEF_WRITE_DATA_MAX_VALUE).ToArray(), System.Text.Encoding.UTF8);
+                                    lstWriteData.RemoveRange(0, DEF_WRITE_DATA_MAX_VALUE);
+                                    intWriteCount += DEF_WRITE_DATA_MAX_VALUE;
                                     bolReadFlag = true;
                                     bolWriteFlag = false;
                                     CsvConverter.strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_MEMORY;
@@ -332,7 +332,7 @@ namespace RA3100FileConverterWPF
             string strDataTypeD = string.Empty;
             double dblSecSampleM = 0;
             string strDataTypeDM = string.Empty;
-            long lngByteCount;
+            long lngSampleCount;
             long lngMDataTypeTriggerPoint;
             long lngOffset;
             decimal decStartMemoryPoint;
@@ -389,7 +389,7 @@ namespace RA3100FileConverterWPF
                         DEF_REC_DATA_INFO_MEMORY_KEY_SAMPLECOUNT,
                         new System.Text.UTF8Encoding(false)
                         ));
-                    lngByteCount = smpMergeMemoryPoint.int64SamplingCount;
+                    lngSampleCount = smpMergeMemoryPoint.int64SamplingCount;
 
                     smpMergeMemoryPoint.int64TriggerPoint = GetMemoryTriggerPoint(dtRow.TestFolderPath, intNum + 1);
                     lngMDataTypeTriggerPoint = smpMergeMemoryPoint.int64TriggerPoint;
@@ -406,23 +406,23 @@ namespace RA3100FileConverterWPF
                     lngOffset = smpMergeMemoryPoint.int64TotalSampleCountAtTriggerPoint;
 
                     smpMergeMemoryPoint.decStartPointData = (decimal)((lngOffset - lngMDataTypeTriggerPoint) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
-                    smpMergeMemoryPoint.decEndPointData = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngByteCount - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
+                    smpMergeMemoryPoint.decEndPointData = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngSampleCount - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
 
-                    if (glngMemoryStartPoint < lngByteCount)
+                    if (glngMemoryStartPoint < lngSampleCount)
                     {
                         smpMergeMemoryPoint.decStartPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + glngMemoryStartPoint - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
                     }
                     else
                     {
-                        smpMergeMemoryPoint.decStartPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngByteCount) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
+                        smpMergeMemoryPoint.decStartPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngSampleCount) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
                     }
-                    if (glngMemoryEndPoint < lngByteCount)
+                    if (glngMemoryEndPoint < lngSampleCount)
                     {
                         smpMergeMemoryPoint.decEndPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + glngMemoryEndPoint - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
                     }
                     else
                     {
-                        smpMergeMemoryPoint.decEndPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngByteCount - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
+                        smpMergeMemoryPoint.decEndPoint = (decimal)((lngOffset - lngMDataTypeTriggerPoint + lngSampleCount - 1) * dblCycleM * smpMergeMemoryPoint.dblSecRatioPSM);
                     }
                     lstMemoryPoint.Add(smpMergeMemoryPoint);
 

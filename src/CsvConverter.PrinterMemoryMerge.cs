@@ -25,7 +25,7 @@ namespace RA3100FileConverterWPF
         /// <param name="strOutputFolderPath">抽出変換ファイル物格納フォルダ</param>
         private static void ExeFileConvertPrinterMemoryMerge(CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, ref int intActiveChVal, string strOutputFolderPath)
         {
-            SettingInfo[] psiSensor = new SettingInfo[9];                   //チャンネル情報
+            SettingInfo[] psiSensor = new SettingInfo[DEF_SLOT_MAX_VALUE];  //チャンネル情報
             double dblExtSamplingVal = 0;                                   //外部サンプリング周期
             string strExtSamplingUnit = string.Empty;                       //外部サンプリング単位
             string strInfoDateStart = string.Empty;                         //サンプリング時刻
@@ -55,7 +55,7 @@ namespace RA3100FileConverterWPF
 
             List<MergeMemoryPoint> lstStartMemoryPoint = new List<MergeMemoryPoint>();  //印字メモリ情報リスト
             int intPrintingNoMerge = 0;                                     //印字履歴結合番号
-            decimal decSpeedNow = -1;                                       //最初の比較
+            decimal decMemoryEndPoint = -1;                                 //最初の比較
             string strCalPrintingNo = string.Empty;                         //記録情報の対応
 
             //MDF用出力配列
@@ -76,7 +76,7 @@ namespace RA3100FileConverterWPF
             //***出力用リストを「受信サイズ」で初期化***
             for (int intSensorNo = 0; intSensorNo < psiSensor.Length; intSensorNo++)
             {
-                psiSensor[intSensorNo] = new SettingInfo(4);
+                psiSensor[intSensorNo] = new SettingInfo(DEF_CHANNEL_MAX_VALUE);
             }
 
             pbvvViewData.ProBarNameValue++;            //進捗バーに進捗を増やす
@@ -100,7 +100,7 @@ namespace RA3100FileConverterWPF
             //***1サンプル当たりのバイト数を取得しておく***
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;//ファイル使用状況を書き込み
             lngOneSampleSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, DEF_REC_DATA_INFO_FILE_NAME),
-                DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER, "OneSampleSize", new System.Text.UTF8Encoding(false)));
+                DEF_REC_DATA_INFO_PRINTER_SECSION_PRINTERRECORDHEADER, DEF_REC_DATA_INFO_PRINTER_KEY_ONESAMPLESIZE, new System.Text.UTF8Encoding(false)));
             strFileNameCount = "D" + Utility.GetDigits((dtRow.Printer / glngPrinterThinning / gintMaxSize + dtRow.Memory / glngMemoryThinning / gintMaxSize));
             //結合するためのメモリ区切りリストを作る
             lstStartMemoryPoint.AddRange(GetStartMemoryPoint(dtRow, DEF_REC_DATA_FOLDER_NAME_PRINTER,
@@ -110,7 +110,7 @@ namespace RA3100FileConverterWPF
             bolWriteFlag = true;
             strUseFolder = Path.GetFileName(strOutputFolderPath);//ファイル使用状況を書き込み
 
-            if(gintOutputFileFormat == 0)
+            if(gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
             {
                 intCsvFileCount++;
                 strUseFile = dtRow.TestName + string.Format(DEF_PRINTER_CSV_FILE_NAME, intCsvFileCount.ToString(strFileNameCount));//ファイル使用状況を書き込み
@@ -152,20 +152,20 @@ namespace RA3100FileConverterWPF
                 lngCycleCount = 0;
                 intMdfWriteGet = (uint)(intDataSize * (4194304 / intDataSize));
                 //外部サンプリングの情報出力（外部サンプリングPN2のデータは出力しない）
-                if (!(dtRow.PrinterCycle == 63 && gintExtSamplingType == 0))
+                if (!(dtRow.PrinterCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
                 {
                     stChInfo_Smplng_work = new MDF4WriterAPI.stChannelInfo();
 
                     stChInfo_Smplng_work.intCNType = 2;
-                    if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 1)
+                    if (dtRow.PrinterCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
                     {
                         stChInfo_Smplng_work.intCNSyncType = 1;
                     }
-                    else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 2)
+                    else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
                     {
                         stChInfo_Smplng_work.intCNSyncType = 2;
                     }
-                    else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == 3)
+                    else if (dtRow.PrinterCycle == 63 && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
                     {
                         stChInfo_Smplng_work.intCNSyncType = 3;
                     }
@@ -251,7 +251,7 @@ namespace RA3100FileConverterWPF
                         stChInfoAll[intChannelNum].dblCCRangeMax = double.MinValue;
 
                         //MDF用の配列に入っている場合と、されていない場合で参照先を変える
-                        if (psiSensor[lstintAllChLocation[intChannelNum][0]].intChModuleType == 8)
+                        if (psiSensor[lstintAllChLocation[intChannelNum][0]].intChModuleType == (int)enumModuleNameID.RA30_108)
                         {
                             stChInfoAll[intChannelNum].dblCCValOffset = psiSensor[lstintAllChLocation[intChannelNum][0]].dblChOffsetMDFAry[lstintAllChLocation[intChannelNum][1]];
                             stChInfoAll[intChannelNum].dblCCValGain = psiSensor[lstintAllChLocation[intChannelNum][0]].dblChGainMDFAry[lstintAllChLocation[intChannelNum][1]];
@@ -271,7 +271,7 @@ namespace RA3100FileConverterWPF
                             else
                             {
                                 //力のチャンネルタイプの場合は戻したい単位が力のみなのでデジタル係数を戻せば良い
-                                decWork = (decimal)(double)psiSensor[lstintAllChLocation[intChannelNum][0]].dblChCoefAry[lstintAllChLocation[intChannelNum][1]];
+                                decWork = (decimal)psiSensor[lstintAllChLocation[intChannelNum][0]].dblChCoefAry[lstintAllChLocation[intChannelNum][1]];
                                 if (psiSensor[lstintAllChLocation[intChannelNum][0]].bolChWaveInversionAry[lstintAllChLocation[intChannelNum][1]] == true)
                                 { decWork = decWork * -1.0m; }//波形反転オプション反映
                                 stChInfoAll[intChannelNum].dblCCValGain = (double)decWork;
@@ -290,7 +290,7 @@ namespace RA3100FileConverterWPF
                 //終了要求がないか確認
                 if (cToken.IsCancellationRequested == true)
                 {
-                    if (gintOutputFileFormat == 1)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                     {
                         //***MDF変換クローズ***
                         MDF4WriterAPI.SaveMDF4();
@@ -325,7 +325,7 @@ namespace RA3100FileConverterWPF
                     //終了要求がないか確認
                     if (cToken.IsCancellationRequested == true)
                     {
-                        if (gintOutputFileFormat == 1)
+                        if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                         {
                             //***MDF変換クローズ***
                             MDF4WriterAPI.SaveMDF4();
@@ -343,11 +343,11 @@ namespace RA3100FileConverterWPF
                     }
 
                     //***配列・バッファ割り当て***
-                    if (lngOneSampleSize * 1000000L < lngSavePrinterSize)//100万サンプル分より残りが大きい場合は100万サンプル分を1度に処理する
+                    if (lngOneSampleSize * DEF_READ_DATA_MAX_VALUE < lngSavePrinterSize)//100万サンプル分より残りが大きい場合は100万サンプル分を1度に処理する
                     {
                         //読み込むバイト配列を確保
-                        bytReadAry = new byte[lngOneSampleSize * 1000000L];
-                        lngReadSize = 1000000L;
+                        bytReadAry = new byte[lngOneSampleSize * DEF_READ_DATA_MAX_VALUE];
+                        lngReadSize = DEF_READ_DATA_MAX_VALUE;
                     }
                     else
                     {
@@ -410,7 +410,7 @@ namespace RA3100FileConverterWPF
                                 //メモリ結合処理
                                 ExeMemoryMerge(cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), psiSensor,
                                             strRecordInfo, strChInfo, strDataInfo, bolExtInfoFlag, bolTimeInfoFlag, strFileNameCount, ref intCsvFileCount, ref lngSaveData, ref lstSaveData, lstStartMemoryPoint[intPrintingNoMerge].number,
-                                            DEF_PRINTER_CSV_FILE_NAME, lstStartMemoryPoint[intPrintingNoMerge], ref decSpeedNow, intDataSize, ref stChInfoAll, ref lstbytMdfWriteData, ref lngCycleCount, bolWriteSamplingInfo, ref intMdfWriteGet);
+                                            DEF_PRINTER_CSV_FILE_NAME, lstStartMemoryPoint[intPrintingNoMerge], ref decMemoryEndPoint, intDataSize, ref stChInfoAll, ref lstbytMdfWriteData, ref lngCycleCount, bolWriteSamplingInfo, ref intMdfWriteGet);
                                 intPrintingNoMerge++;
                             }
                             else
@@ -420,7 +420,7 @@ namespace RA3100FileConverterWPF
                         }
 
                         //***保存処理（印字間引きのみ。メモリは都度保存済み）***
-                        if ((decSpeedNow < (decimal)((lngSaveCount + lngCount) * dblExtSamplingVal)) == true)
+                        if ((decMemoryEndPoint < (decimal)((lngSaveCount + lngCount) * dblExtSamplingVal)) == true)
                         {
                             //保存リストに記録情報（年月日時分秒、拡張サンプリングデータ）を出力
                             lststrCsvSaveData.Add(((lngSaveCount + lngCount) * dblExtSamplingVal).ToString());
@@ -443,9 +443,9 @@ namespace RA3100FileConverterWPF
                         lngSaveDataCount = lngSaveCount + lngCount + glngPrinterThinning;//処理中に保存したデータ数を更新
                         lngCount += glngPrinterThinning - 1;//ループで1を足すので、足し過剰分を引いておく
                         
-                        if (gintOutputFileFormat == 0)
+                        if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                         {
-                            if (1000000 < lstSaveData.Count)
+                            if (DEF_WRITE_DATA_MAX_VALUE < lstSaveData.Count)
                             {
                                 //念の為100万行貯めたら保存する
                                 strUseFolder = Path.GetFileName(strOutputFolderPath);//ファイル使用状況を書き込み
@@ -544,7 +544,7 @@ namespace RA3100FileConverterWPF
                 bolWriteFlag = true;
                 strUseFolder = Path.GetFileName(strOutputFolderPath);//ファイル使用状況を書き込み
 
-                if (gintOutputFileFormat == 0)//CSVのとき
+                if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)//CSVのとき
                 {
                     while (gintMaxSize < lngSaveData + lstSaveData.Count)
                     {
@@ -590,7 +590,7 @@ namespace RA3100FileConverterWPF
                 pbvvViewData.ProBarNameValue++;
             }
 
-            if (gintOutputFileFormat == 1)//MDF変換のとき
+            if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)//MDF変換のとき
             {
                 //***残り件数を保存する***
                 if (lstbytMdfWriteData.Count != 0)

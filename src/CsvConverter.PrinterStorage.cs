@@ -93,7 +93,7 @@ namespace RA3100FileConverterWPF
             bolWriteFlag = true;
 
             strUseFolder = Path.GetFileName(strOutputFolderPath);
-            if (gintOutputFileFormat == 0)
+            if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
             {
                 intFileNameNumber++;
                 strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
@@ -121,20 +121,20 @@ namespace RA3100FileConverterWPF
                 mciChInfoAry = new MDF4WriterAPI.stChannelInfo[lstChSizeAy.Count];
 
                 lngCycleCnt = 0UL;
-                uintBufferSizeMdf4 = (uint)(intListNumber * (int)(4194304 / intListNumber));
-                if (intSamplingCycle != 0x3F || gintExtSamplingType != 0)
+                uintBufferSizeMdf4 = (uint)(intListNumber * (4194304 / intListNumber));
+                if (intSamplingCycle != 0x3F || gintExtSamplingType != (int)ExternalSampling.EnumExtSamplingNONE)
                 {
                     mciChInfo = new MDF4WriterAPI.stChannelInfo();
                     mciChInfo.intCNType = 2;
-                    if (intSamplingCycle == 0x3F && gintExtSamplingType == 1)
+                    if (intSamplingCycle == 0x3F && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
                     {
                         mciChInfo.intCNSyncType = 1;
                     }
-                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == 2)
+                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
                     {
                         mciChInfo.intCNSyncType = 2;
                     }
-                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == 3)
+                    else if (intSamplingCycle == 0x3F && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
                     {
                         mciChInfo.intCNSyncType = 3;
                     }
@@ -256,7 +256,7 @@ namespace RA3100FileConverterWPF
             {
                 if (cToken.IsCancellationRequested)
                 {
-                    if (gintOutputFileFormat == 1)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                     {
                         MDF4WriterAPI.SaveMDF4();
                         MDF4WriterAPI.CloseMDF4();
@@ -284,7 +284,7 @@ namespace RA3100FileConverterWPF
                 {
                     if (cToken.IsCancellationRequested)
                     {
-                        if (gintOutputFileFormat == 1)
+                        if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                         {
                             MDF4WriterAPI.SaveMDF4();
                             MDF4WriterAPI.CloseMDF4();
@@ -349,7 +349,7 @@ namespace RA3100FileConverterWPF
 
                             if (bolChInfoFlag == true)
                             {
-                                lstMdf4DataValueAtLayer.AddRange(BitConverter.GetBytes((double)((lngFileCurrentNumber + i) * dblSamplingCycleVal / dblOutputFileXFactor)));
+                                lstMdf4DataValueAtLayer.AddRange(BitConverter.GetBytes((lngFileCurrentNumber + i) * dblSamplingCycleVal / dblOutputFileXFactor));
                             }
 
                             SetAdConvertData(dtRow.TestFolderPath, strDataFolderKey, intActiveChVal, esiChInfoList, bolUpSamplingCh7, bolUpSamplingCh8, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
@@ -360,7 +360,7 @@ namespace RA3100FileConverterWPF
                             lngSamplingPoint = lngFileCurrentNumber + i + lngThinning; //この値で次の＋＝される
                             i = i + lngThinning - 1; // 1はForセンターにつく
 
-                            if (gintOutputFileFormat == 0)
+                            if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                             {
                                 if (1000000 < lstOneSampleData.Count)
                                 {
@@ -449,7 +449,7 @@ namespace RA3100FileConverterWPF
 
                     strUseFolder = Path.GetFileName(strOutputFolderPath);
 
-                    if (gintOutputFileFormat == 0)
+                    if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                     {
                         while (gintMaxSize < (lngDataCount + lstOneSampleData.Count))
                         {
@@ -485,7 +485,7 @@ namespace RA3100FileConverterWPF
                 pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
             }
 
-            if (gintOutputFileFormat == 1)
+            if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
             {
                 if (lstMdf4DataValueAtLayer.Count != 0)
                 {

@@ -46,7 +46,7 @@ namespace RA3100FileConverterWPF
             string[] strText3;
             string strFormat = string.Empty;
             int intCount = 0;
-            long lngFileHeaderSize = 0;
+            long lngOneSampleSize = 0;
             long lngDataFileSize = 0;
             long lngFileDataCnt = 0;
             long lngDataCnt = 0;
@@ -86,7 +86,7 @@ namespace RA3100FileConverterWPF
             strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_STORAGE;
             // Storage
             // サンプリング周期情報の取得
-            GetSamplingCycleVal(dtRow.StorageCycle, (int)gintExtSamplingType, ref dblSampling, ref strUnit, ref strTimeUnit, ref dblTimeFactor);
+            GetSamplingCycleVal(dtRow.StorageCycle, gintExtSamplingType, ref dblSampling, ref strUnit, ref strTimeUnit, ref dblTimeFactor);
             // 記録情報ﾍｯﾀﾞの取得
             strText = GetRecordInfoHeader(dtRow.TestFolderPath, "StorageMemory", dtRow.TestName, dtRow.TestDate, strTimeUnit, ref strMergeLogInfNumber);
             // 各ﾁｬﾝﾈﾙ情報の取得
@@ -96,9 +96,9 @@ namespace RA3100FileConverterWPF
 
             // ファイルヘッダのバイト数情報を取得する
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-            lngFileHeaderSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, DEF_REC_DATA_INFO_FILE_NAME),
+            lngOneSampleSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, DEF_REC_DATA_INFO_FILE_NAME),
                                                                           DEF_REC_DATA_INFO_STORAGE_SECSION_STORAGERECORDHEADER,
-                                                                          "OneSampleSize",
+                                                                          DEF_REC_DATA_INFO_STORAGE_KEY_ONESAMPLESIZE,
                                                                           new System.Text.UTF8Encoding(false)));
             // 連番フォーマット取得
             strFormat = "D" + Utility.GetDigits((dtRow.Storage / glngStorageThinning / (long)gintMaxSize) + (dtRow.Memory / glngMemoryThinning / (long)gintMaxSize));
@@ -108,7 +108,7 @@ namespace RA3100FileConverterWPF
             bolReadFlag = false;
             bolWriteFlag = true;
             strUseFolder = Path.GetFileName(strOutputFolderPath);
-            if ((int)gintOutputFileFormat == 0)
+            if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
             {
                 intCount++;
                 strUseFile = dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat));
@@ -147,20 +147,20 @@ namespace RA3100FileConverterWPF
                 uintWriteDataSize = (uint)(intPrinterDataIndex * (4194304 / intPrinterDataIndex));
 
                 // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ作成の判定
-                if (!((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
+                if (!(dtRow.StorageCycle == 0x3f && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
                 {
                     // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ情報初期化
                     stChannelInf = new MDF4WriterAPI.stChannelInfo();
                     stChannelInf.intCNType = 2;
-                    if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
+                    if (dtRow.StorageCycle == 0x3f && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingTime)
                     {
                         stChannelInf.intCNSyncType = 1;
                     }
-                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
+                    else if (dtRow.StorageCycle == 0x3f && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingAngle)
                     {
                         stChannelInf.intCNSyncType = 2;
                     }
-                    else if ((int)dtRow.StorageCycle == 0x3f && (int)gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
+                    else if (dtRow.StorageCycle == 0x3f && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingDistance)
                     {
                         stChannelInf.intCNSyncType = 3;
                     }
@@ -174,9 +174,9 @@ namespace RA3100FileConverterWPF
                     stChannelInf.intCNFlags = 0;
                     stChannelInf.dblCNRangeMin = 0;
                     stChannelInf.dblCNRangeMax = 0;
-                    if ((int)dtRow.StorageCycle == 0x3f)
+                    if (dtRow.StorageCycle == 0x3f)
                     {
-                        stChannelInf.chCNTXName = estrExtSamplingSignalName[(int)gintExtSamplingType];
+                        stChannelInf.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
                         stChannelInf.chCNTXUnit = strUnit;
                     }
                     else
@@ -239,7 +239,7 @@ namespace RA3100FileConverterWPF
                         stChannelInfArray[x].chCNTXComment = strText2[1 + (lstConvertDataRelationInfo[x][0] * 4) + lstConvertDataRelationInfo[x][1]];
                         stChannelInfArray[x].dblCCRangeMin = double.MaxValue;
                         stChannelInfArray[x].dblCCRangeMax = double.MinValue;
-                        if ((int)esiSettingInfo[lstConvertDataRelationInfo[x][0]].intChModuleType == (int)enumModuleNameID.RA30_108)
+                        if (esiSettingInfo[lstConvertDataRelationInfo[x][0]].intChModuleType == (int)enumModuleNameID.RA30_108)
                         {
                             stChannelInfArray[x].dblCCValOffset = esiSettingInfo[lstConvertDataRelationInfo[x][0]].dblChOffsetMDFAry[lstConvertDataRelationInfo[x][1]];
                             stChannelInfArray[x].dblCCValGain = esiSettingInfo[lstConvertDataRelationInfo[x][0]].dblChGainMDFAry[lstConvertDataRelationInfo[x][1]];
@@ -299,8 +299,8 @@ namespace RA3100FileConverterWPF
                 {
                     fs = new FileStream(strFile, FileMode.Open, FileAccess.Read);
                     lngDataFileSize = fs.Length;
-                    lngFileDataCnt = lngDataFileSize / lngFileHeaderSize;
-                    while (lngFileHeaderSize <= lngDataFileSize)
+                    lngFileDataCnt = lngDataFileSize / lngOneSampleSize;
+                    while (lngOneSampleSize <= lngDataFileSize)
                     {
                         // ｷｬﾝｾﾙﾄｰｸﾝ判定
                         if (cToken.IsCancellationRequested)
@@ -318,21 +318,21 @@ namespace RA3100FileConverterWPF
                         {
                             break;
                         }
-                        if ((lngFileHeaderSize * 1000000L) < lngDataFileSize)
+                        if ((lngOneSampleSize * DEF_READ_DATA_MAX_VALUE) < lngDataFileSize)
                         {
-                            bteFileData = new byte[lngFileHeaderSize * 1000000L];
-                            lngFileDataCnt = 1000000L;
+                            bteFileData = new byte[lngOneSampleSize * DEF_READ_DATA_MAX_VALUE];
+                            lngFileDataCnt = DEF_READ_DATA_MAX_VALUE;
                         }
                         else
                         {
                             bteFileData = new byte[lngDataFileSize];
-                            lngFileDataCnt = lngDataFileSize / lngFileHeaderSize;
+                            lngFileDataCnt = lngDataFileSize / lngOneSampleSize;
                         }
                         // 変換開始位置まで行がなかったら
                         if ((lngDataCnt + lngFileDataCnt) < glngStorageStartPoint)
                         {
                             lngDataCnt += lngFileDataCnt;
-                            fs.Seek((long)(lngFileHeaderSize * lngFileDataCnt), SeekOrigin.Current);
+                            fs.Seek(lngOneSampleSize * lngFileDataCnt, SeekOrigin.Current);
                             lngDataFileSize -= bteFileData.Length;
                         }
                         else
@@ -357,8 +357,8 @@ namespace RA3100FileConverterWPF
                             for (long lngCount2 = lngStartPoint; lngCount2 < lngFileDataCnt; lngCount2++)
                             {
                                 lstOneData.Clear();
-                                bteOneData = new byte[lngFileHeaderSize];
-                                Array.Copy(bteFileData, ((lngCount2 + 0) * lngFileHeaderSize), bteOneData, ((long)0), lngFileHeaderSize);
+                                bteOneData = new byte[lngOneSampleSize];
+                                Array.Copy(bteFileData, ((lngCount2 + 0) * lngOneSampleSize), bteOneData, ((long)0), lngOneSampleSize);
                                 // ﾏｰｼﾞﾃﾞｰﾀ挿入
                                 while (intMergeMemoryDataPointer < lstMergeMemoryData.Count && lstMergeMemoryData[intMergeMemoryDataPointer].decStartPoint <= (decimal)((lngDataCnt + lngCount2) * dblSampling))
                                 {
@@ -378,7 +378,7 @@ namespace RA3100FileConverterWPF
                                         // ｻﾝﾌﾟﾘﾝｸﾞ時間情報
                                         lstStorageData.AddRange(BitConverter.GetBytes((((lngDataCnt + lngCount2) * dblSampling) / dblTimeFactor)));
                                     }
-                                    SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, intActiveChVal, esiSettingInfo, bolDigitalSignal, bolAnalogSignal, bteOneData, ref lstOneData, (int)gintTriggerInfoOpt, false, -1, ref lstStorageData, ref stChannelInfArray);
+                                    SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, intActiveChVal, esiSettingInfo, bolDigitalSignal, bolAnalogSignal, bteOneData, ref lstOneData, gintTriggerInfoOpt, false, -1, ref lstStorageData, ref stChannelInfArray);
                                     ulngMdfTotalCnt++;
                                     // ﾘｽﾄ区切り文字の変更、小数点変更
                                     lstWriteData.Add(string.Join(estrListSeparator[gintListSeparator], lstOneData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
@@ -386,9 +386,9 @@ namespace RA3100FileConverterWPF
                                 lngStartPoint = lngDataCnt + lngCount2 + glngStorageThinning;
                                 lngCount2 = lngCount2 + glngStorageThinning - 1;
                                 // ﾌｧｲﾙ出力
-                                if ((int)gintOutputFileFormat == 0)
+                                if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                                 {
-                                    if (1000000 < lstWriteData.Count)
+                                    if (DEF_WRITE_DATA_MAX_VALUE < lstWriteData.Count)
                                     {
                                         bolReadFlag = false;
                                         bolWriteFlag = true;
@@ -472,7 +472,7 @@ namespace RA3100FileConverterWPF
                         bolReadFlag = false;
                         bolWriteFlag = true;
                         strUseFolder = Path.GetFileName(strOutputFolderPath);
-                        if ((int)gintOutputFileFormat == 0)
+                        if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                         {
                             while (gintMaxSize < lngMFileDataCnt + lstWriteData.Count)
                             {
@@ -513,7 +513,7 @@ namespace RA3100FileConverterWPF
                 }
             }
             // MDF4の場合最終ﾌｧｲﾙ処理
-            if ((int)gintOutputFileFormat == 1)
+            if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
             {
                 if (0 != lstStorageData.Count)
                 {
