@@ -18,7 +18,7 @@ namespace RA3100FileConverterWPF
         // フィールド
         //-------------------------------------------------------------
         // ファイル分割データ点数
-        public static int gintMaxSize = 0;                                                   // max buffer size
+        public static int gintMaxSize = 0;                                                   // max data points per output file (OUTPUT_DATA_MAXSIZE)
 
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace RA3100FileConverterWPF
         /// Both join switches start false. Being independent bools, both may be true at once, and
         /// nothing here makes them exclusive.
         /// </summary>
-        public static bool gbolDataJoinPM = false;                                           // data mixing option of outputting AND Processing Map
+        public static bool gbolDataJoinPM = false;                                           // join printer and memory data into one output (DATA_JOIN_PRINTER_MEMORY)
         /// <summary>
         /// Companion to gbolDataJoinPM with the same false default; the two are stored separately
         /// and can be set in any combination.
         /// </summary>
-        public static bool gbolDataJoinSM = false;                                           // data mixing option of outputting SignalMonitor 
+        public static bool gbolDataJoinSM = false;                                           // join storage and memory data into one output (DATA_JOIN_STORAGE_MEMORY)
 
         /// <summary>
         /// An int option code with default 0. Its meaning for each value lives in the code that
@@ -119,18 +119,18 @@ namespace RA3100FileConverterWPF
         /// A double starting at 0. Any code that divides by this delta, or scales a sample index by
         /// it, sees 0 until a real value is assigned.
         /// </summary>
-        public static double gdblExtSamplingDelta = 0;                                       // extended sampling delta
+        public static double gdblExtSamplingDelta = 0;                                       // external sampling delta
         /// <summary>
         /// Holds the unit text that goes with gdblExtSamplingDelta; it starts empty, so output
         /// built from it has no unit until it is set.
         /// </summary>
-        public static string gstrExtSamplingUnit = string.Empty;                             // extended sampling unit
+        public static string gstrExtSamplingUnit = string.Empty;                             // external sampling unit
         /// <summary>
         /// An int type code with default 0. estrExtSamplingSignalName further down lists four names
         /// ("Point", "TIME", "Angle", "Distance"), and the same small range of codes fits its
         /// indices 0 to 3.
         /// </summary>
-        public static int gintExtSamplingType = 0;                                           // extended sampling type
+        public static int gintExtSamplingType = 0;                                           // external sampling type
 
         /// <summary>
         /// An int mode with default 0 that picks how invalid characters are handled; the two tables

@@ -116,10 +116,10 @@ namespace RA3100FileConverterWPF
             /// <summary>
             /// AD値情報配列(64chの数値)
             /// </summary>
-            public short[] intAdDataAry;
+            public short[] shtAdDataAry;
             public void Initialize(int intAryVal)
             {
-                intAdDataAry = new short[intAryVal];
+                shtAdDataAry = new short[intAryVal];
             }
         }
 
@@ -135,7 +135,7 @@ namespace RA3100FileConverterWPF
             /// <summary>
             /// AD値情報配列(64chの数値)
             /// </summary>
-            public short[] intAdDataAry;
+            public short[] shtAdDataAry;
 
             /// <summary>
             /// ステータス情報配列(リアル情報&のアナログ項目とAD項目が配置された配列データ)
@@ -144,7 +144,7 @@ namespace RA3100FileConverterWPF
 
             public void Initialize(int intAryVal)
             {
-                intAdDataAry = new short[intAryVal];
+                shtAdDataAry = new short[intAryVal];
                 byStatusDataAry = new Byte[2];
             }
         }
@@ -159,7 +159,7 @@ namespace RA3100FileConverterWPF
         public struct PPData
         {
             /// <summary>
-            /// ピークデータ情報配列(64chの数値。intMax, intMinの構造体としたもの)
+            /// ピークデータ情報配列(64chの数値。shtMax, shtMinの構造体としたもの)
             /// </summary>
             public MinMaxData[] intPPDataAry;
 
@@ -278,8 +278,8 @@ namespace RA3100FileConverterWPF
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct MinMaxData
         {
-            public short intMinData;
-            public short intMaxData;
+            public short shtMinData;
+            public short shtMaxData;
         }
 
         /// <summary>

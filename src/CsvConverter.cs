@@ -337,7 +337,7 @@ namespace RA3100FileConverterWPF
                     dblSamplingSecRatio = 1;
                     break;
                 case 63:
-                    if (intExtSamplingType == 0)
+                    if (intExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE)
                     {
                         dblSamplingCycle = 1;
                         strSamplingUnit = "";
