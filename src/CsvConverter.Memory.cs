@@ -18,9 +18,9 @@ namespace RA3100FileConverterWPF
         ///<param name="dtRow">テーブル１行</param>
         private static void ExeFileConvertMemory(CancellationToken cToken, ProgressBarValView pbvvViewData, DataSetTestData.TestDataTableRow dtRow, ref bool bolReadFlag, ref bool bolWriteFlag, ref int intActiveChVal, string strOutputFolderPath)
         {
-            SettingInfo[] sinfAry = new SettingInfo[9];     //設定情報格納用
-            for (int i = 0; i < 9; i++)
-                sinfAry[i] = new SettingInfo(4);
+            SettingInfo[] sinfAry = new SettingInfo[DEF_SLOT_MAX_VALUE];     //設定情報格納用
+            for (int i = 0; i < DEF_SLOT_MAX_VALUE; i++)
+                sinfAry[i] = new SettingInfo(DEF_CHANNEL_MAX_VALUE);
             #region 処理変数
             double dblUnitSec = 0d;                         //単位時間値
             string strUnitSec = string.Empty;
@@ -31,8 +31,8 @@ namespace RA3100FileConverterWPF
             string[] strHeaderChData;
             string[] strDataOneLine;
 
-            bool bolMicFlag = false;                        //マイクデータ確認
-            bool bolInflowFlag = false;                     //吸気量データ確認
+            bool bolStatusFlag = false;                     //ステータスフラグを出力するか
+            bool bolPPFlag = false;                         //P-P値かどうか
 
             string strNumFillString = string.Empty;
 
@@ -40,7 +40,7 @@ namespace RA3100FileConverterWPF
 
             Int64 lngTriggerPoint = 0;                      //トリガポイント取得用
             Int64 lngDataSize = 0;                          //データサイズ合計
-            Int64 lngDataRemaining = 0;                     //1サンプルサイズ
+            Int64 lngOneSampleSize = 0;                     //1サンプルサイズ
             Int64 lngDataPointer = 0;
             Int64 lngDataLength = 0;
             byte[] bytData;
@@ -50,18 +50,18 @@ namespace RA3100FileConverterWPF
 
             List<string> lststrDataRaw = new List<string>();//変換データ保持用
             List<string> lststrDataOut = new List<string>();//変換設定用配列
-            int intProgressBarMaxCount = 0;
+            int intFileRemainCount = 0;
             int intFileMaxSize = 0;
 
             Int64 lngWorkIndex = 0;                         //作業用
             FileStream fs = null;                           //データファイル
 
-            string strNowTime = string.Empty;               //計測停止時間
-            string strRecordStartTime = string.Empty;
+            string strSamplingText = string.Empty;          //サンプリング周期の表示文字列
+            string strChFactor = string.Empty;
 
             #region スキップ条件変数
-            int intSkipCount = 0;                           //無効データ数
-            int intChBitSum = 0;                            //チャンネルビット合計数
+            int intSamplingBitOffset = 0;                   //マスター(時間・外部)のビット数
+            int intDataSize = 0;                            //1サンプルのバイト数
             List<int> intBitCountAry = new List<int>();     //各CHビットカウント
             List<string[]> strChDataAry = new List<string[]>();     //各CHの名称や単位格納エリア
             List<int[]> intDecodeContentsAry = new List<int[]>();     //各チャンネルのデコード情報格納用
@@ -75,7 +75,7 @@ namespace RA3100FileConverterWPF
             List<Byte> writeBytes = new List<byte>();
             UInt64 u64WriteRecords = 0;                  //書き込んだレコード数
             uint writeBlockSize = 0;
-            IntPtr ip;
+            IntPtr intptrGlbMemAlloc;
             #endregion
 
             #endregion
@@ -86,14 +86,14 @@ namespace RA3100FileConverterWPF
             bolWriteFlag = false;
             strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + @"\" + DEF_REC_DATA_FOLDER_NAME_MEMORY;
             //サンプリング時間を設定
-            GetSamplingCycleVal(dtRow.MemoryCycle, gintExtSamplingType, ref dblUnitSec, ref strUnitSec, ref strNowTime, ref dblCoefMDF);
+            GetSamplingCycleVal(dtRow.MemoryCycle, gintExtSamplingType, ref dblUnitSec, ref strUnitSec, ref strSamplingText, ref dblCoefMDF);
             //トップ３行を取得
-            strHeaderRecord = GetRecordInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, dtRow.TestName, dtRow.TestDate, strNowTime, ref strRecordStartTime);
+            strHeaderRecord = GetRecordInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, dtRow.TestName, dtRow.TestDate, strSamplingText, ref strChFactor);
             //ch情報ヘッダー作成
             strHeaderChData = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, ref intActiveChVal, ref sinfAry);
             //測定データヘッダー作成
             strDataOneLine = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, sinfAry, dtRow.MemoryCycle, strUnitSec
-                , ref bolMicFlag, ref bolInflowFlag, ref intChBitSum, ref intSkipCount, ref intBitCountAry, ref strChDataAry, ref intDecodeContentsAry);
+                , ref bolStatusFlag, ref bolPPFlag, ref intDataSize, ref intSamplingBitOffset, ref intBitCountAry, ref strChDataAry, ref intDecodeContentsAry);
             #endregion
 
             #region 処理前情報取得
@@ -160,10 +160,10 @@ namespace RA3100FileConverterWPF
                         + "</HDcomment>"
                         , (ulong)(((new DateTimeOffset(DateTime.Parse(dtRow.TestDate), TimeZoneInfo.Local.BaseUtcOffset).ToUnixTimeSeconds()))), 1);
                     MDF4WriterAPI.CreateDG();
-                    MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strRecordStartTime, intChBitSum);
+                    MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strChFactor, intDataSize);
                     stChannelInfoSet = new MDF4WriterAPI.stChannelInfo[intBitCountAry.Count];
                     u64WriteRecords = 0;
-                    writeBlockSize = (uint)(intChBitSum * (4194304 / intChBitSum));
+                    writeBlockSize = (uint)(intDataSize * (4194304 / intDataSize));
 
                     //時間Ch
                     if (dtRow.MemoryCycle != 63 || gintExtSamplingType != (int)ExternalSampling.EnumExtSamplingNONE)
@@ -214,7 +214,7 @@ namespace RA3100FileConverterWPF
                         bolSyncExists = true;
                     }
 
-                    int BitOffset = intSkipCount;
+                    int intBitOffset = intSamplingBitOffset;
 
                     for (int i = 0; i < stChannelInfoSet.Length; ++i)
                     {
@@ -236,8 +236,8 @@ namespace RA3100FileConverterWPF
                         {
                             stChannelInfoSet[i].intCNDataType = 0;
                         }
-                        stChannelInfoSet[i].intCNBitOffset = BitOffset;
-                        BitOffset += intBitCountAry[i];
+                        stChannelInfoSet[i].intCNBitOffset = intBitOffset;
+                        intBitOffset += intBitCountAry[i];
                         stChannelInfoSet[i].intCNBitCount = intBitCountAry[i];
                         stChannelInfoSet[i].intCNFlags = 8;
                         stChannelInfoSet[i].dblCNRangeMin = Double.MaxValue;
@@ -309,7 +309,7 @@ namespace RA3100FileConverterWPF
                     lngDataSize = fs.Length;
                     //1サンプルサイズ取得
                     strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-                    lngDataRemaining = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (intBlockNumber - 1).ToString(), "OneSampleSize", new UTF8Encoding(false)));
+                    lngOneSampleSize = Int64.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, DEF_REC_DATA_INFO_FILE_NAME), DEF_REC_DATA_INFO_MEMORY_SECSION_BLOCK + (intBlockNumber - 1).ToString(), DEF_REC_DATA_INFO_MEMORY_KEY_ONESAMPLESIZE, new UTF8Encoding(false)));
                     lngDataPointer = dtRow.Memory;
                     #endregion
 
@@ -318,7 +318,7 @@ namespace RA3100FileConverterWPF
                     lngIndexWork = 0;
 
                     #region 書き込み
-                    while (lngDataRemaining <= lngDataSize)     //残り容量確認
+                    while (lngOneSampleSize <= lngDataSize)     //残り容量確認
                     {
                         if (cToken.IsCancellationRequested)
                         {
@@ -333,21 +333,21 @@ namespace RA3100FileConverterWPF
                         if (glngMemoryEndPoint <= lngIndexWork)
                             break;
 
-                        if ((lngDataRemaining * 1000000) < lngDataSize)
+                        if ((lngOneSampleSize * DEF_READ_DATA_MAX_VALUE) < lngDataSize)
                         {
-                            bytData = new byte[lngDataRemaining * 1000000];
-                            lngDataPointer = 1000000;
+                            bytData = new byte[lngOneSampleSize * DEF_READ_DATA_MAX_VALUE];
+                            lngDataPointer = DEF_READ_DATA_MAX_VALUE;
                         }
                         else
                         {
                             bytData = new byte[lngDataSize];
-                            lngDataPointer = lngDataSize / lngDataRemaining;
+                            lngDataPointer = lngDataSize / lngOneSampleSize;
                         }
 
                         if ((lngIndexWork + lngDataPointer) < glngMemoryStartPoint)
                         {
                             lngIndexWork += lngDataPointer;
-                            fs.Seek(lngDataRemaining * lngDataPointer, SeekOrigin.Current);
+                            fs.Seek(lngOneSampleSize * lngDataPointer, SeekOrigin.Current);
                             lngDataSize -= bytData.Length;
                             continue;
                         }
@@ -376,8 +376,8 @@ namespace RA3100FileConverterWPF
                             {
                                 lststrDataRaw.Clear();
                                 //１sample分
-                                byte[] tempBytdby = new byte[lngDataRemaining];
-                                Array.Copy(bytData, lngDataLength * lngDataRemaining, tempBytdby, 0, lngDataRemaining);
+                                byte[] bytOneSampleData = new byte[lngOneSampleSize];
+                                Array.Copy(bytData, lngDataLength * lngOneSampleSize, bytOneSampleData, 0, lngOneSampleSize);
 
                                 lststrDataRaw.Add(((lngIndexWork + lngDataLength) * dblUnitSec).ToString());
 
@@ -387,7 +387,7 @@ namespace RA3100FileConverterWPF
                                     writeBytes.AddRange(BitConverter.GetBytes((lngIndexWork + lngDataLength) * dblUnitSec / dblCoefMDF));
                                 }
 
-                                SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, intActiveChVal, sinfAry, bolMicFlag, bolInflowFlag, tempBytdby, ref lststrDataRaw, -1, false, -1, ref writeBytes, ref stChannelInfoSet);
+                                SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, intActiveChVal, sinfAry, bolStatusFlag, bolPPFlag, bytOneSampleData, ref lststrDataRaw, -1, false, -1, ref writeBytes, ref stChannelInfoSet);
                                 u64WriteRecords++;
 
                                 lststrDataOut.Add(string.Join(estrListSeparator[gintListSeparator], lststrDataRaw.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
@@ -396,15 +396,15 @@ namespace RA3100FileConverterWPF
 
                                 if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                                 {
-                                    if (1000000 < lststrDataOut.Count)
+                                    if (DEF_WRITE_DATA_MAX_VALUE < lststrDataOut.Count)
                                     {   //一定行数以上の場合ファイル追加
                                         bolReadFlag = false;
                                         bolWriteFlag = true;
                                         strUseFolder = Path.GetFileName(strOutputFolderPath);
                                         strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
-                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, 1000000).ToArray(), Encoding.UTF8);
-                                        lststrDataOut.RemoveRange(0, 1000000);
-                                        intFileMaxSize += 1000000;
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, DEF_WRITE_DATA_MAX_VALUE).ToArray(), Encoding.UTF8);
+                                        lststrDataOut.RemoveRange(0, DEF_WRITE_DATA_MAX_VALUE);
+                                        intFileMaxSize += DEF_WRITE_DATA_MAX_VALUE;
                                         bolReadFlag = true;
                                         bolWriteFlag = false;
                                         strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + @"\" + DEF_REC_DATA_FOLDER_NAME_MEMORY;
@@ -419,9 +419,9 @@ namespace RA3100FileConverterWPF
 
                                         strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString));
                                         //残り行数が新規ファイルで表示される最大行数を下回るまでデータ行格納
-                                        intProgressBarMaxCount = gintMaxSize - intFileMaxSize;
-                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, intProgressBarMaxCount).ToArray(), Encoding.UTF8);
-                                        lststrDataOut.RemoveRange(0, intProgressBarMaxCount);
+                                        intFileRemainCount = gintMaxSize - intFileMaxSize;
+                                        File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_MEMORY_CSV_FILE_NAME, intBlockNumber.ToString(), lngWorkIndex.ToString(strNumFillString))), lststrDataOut.GetRange(0, intFileRemainCount).ToArray(), Encoding.UTF8);
+                                        lststrDataOut.RemoveRange(0, intFileRemainCount);
                                         intFileMaxSize = 0;
                                         lngWorkIndex++;
 
@@ -455,10 +455,10 @@ namespace RA3100FileConverterWPF
                                         strUseFolder = Path.GetFileName(strOutputFolderPath);
                                         strUseFile = dtRow.TestName + string.Format(DEF_MEMORY_MDF4_FILE_NAME, intBlockNumber);
 
-                                        ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
-                                        Marshal.Copy(writeBytes.ToArray(), 0, ip, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
-                                        MDF4WriterAPI.WriteData(ip, writeBytes.Count, writeBlockSize);
-                                        Marshal.FreeCoTaskMem(ip);
+                                        intptrGlbMemAlloc = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
+                                        Marshal.Copy(writeBytes.ToArray(), 0, intptrGlbMemAlloc, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
+                                        MDF4WriterAPI.WriteData(intptrGlbMemAlloc, writeBytes.Count, writeBlockSize);
+                                        Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
                                         writeBytes.Clear();
                                         writeBytes.TrimExcess();
 
@@ -510,10 +510,10 @@ namespace RA3100FileConverterWPF
                         if (writeBytes.Count < writeBlockSize)
                             writeBlockSize = (uint)writeBytes.Count;
 
-                        ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
-                        Marshal.Copy(writeBytes.ToArray(), 0, ip, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
-                        MDF4WriterAPI.WriteData(ip, writeBytes.Count, writeBlockSize);
-                        Marshal.FreeCoTaskMem(ip);
+                        intptrGlbMemAlloc = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
+                        Marshal.Copy(writeBytes.ToArray(), 0, intptrGlbMemAlloc, Marshal.SizeOf(typeof(byte)) * writeBytes.Count);
+                        MDF4WriterAPI.WriteData(intptrGlbMemAlloc, writeBytes.Count, writeBlockSize);
+                        Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
                         writeBytes.Clear();
                         writeBytes.TrimExcess();
 
@@ -523,18 +523,18 @@ namespace RA3100FileConverterWPF
 
                         if (bolSyncExists)
                         {
-                            ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
-                            Marshal.StructureToPtr(stTimeSyncChannel, ip, false);
-                            MDF4WriterAPI.CreateCN(ip);
-                            Marshal.FreeCoTaskMem(ip);
+                            intptrGlbMemAlloc = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
+                            Marshal.StructureToPtr(stTimeSyncChannel, intptrGlbMemAlloc, false);
+                            MDF4WriterAPI.CreateCN(intptrGlbMemAlloc);
+                            Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
                         }
 
                         for (int i = 0; i < stChannelInfoSet.Length; ++i)
                         {
-                            ip = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
-                            Marshal.StructureToPtr(stChannelInfoSet[i], ip, false);
-                            MDF4WriterAPI.CreateCN(ip);
-                            Marshal.FreeCoTaskMem(ip);
+                            intptrGlbMemAlloc = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MDF4WriterAPI.stChannelInfo)));
+                            Marshal.StructureToPtr(stChannelInfoSet[i], intptrGlbMemAlloc, false);
+                            MDF4WriterAPI.CreateCN(intptrGlbMemAlloc);
+                            Marshal.FreeCoTaskMem(intptrGlbMemAlloc);
                         }
 
                         MDF4WriterAPI.SaveMDF4();

@@ -28,13 +28,13 @@ namespace RA3100FileConverterWPF
             SettingInfo[] psiSensor = new SettingInfo[DEF_SLOT_MAX_VALUE];  //チャンネル情報
             double dblExtSamplingVal = 0;                                   //外部サンプリング周期
             string strExtSamplingUnit = string.Empty;                       //外部サンプリング単位
-            string strInfoDateStart = string.Empty;                         //サンプリング時刻
-            double dblSpeedVal = 0;                                         //速度値
+            string strSamplingText = string.Empty;                          //サンプリング周期の表示文字列
+            double dblSamplingSecRatio = 0;                                 //秒換算の比率
             string[] strRecordInfo;                                         //記録情報リスト
             string[] strChInfo;                                             //各チャンネル情報リスト
             string[] strDataInfo;                                           //データ内容リスト
-            bool bolExtInfoFlag = false;                                    //外部サンプリング情報（絶対値とステップ値の判別）
-            bool bolTimeInfoFlag = false;                                   //別軸（時刻値の判別）
+            bool bolStatusFlag = false;                                     //ステータスフラグを出力するか
+            bool bolPPFlag = false;                                         //P-P値かどうか
             string strFileNameCount = string.Empty;                         //ファイル番号の書式設定
             int intCsvFileCount = 0;                                 //繰返し保存時の連番
             long lngOneSampleSize = 0;                                   //1サンプルのサイズ
@@ -51,7 +51,7 @@ namespace RA3100FileConverterWPF
             List<string> lststrCsvSaveData = new List<string>();            //保存用リスト
             List<string> lstSaveData = new List<string>();                  //保存対象出力リスト
             int intWorkCount = 0;                                            //作業用カウント
-            FileStream fileSteram = null;                                   //読み込みファイル
+            FileStream fsPrinterReader = null;                              //読み込みファイル
 
             List<MergeMemoryPoint> lstStartMemoryPoint = new List<MergeMemoryPoint>();  //印字メモリ情報リスト
             int intPrintingNoMerge = 0;                                     //印字履歴結合番号
@@ -85,16 +85,16 @@ namespace RA3100FileConverterWPF
             bolWriteFlag = false;
             strUseFolder = System.IO.Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_PRINTER;//ファイル使用状況を書き込み
             //外部サンプリング周期取得
-            GetSamplingCycleVal(dtRow.PrinterCycle, gintExtSamplingType, ref dblExtSamplingVal, ref strExtSamplingUnit, ref strInfoDateStart, ref dblSpeedVal);
+            GetSamplingCycleVal(dtRow.PrinterCycle, gintExtSamplingType, ref dblExtSamplingVal, ref strExtSamplingUnit, ref strSamplingText, ref dblSamplingSecRatio);
 
             //***記録情報ヘッダ読込***
-            strRecordInfo = GetRecordInfoHeader(dtRow.TestFolderPath, "PrinterMemory", dtRow.TestName, dtRow.TestDate, strInfoDateStart, ref strCalPrintingNo);
+            strRecordInfo = GetRecordInfoHeader(dtRow.TestFolderPath, "PrinterMemory", dtRow.TestName, dtRow.TestDate, strSamplingText, ref strCalPrintingNo);
 
             //***各チャンネルヘッダ読込***
             strChInfo = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, ref intActiveChVal, ref psiSensor);
 
             //***データ内容ヘッダ読込***
-            strDataInfo = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, psiSensor, dtRow.PrinterCycle, strExtSamplingUnit, ref bolExtInfoFlag, ref bolTimeInfoFlag,
+            strDataInfo = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, psiSensor, dtRow.PrinterCycle, strExtSamplingUnit, ref bolStatusFlag, ref bolPPFlag,
                                             ref intDataSize, ref intSamplingBitOffset, ref lstintAllChSize, ref lststrChInfo, ref lstintAllChLocation);
 
             //***1サンプル当たりのバイト数を取得しておく***
@@ -315,8 +315,8 @@ namespace RA3100FileConverterWPF
                 
                 //*****読み込み処理*****
                 //***ファイルオープン***
-                fileSteram = new FileStream(strPrintingFile, FileMode.Open, FileAccess.Read);//FileMode.Open：ファイルが存在していない場合はエラー発生する
-                lngSavePrinterSize = fileSteram.Length;
+                fsPrinterReader = new FileStream(strPrintingFile, FileMode.Open, FileAccess.Read);//FileMode.Open：ファイルが存在していない場合はエラー発生する
+                lngSavePrinterSize = fsPrinterReader.Length;
                 lngReadSize = lngSavePrinterSize / lngOneSampleSize;
 
                 //[1つのファイル・データを読み込む]
@@ -332,7 +332,7 @@ namespace RA3100FileConverterWPF
 
                             MDF4WriterAPI.CloseMDF4();
                         }
-                        fileSteram.Close();
+                        fsPrinterReader.Close();
                         return;     //押された場合は終了する
                     }
 
@@ -359,14 +359,14 @@ namespace RA3100FileConverterWPF
                     {//印字データ開始地点を超えていない場合
                         lngSaveCount += lngReadSize;               //読み飛ばしたサンプル数を処理済みにする
 
-                        fileSteram.Seek(lngOneSampleSize * lngReadSize, SeekOrigin.Current);//読み飛ばす分だけシークする
+                        fsPrinterReader.Seek(lngOneSampleSize * lngReadSize, SeekOrigin.Current);//読み飛ばす分だけシークする
 
                         lngSavePrinterSize = lngSavePrinterSize - bytReadAry.Length;//ファイルの残りサイズを減らす
                         continue;
                     }
 
                     //***1つのファイル開始位置をセット***
-                    fileSteram.Read(bytReadAry, 0, bytReadAry.Length);
+                    fsPrinterReader.Read(bytReadAry, 0, bytReadAry.Length);
 
                     lngSavePrinterSize = lngSavePrinterSize - bytReadAry.Length; //ファイルの残りサイズ（まだ読んでいないサイズ）を減らす
 
@@ -409,7 +409,7 @@ namespace RA3100FileConverterWPF
                             {
                                 //メモリ結合処理
                                 ExeMemoryMerge(cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), psiSensor,
-                                            strRecordInfo, strChInfo, strDataInfo, bolExtInfoFlag, bolTimeInfoFlag, strFileNameCount, ref intCsvFileCount, ref lngSaveData, ref lstSaveData, lstStartMemoryPoint[intPrintingNoMerge].number,
+                                            strRecordInfo, strChInfo, strDataInfo, bolStatusFlag, bolPPFlag, strFileNameCount, ref intCsvFileCount, ref lngSaveData, ref lstSaveData, lstStartMemoryPoint[intPrintingNoMerge].number,
                                             DEF_PRINTER_CSV_FILE_NAME, lstStartMemoryPoint[intPrintingNoMerge], ref decMemoryEndPoint, intDataSize, ref stChInfoAll, ref lstbytMdfWriteData, ref lngCycleCount, bolWriteSamplingInfo, ref intMdfWriteGet);
                                 intPrintingNoMerge++;
                             }
@@ -427,11 +427,11 @@ namespace RA3100FileConverterWPF
                             if (bolWriteSamplingInfo == true)
                             {
                                 //サンプリング時刻フォーマットは読み込んだ値をそのまま使う
-                                lstbytMdfWriteData.AddRange(BitConverter.GetBytes(((lngSaveCount + lngCount) * dblExtSamplingVal) / dblSpeedVal));
+                                lstbytMdfWriteData.AddRange(BitConverter.GetBytes(((lngSaveCount + lngCount) * dblExtSamplingVal) / dblSamplingSecRatio));
                             }
 
                             //配列の中から必要なデータを取得、ファイルの格納順番（センサ情報⇒データの順）に情報格納を行う
-                            SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, intActiveChVal, psiSensor, bolExtInfoFlag, bolTimeInfoFlag, bytDataAry, ref lststrCsvSaveData,
+                            SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_PRINTER, intActiveChVal, psiSensor, bolStatusFlag, bolPPFlag, bytDataAry, ref lststrCsvSaveData,
                                              gintTriggerInfoOpt, false, -1, ref lstbytMdfWriteData, ref stChInfoAll);
                             lngCycleCount++;
 
@@ -532,8 +532,8 @@ namespace RA3100FileConverterWPF
                 if (lstSaveData.Count == 0 && lstbytMdfWriteData.Count == 0)
                 {
                     //***メモリの読み込み終了***  FileStream閉じる
-                    if (fileSteram != null)
-                    {fileSteram.Close();}
+                    if (fsPrinterReader != null)
+                    {fsPrinterReader.Close();}
 
                     //***進捗バーに進捗を増やす***
                     pbvvViewData.ProBarNameValue++;
@@ -583,8 +583,8 @@ namespace RA3100FileConverterWPF
                 }
 
                 //***メモリの読み込み終了＞FileStream閉じる***
-                if (fileSteram != null)
-                { fileSteram.Close(); }
+                if (fsPrinterReader != null)
+                { fsPrinterReader.Close(); }
 
                 //***進捗バーに進捗を増やす***
                 pbvvViewData.ProBarNameValue++;
@@ -637,8 +637,8 @@ namespace RA3100FileConverterWPF
                 MDF4WriterAPI.CloseMDF4();
             }
             //*** FileStream閉じる***
-            if (fileSteram != null)
-                { fileSteram.Dispose(); }
+            if (fsPrinterReader != null)
+                { fsPrinterReader.Dispose(); }
         }
 
     }

@@ -34,17 +34,17 @@ namespace RA3100FileConverterWPF
             string strDataFileName = bolPrinter ? DEF_PRINTER_DATA_FILE_NAME : DEF_STORAGE_DATA_FILE_NAME;
             string strCsvFileName = bolPrinter ? DEF_PRINTER_CSV_FILE_NAME : DEF_STORAGE_CSV_FILE_NAME;
             string strMdf4FileName = bolPrinter ? DEF_PRINTER_MDF4_FILE_NAME : DEF_STORAGE_MDF4_FILE_NAME;
-            SettingInfo[] esiChInfoList = new SettingInfo[9];
+            SettingInfo[] esiChInfoList = new SettingInfo[DEF_SLOT_MAX_VALUE];
             double dblSamplingCycleVal = 0;
             string strSamplingCycleUnit = string.Empty;
             string strOutputFileFormatMethodVal = string.Empty;
             double dblOutputFileXFactor = 0;
-            string[] arrRecordInfoHeadder, arrChInfoData, arrDataInfoData;
-            bool bolUpSamplingCh7 = false, bolUpSamplingCh8 = false;
+            string[] arrRecordInfoHeader, arrChInfoData, arrDataInfoData;
+            bool bolStatusFlag = false, bolPPFlag = false;
             string strFileName2digit = string.Empty;
             int intFileNameNumber = 0;
 
-            long lngHeaderSize = 0, lngFileAllSize = 0, lngFileCurrentSize = 0, lngCycleNumber;
+            long lngOneSampleSize = 0, lngFileAllSize = 0, lngFileCurrentSize = 0;
             byte[] bteUseData;
             long lngFileCurrentNumber = 0;
             long lngDataCount = 0;
@@ -56,7 +56,7 @@ namespace RA3100FileConverterWPF
             int intLineVal = 0;
             FileStream fsFileData = null;
             string strChFactor = string.Empty;
-            int intListNumber = 0, intListLineVal = 0;
+            int intDataSize = 0, intSamplingBitOffset = 0;
             List<int> lstChSizeAy = new List<int>();
             List<string[]> lstChName_UnitAy = new List<string[]>();
             List<int[]> lstChTypeIndexAy = new List<int[]>();
@@ -69,9 +69,9 @@ namespace RA3100FileConverterWPF
             decimal dcmAdaptGain;
             uint uintBufferSizeMdf4 = 0;
 
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < DEF_SLOT_MAX_VALUE; i++)
             {
-                esiChInfoList[i] = new SettingInfo(4);
+                esiChInfoList[i] = new SettingInfo(DEF_CHANNEL_MAX_VALUE);
             }
 
             pbvvViewData.ProBarNameValue = pbvvViewData.ProBarNameValue + 1;
@@ -81,12 +81,12 @@ namespace RA3100FileConverterWPF
 
             strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + strDataFolderKey;
             GetSamplingCycleVal(intSamplingCycle, gintExtSamplingType, ref dblSamplingCycleVal, ref strSamplingCycleUnit, ref strOutputFileFormatMethodVal, ref dblOutputFileXFactor);
-            arrRecordInfoHeadder = GetRecordInfoHeader(dtRow.TestFolderPath, strDataFolderKey, dtRow.TestName, dtRow.TestDate, strOutputFileFormatMethodVal, ref strChFactor);
+            arrRecordInfoHeader = GetRecordInfoHeader(dtRow.TestFolderPath, strDataFolderKey, dtRow.TestName, dtRow.TestDate, strOutputFileFormatMethodVal, ref strChFactor);
             arrChInfoData = GetChInfoHeader(dtRow.TestFolderPath, strDataFolderKey, ref intActiveChVal, ref esiChInfoList);
-            arrDataInfoData = GetDataInfoHeader(dtRow.TestFolderPath, strDataFolderKey, esiChInfoList, intSamplingCycle, strSamplingCycleUnit, ref bolUpSamplingCh7, ref bolUpSamplingCh8, ref intListNumber, ref intListLineVal, ref lstChSizeAy, ref lstChName_UnitAy, ref lstChTypeIndexAy);
+            arrDataInfoData = GetDataInfoHeader(dtRow.TestFolderPath, strDataFolderKey, esiChInfoList, intSamplingCycle, strSamplingCycleUnit, ref bolStatusFlag, ref bolPPFlag, ref intDataSize, ref intSamplingBitOffset, ref lstChSizeAy, ref lstChName_UnitAy, ref lstChTypeIndexAy);
 
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
-            lngHeaderSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, strDataFolderKey, DEF_REC_DATA_INFO_FILE_NAME), strHeaderSection, "OneSampleSize", new UTF8Encoding(false)));
+            lngOneSampleSize = long.Parse(Utility.GetIniValueString(Path.Combine(dtRow.TestFolderPath, strDataFolderKey, DEF_REC_DATA_INFO_FILE_NAME), strHeaderSection, "OneSampleSize", new UTF8Encoding(false)));
             strFileName2digit = "D" + Utility.GetDigits(lngSampleCount / lngThinning / gintMaxSize);
 
             bolReadFlag = false;
@@ -99,7 +99,7 @@ namespace RA3100FileConverterWPF
                 strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                 if (gbolHeaderOutput == true)
                 {
-                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeader, System.Text.Encoding.UTF8);
                     File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
                     File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                 }
@@ -117,11 +117,11 @@ namespace RA3100FileConverterWPF
                 MDF4WriterAPI.CreateFH(string.Format("<FHcomment><TX>created</TX><tool_id>RA3100 FileConverter</tool_id><tool_vendor>MisaRen Company, Limited</tool_vendor><tool_version>{0}</tool_version></FHcomment>", strAppVersion));
                 MDF4WriterAPI.CreateHD("<HDcomment><TX></TX><common_properties><e name=\"author\"></e><e name=\"department\"></e><e name=\"project\"></e><e name=\"subject\"></e></common_properties></HDcomment>", (ulong)new DateTimeOffset(DateTime.Parse(dtRow.TestDate), TimeZoneInfo.Local.BaseUtcOffset).ToUnixTimeSeconds(), 1u);
                 MDF4WriterAPI.CreateDG();
-                MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strChFactor, intListNumber);
+                MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strChFactor, intDataSize);
                 mciChInfoAry = new MDF4WriterAPI.stChannelInfo[lstChSizeAy.Count];
 
                 lngCycleCnt = 0UL;
-                uintBufferSizeMdf4 = (uint)(intListNumber * (4194304 / intListNumber));
+                uintBufferSizeMdf4 = (uint)(intDataSize * (4194304 / intDataSize));
                 if (intSamplingCycle != 0x3F || gintExtSamplingType != (int)ExternalSampling.EnumExtSamplingNONE)
                 {
                     mciChInfo = new MDF4WriterAPI.stChannelInfo();
@@ -170,7 +170,7 @@ namespace RA3100FileConverterWPF
                     bolChInfoFlag = true;
                 }
 
-                intLineVal = intListLineVal;
+                intLineVal = intSamplingBitOffset;
             for (int i = 0; i < mciChInfoAry.Length; i++)
             {
                 mciChInfoAry[i].intCNType = 0;
@@ -279,8 +279,8 @@ namespace RA3100FileConverterWPF
                 fsFileData = new FileStream(strFindFile, FileMode.Open, FileAccess.Read);
 
                 lngFileCurrentSize = fsFileData.Length; //次使うサイズ
-                lngFileAllSize = lngFileCurrentSize / lngHeaderSize;
-                while (lngHeaderSize <= lngFileCurrentSize)
+                lngFileAllSize = lngFileCurrentSize / lngOneSampleSize;
+                while (lngOneSampleSize <= lngFileCurrentSize)
                 {
                     if (cToken.IsCancellationRequested)
                     {
@@ -298,22 +298,22 @@ namespace RA3100FileConverterWPF
                         break;
                     }
 
-                    if (((lngHeaderSize) * (1000000L)) < lngFileCurrentSize)
+                    if (((lngOneSampleSize) * (DEF_READ_DATA_MAX_VALUE)) < lngFileCurrentSize)
                     {
-                        bteUseData = new byte[(lngHeaderSize) * (1000000L)];
-                        lngFileAllSize = 1000000L;
+                        bteUseData = new byte[(lngOneSampleSize) * (DEF_READ_DATA_MAX_VALUE)];
+                        lngFileAllSize = DEF_READ_DATA_MAX_VALUE;
                     }
                     else
                     {
                         bteUseData = new byte[lngFileCurrentSize];
-                        lngFileAllSize = lngFileCurrentSize / lngHeaderSize; //次使うサイズ
+                        lngFileAllSize = lngFileCurrentSize / lngOneSampleSize; //次使うサイズ
                     }
 
                     if (lngFileCurrentNumber + lngFileAllSize < lngStartPoint) //順序注意
                     {
                         lngFileCurrentNumber = lngFileCurrentNumber + lngFileAllSize;
 
-                        fsFileData.Seek((lngHeaderSize) * (lngFileAllSize), SeekOrigin.Current);
+                        fsFileData.Seek((lngOneSampleSize) * (lngFileAllSize), SeekOrigin.Current);
                         lngFileCurrentSize = lngFileCurrentSize - bteUseData.Length;
                     }
                     else
@@ -343,8 +343,8 @@ namespace RA3100FileConverterWPF
                         {
                             lstUseData.Clear();
 
-                            bteOneSampleData = new byte[lngHeaderSize];
-                            Array.Copy(bteUseData, i * lngHeaderSize, bteOneSampleData, 0, lngHeaderSize);
+                            bteOneSampleData = new byte[lngOneSampleSize];
+                            Array.Copy(bteUseData, i * lngOneSampleSize, bteOneSampleData, 0, lngOneSampleSize);
                             lstUseData.Add(((lngFileCurrentNumber + i) * dblSamplingCycleVal).ToString());
 
                             if (bolChInfoFlag == true)
@@ -352,7 +352,7 @@ namespace RA3100FileConverterWPF
                                 lstMdf4DataValueAtLayer.AddRange(BitConverter.GetBytes((lngFileCurrentNumber + i) * dblSamplingCycleVal / dblOutputFileXFactor));
                             }
 
-                            SetAdConvertData(dtRow.TestFolderPath, strDataFolderKey, intActiveChVal, esiChInfoList, bolUpSamplingCh7, bolUpSamplingCh8, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
+                            SetAdConvertData(dtRow.TestFolderPath, strDataFolderKey, intActiveChVal, esiChInfoList, bolStatusFlag, bolPPFlag, bteOneSampleData, ref lstUseData, -1, false, -1, ref lstMdf4DataValueAtLayer, ref mciChInfoAry);
                             lngCycleCnt = lngCycleCnt + 1;
 
                             lstOneSampleData.Add(string.Join(estrListSeparator[gintListSeparator], lstUseData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
@@ -362,7 +362,7 @@ namespace RA3100FileConverterWPF
 
                             if (gintOutputFileFormat == (int)enumOutputFileFormat.CSV)
                             {
-                                if (1000000 < lstOneSampleData.Count)
+                                if (DEF_WRITE_DATA_MAX_VALUE < lstOneSampleData.Count)
                                 {
                                     bolReadFlag = false;
                                     bolWriteFlag = true;
@@ -379,7 +379,7 @@ namespace RA3100FileConverterWPF
                                         strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                                         if (gbolHeaderOutput == true)
                                         {
-                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                            File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeader, System.Text.Encoding.UTF8);
                                             File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
                                             File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                                         }
@@ -462,7 +462,7 @@ namespace RA3100FileConverterWPF
                             strUseFile = dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit));
                             if (gbolHeaderOutput == true)
                             {
-                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeadder, System.Text.Encoding.UTF8);
+                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrRecordInfoHeader, System.Text.Encoding.UTF8);
                                 File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrChInfoData, System.Text.Encoding.UTF8);
                                 File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strCsvFileName, intFileNameNumber.ToString(strFileName2digit))), arrDataInfoData, System.Text.Encoding.UTF8);
                             }

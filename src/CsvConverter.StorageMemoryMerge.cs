@@ -39,8 +39,8 @@ namespace RA3100FileConverterWPF
             //mdf4用
             string strTimeUnit = string.Empty;
             double dblTimeFactor = 0;
-            bool bolDigitalSignal = false;
-            bool bolAnalogSignal = false;
+            bool bolStatusFlag = false;
+            bool bolPPFlag = false;
             string[] strText;
             string[] strText2;
             string[] strText3;
@@ -64,9 +64,9 @@ namespace RA3100FileConverterWPF
             decimal decOldStorageTimeVal = (decimal)-1;
             string strMergeLogInfNumber = string.Empty;
             //mdf4用
-            int intPrinterDataIndex = 0;
-            int intPrinterDataIndex2 = 0;
-            List<int> lstPrinterDataType = new List<int>();
+            int intDataSize = 0;
+            int intSamplingBitOffset = 0;
+            List<int> lstintAllChSize = new List<int>();
             List<string[]> lstConvertDataFormatInfo = new List<string[]>();
             List<int[]> lstConvertDataRelationInfo = new List<int[]>();
             bool bolMdfSamplingMake = false;
@@ -92,7 +92,7 @@ namespace RA3100FileConverterWPF
             // 各ﾁｬﾝﾈﾙ情報の取得
             strText2 = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, ref intActiveChVal, ref esiSettingInfo);
             // 各ﾃﾞｰﾀ情報の取得
-            strText3 = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, esiSettingInfo, dtRow.StorageCycle, strUnit, ref bolDigitalSignal, ref bolAnalogSignal, ref intPrinterDataIndex, ref intPrinterDataIndex2, ref lstPrinterDataType, ref lstConvertDataFormatInfo, ref lstConvertDataRelationInfo);
+            strText3 = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, esiSettingInfo, dtRow.StorageCycle, strUnit, ref bolStatusFlag, ref bolPPFlag, ref intDataSize, ref intSamplingBitOffset, ref lstintAllChSize, ref lstConvertDataFormatInfo, ref lstConvertDataRelationInfo);
 
             // ファイルヘッダのバイト数情報を取得する
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
@@ -124,7 +124,7 @@ namespace RA3100FileConverterWPF
                     // ﾁｬﾝﾈﾙ名及び対応変数名出力
                     File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
                 }
-                stChannelInfArray = new MDF4WriterAPI.stChannelInfo[lstPrinterDataType.Count];
+                stChannelInfArray = new MDF4WriterAPI.stChannelInfo[lstintAllChSize.Count];
             }
             else
             {
@@ -140,11 +140,11 @@ namespace RA3100FileConverterWPF
                 // DG追加(FUNC7)
                 MDF4WriterAPI.CreateDG();
                 // CG追加(FUNC9)
-                MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strMergeLogInfNumber, intPrinterDataIndex);
-                stChannelInfArray = new MDF4WriterAPI.stChannelInfo[lstPrinterDataType.Count];
+                MDF4WriterAPI.CreateCG(dtRow.TestName, dtRow.TestName + "_RA3100_" + strMergeLogInfNumber, intDataSize);
+                stChannelInfArray = new MDF4WriterAPI.stChannelInfo[lstintAllChSize.Count];
                 ulngMdfTotalCnt = 0;
                 // 書き込みサイズの閾値に収まる1Recordのﾊﾞｲﾄ数の倍数を書き込みサイズとします。
-                uintWriteDataSize = (uint)(intPrinterDataIndex * (4194304 / intPrinterDataIndex));
+                uintWriteDataSize = (uint)(intDataSize * (4194304 / intDataSize));
 
                 // ｻﾝﾌﾟﾘﾝｸﾞ時間ﾁｬﾝﾈﾙ作成の判定
                 if (!(dtRow.StorageCycle == 0x3f && gintExtSamplingType == (int)ExternalSampling.EnumExtSamplingNONE))
@@ -199,15 +199,15 @@ namespace RA3100FileConverterWPF
                     // ﾁｬﾝﾈﾙﾃﾞｰﾀ作成
                     stChannelInfArray[x].intCNType = 0;
                     stChannelInfArray[x].intCNSyncType = 0;
-                    if (lstPrinterDataType[x] == 8)
+                    if (lstintAllChSize[x] == 8)
                     {
                         stChannelInfArray[x].intCNDataType = 4;
                     }
-                    else if (lstPrinterDataType[x] == 2)
+                    else if (lstintAllChSize[x] == 2)
                     {
                         stChannelInfArray[x].intCNDataType = 2;
                     }
-                    else if (lstPrinterDataType[x] == 1)
+                    else if (lstintAllChSize[x] == 1)
                     {
                         stChannelInfArray[x].intCNDataType = 0;
                     }
@@ -215,9 +215,9 @@ namespace RA3100FileConverterWPF
                     {
                         stChannelInfArray[x].intCNDataType = 0;
                     }
-                    stChannelInfArray[x].intCNBitOffset = intPrinterDataIndex2;
-                    intPrinterDataIndex2 += lstPrinterDataType[x];
-                    stChannelInfArray[x].intCNBitCount = lstPrinterDataType[x];
+                    stChannelInfArray[x].intCNBitOffset = intSamplingBitOffset;
+                    intSamplingBitOffset += lstintAllChSize[x];
+                    stChannelInfArray[x].intCNBitCount = lstintAllChSize[x];
                     stChannelInfArray[x].intCNFlags = 8;
                     stChannelInfArray[x].dblCNRangeMin = double.MaxValue;
                     stChannelInfArray[x].dblCNRangeMax = double.MinValue;
@@ -363,9 +363,9 @@ namespace RA3100FileConverterWPF
                                 while (intMergeMemoryDataPointer < lstMergeMemoryData.Count && lstMergeMemoryData[intMergeMemoryDataPointer].decStartPoint <= (decimal)((lngDataCnt + lngCount2) * dblSampling))
                                 {
                                     ExeMemoryMerge(cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag,
-                                                   ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), esiSettingInfo, strText, strText2, strText3, bolDigitalSignal,
-                                                   bolAnalogSignal, strFormat, ref intCount, ref lngMFileDataCnt, ref lstWriteData, lstMergeMemoryData[intMergeMemoryDataPointer].number, DEF_STORAGE_CSV_FILE_NAME, lstMergeMemoryData[intMergeMemoryDataPointer],
-                                                   ref decOldStorageTimeVal, intPrinterDataIndex,
+                                                   ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), esiSettingInfo, strText, strText2, strText3, bolStatusFlag,
+                                                   bolPPFlag, strFormat, ref intCount, ref lngMFileDataCnt, ref lstWriteData, lstMergeMemoryData[intMergeMemoryDataPointer].number, DEF_STORAGE_CSV_FILE_NAME, lstMergeMemoryData[intMergeMemoryDataPointer],
+                                                   ref decOldStorageTimeVal, intDataSize,
                                                    ref stChannelInfArray, ref lstStorageData, ref ulngMdfTotalCnt, bolMdfSamplingMake, ref uintWriteDataSize);
                                     intMergeMemoryDataPointer++;
                                 }
@@ -378,7 +378,7 @@ namespace RA3100FileConverterWPF
                                         // ｻﾝﾌﾟﾘﾝｸﾞ時間情報
                                         lstStorageData.AddRange(BitConverter.GetBytes((((lngDataCnt + lngCount2) * dblSampling) / dblTimeFactor)));
                                     }
-                                    SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, intActiveChVal, esiSettingInfo, bolDigitalSignal, bolAnalogSignal, bteOneData, ref lstOneData, gintTriggerInfoOpt, false, -1, ref lstStorageData, ref stChannelInfArray);
+                                    SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, intActiveChVal, esiSettingInfo, bolStatusFlag, bolPPFlag, bteOneData, ref lstOneData, gintTriggerInfoOpt, false, -1, ref lstStorageData, ref stChannelInfArray);
                                     ulngMdfTotalCnt++;
                                     // ﾘｽﾄ区切り文字の変更、小数点変更
                                     lstWriteData.Add(string.Join(estrListSeparator[gintListSeparator], lstOneData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
