@@ -32,7 +32,7 @@ namespace RA3100FileConverterWPF
         /// <param name="bolPPFlag">P-P格納データ存在フラグ</param>
         /// <param name="strFileDigits">出力ファイル名連番格納フォーマット</param>
         /// <param name="intFileNumber">出力ファイル最終連番</param>
-        /// <param name="intWriteCount">出力行数</param>
+        /// <param name="lngWriteCount">出力行数</param>
         /// <param name="lstWriteData">書込データ格納配列</param>
         /// <param name="strOutputFileName">出力ファイル名書式</param>
         private static void ExeMemoryMerge(
@@ -51,16 +51,16 @@ namespace RA3100FileConverterWPF
             bool bolPPFlag,
             string strFileDigits,
             ref int intFileNumber,
-            ref long intWriteCount,
+            ref long lngWriteCount,
             ref List<string> lstWriteData,
             int intStartMemoryNum,
             string strOutputFileName,
             CsvConverter.MergeMemoryPoint smpStartMemoryPoint,
-            ref decimal dblEndMemoryPoint,
+            ref decimal decEndMemoryPoint,
             int intM4OneSampleBytes,
             ref MDF4WriterAPI.stChannelInfo[] stM4ChInfo,
             ref List<byte> lstM4WriteData,
-            ref ulong uintM4WriteCount,
+            ref ulong ulngM4WriteCount,
             bool bolM4MasterFlag,
             ref uint uintM4BlockSize)
         {
@@ -76,8 +76,7 @@ namespace RA3100FileConverterWPF
             int intNumber = 0;
             FileStream fsMemoryReader = null;
             decimal decCalcPoint;
-            ProgressBarValView pbvTemp = pbvvViewData;
-            pbvTemp.ProBarNameValue += 1;
+            pbvvViewData.ProBarNameValue += 1;
             // 読込処理進捗開始
             bolReadFlag = true;
             bolWriteFlag = false;
@@ -184,7 +183,7 @@ namespace RA3100FileConverterWPF
                             {
                                 SetAdConvertData(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_MEMORY, intActiveChVal, setInfoAry, bolStatusFlag, bolPPFlag, byteOneSampleData, ref strTempWriteData, gintTriggerInfoOpt, true, 0, ref lstM4WriteData, ref stM4ChInfo);
                             }
-                            uintM4WriteCount++;
+                            ulngM4WriteCount++;
                             lstWriteData.Add(String.Join(estrListSeparator[gintListSeparator], strTempWriteData.Select(s => s.Replace(estrDecimalSymbol[0], estrDecimalSymbol[gintDecimalSymbol])).ToArray()));
 
                             lngCopyCount = (lngCounter + i + glngMemoryThinning);
@@ -211,22 +210,22 @@ namespace RA3100FileConverterWPF
                                     CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits));
                                     File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits))), lstWriteData.GetRange(0, DEF_WRITE_DATA_MAX_VALUE).ToArray(), System.Text.Encoding.UTF8);
                                     lstWriteData.RemoveRange(0, DEF_WRITE_DATA_MAX_VALUE);
-                                    intWriteCount += DEF_WRITE_DATA_MAX_VALUE;
+                                    lngWriteCount += DEF_WRITE_DATA_MAX_VALUE;
                                     bolReadFlag = true;
                                     bolWriteFlag = false;
                                     CsvConverter.strUseFolder = Path.GetFileName(dtRow.TestFolderPath) + "\\" + DEF_REC_DATA_FOLDER_NAME_MEMORY;
                                 }
-                                if (gintMaxSize < intWriteCount + lstWriteData.Count)
+                                if (gintMaxSize < lngWriteCount + lstWriteData.Count)
                                 {
                                     // 出力
                                     bolReadFlag = false;
                                     bolWriteFlag = true;
                                     CsvConverter.strUseFolder = Path.GetFileName(strOutputFolderPath);
                                     CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits));
-                                    intNumber = gintMaxSize - (int)intWriteCount;
+                                    intNumber = gintMaxSize - (int)lngWriteCount;
                                     File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits))), lstWriteData.GetRange(0, intNumber).ToArray(), System.Text.Encoding.UTF8);
                                     lstWriteData.RemoveRange(0, intNumber);
-                                    intWriteCount = 0;
+                                    lngWriteCount = 0;
                                     // 書込ファイル数を増やす
                                     intFileNumber++;
                                     CsvConverter.strUseFile = dtRow.TestName + string.Format(strOutputFileName, intFileNumber.ToString(strFileDigits));
@@ -263,7 +262,7 @@ namespace RA3100FileConverterWPF
                                     System.Runtime.InteropServices.Marshal.FreeCoTaskMem(unmanagedPointer);
                                     lstM4WriteData.Clear();
                                     lstM4WriteData.TrimExcess();
-                                    MDF4WriterAPI.SetCGCycleCount(uintM4WriteCount);
+                                    MDF4WriterAPI.SetCGCycleCount(ulngM4WriteCount);
                                     lstWriteData.Clear();
                                     lstWriteData.TrimExcess();
 
@@ -287,14 +286,13 @@ namespace RA3100FileConverterWPF
                     lngCounter += lngSamplingCount;
                 }
             }
-            dblEndMemoryPoint = smpStartMemoryPoint.decEndPoint;
+            decEndMemoryPoint = smpStartMemoryPoint.decEndPoint;
             // メモリーデータ処理進捗終了
             if (fsMemoryReader != null)
             {
                 fsMemoryReader.Close();
             }
-            pbvTemp = pbvvViewData;
-            pbvTemp.ProBarNameValue += 1;
+            pbvvViewData.ProBarNameValue += 1;
             if (fsMemoryReader != null)
             {
                 fsMemoryReader.Dispose();
@@ -371,7 +369,7 @@ namespace RA3100FileConverterWPF
                 if (intNum != dtRow.MemoryStartBlockNo - 2)
                 {
                     smpMergeMemoryPoint = new MergeMemoryPoint();
-                    smpMergeMemoryPoint.number = intNum;
+                    smpMergeMemoryPoint.intBlockIndex = intNum;
                     smpMergeMemoryPoint.dblCyclePS = dblCyclePS;
                     smpMergeMemoryPoint.dblCycleM = dblCycleM;
                     smpMergeMemoryPoint.dblSecRatioPS = dblSecSamplePS;
@@ -492,15 +490,15 @@ namespace RA3100FileConverterWPF
             strTempHeader.Add("Name," +
                 Utility.GetIniValueString(
                     Path.Combine(strDataFolderPath, DEF_REC_INFO_FILE_NAME),
-                    "ComputerName",
-                    "ComputerName",
+                    DEF_REC_INFO_SECSION_COMPUTERNAME,
+                    DEF_REC_INFO_KEY_COMPUTERNAME,
                     new System.Text.UTF8Encoding(false)
                 ));
             strTempHeader.Add("S/N," +
                 Utility.GetIniValueString(
                     Path.Combine(strDataFolderPath, DEF_REC_INFO_FILE_NAME),
-                    "SerialNumber",
-                    "SerialNumber",
+                    DEF_REC_INFO_SECSION_SERIALNUMBER,
+                    DEF_REC_INFO_KEY_SERIALNUMBER,
                     new System.Text.UTF8Encoding(false)
                 ));
             strTempHeader.Add("Version," +

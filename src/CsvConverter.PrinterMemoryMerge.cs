@@ -409,7 +409,7 @@ namespace RA3100FileConverterWPF
                             {
                                 //メモリ結合処理
                                 ExeMemoryMerge(cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag, ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), psiSensor,
-                                            strRecordInfo, strChInfo, strDataInfo, bolStatusFlag, bolPPFlag, strFileNameCount, ref intCsvFileCount, ref lngSaveData, ref lstSaveData, lstStartMemoryPoint[intPrintingNoMerge].number,
+                                            strRecordInfo, strChInfo, strDataInfo, bolStatusFlag, bolPPFlag, strFileNameCount, ref intCsvFileCount, ref lngSaveData, ref lstSaveData, lstStartMemoryPoint[intPrintingNoMerge].intBlockIndex,
                                             DEF_PRINTER_CSV_FILE_NAME, lstStartMemoryPoint[intPrintingNoMerge], ref decMemoryEndPoint, intDataSize, ref stChInfoAll, ref lstbytMdfWriteData, ref lngCycleCount, bolWriteSamplingInfo, ref intMdfWriteGet);
                                 intPrintingNoMerge++;
                             }

@@ -41,9 +41,9 @@ namespace RA3100FileConverterWPF
             double dblTimeFactor = 0;
             bool bolStatusFlag = false;
             bool bolPPFlag = false;
-            string[] strText;
-            string[] strText2;
-            string[] strText3;
+            string[] strRecordInfo;
+            string[] strChInfo;
+            string[] strDataInfo;
             string strFormat = string.Empty;
             int intCount = 0;
             long lngOneSampleSize = 0;
@@ -88,11 +88,11 @@ namespace RA3100FileConverterWPF
             // サンプリング周期情報の取得
             GetSamplingCycleVal(dtRow.StorageCycle, gintExtSamplingType, ref dblSampling, ref strUnit, ref strTimeUnit, ref dblTimeFactor);
             // 記録情報ﾍｯﾀﾞの取得
-            strText = GetRecordInfoHeader(dtRow.TestFolderPath, "StorageMemory", dtRow.TestName, dtRow.TestDate, strTimeUnit, ref strMergeLogInfNumber);
+            strRecordInfo = GetRecordInfoHeader(dtRow.TestFolderPath, "StorageMemory", dtRow.TestName, dtRow.TestDate, strTimeUnit, ref strMergeLogInfNumber);
             // 各ﾁｬﾝﾈﾙ情報の取得
-            strText2 = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, ref intActiveChVal, ref esiSettingInfo);
+            strChInfo = GetChInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, ref intActiveChVal, ref esiSettingInfo);
             // 各ﾃﾞｰﾀ情報の取得
-            strText3 = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, esiSettingInfo, dtRow.StorageCycle, strUnit, ref bolStatusFlag, ref bolPPFlag, ref intDataSize, ref intSamplingBitOffset, ref lstintAllChSize, ref lstConvertDataFormatInfo, ref lstConvertDataRelationInfo);
+            strDataInfo = GetDataInfoHeader(dtRow.TestFolderPath, DEF_REC_DATA_FOLDER_NAME_STORAGE, esiSettingInfo, dtRow.StorageCycle, strUnit, ref bolStatusFlag, ref bolPPFlag, ref intDataSize, ref intSamplingBitOffset, ref lstintAllChSize, ref lstConvertDataFormatInfo, ref lstConvertDataRelationInfo);
 
             // ファイルヘッダのバイト数情報を取得する
             strUseFile = DEF_REC_DATA_INFO_FILE_NAME;
@@ -115,14 +115,14 @@ namespace RA3100FileConverterWPF
                 if (gbolHeaderOutput)
                 {
                     // ﾍｯﾀﾞ出力
-                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText, Encoding.UTF8);
-                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText2, Encoding.UTF8);
-                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strRecordInfo, Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strChInfo, Encoding.UTF8);
+                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                 }
                 else
                 {
                     // ﾁｬﾝﾈﾙ名及び対応変数名出力
-                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                 }
                 stChannelInfArray = new MDF4WriterAPI.stChannelInfo[lstintAllChSize.Count];
             }
@@ -236,7 +236,7 @@ namespace RA3100FileConverterWPF
                     }
                     else
                     {
-                        stChannelInfArray[x].chCNTXComment = strText2[1 + (lstConvertDataRelationInfo[x][0] * 4) + lstConvertDataRelationInfo[x][1]];
+                        stChannelInfArray[x].chCNTXComment = strChInfo[1 + (lstConvertDataRelationInfo[x][0] * 4) + lstConvertDataRelationInfo[x][1]];
                         stChannelInfArray[x].dblCCRangeMin = double.MaxValue;
                         stChannelInfArray[x].dblCCRangeMax = double.MinValue;
                         if (esiSettingInfo[lstConvertDataRelationInfo[x][0]].intChModuleType == (int)enumModuleNameID.RA30_108)
@@ -363,8 +363,8 @@ namespace RA3100FileConverterWPF
                                 while (intMergeMemoryDataPointer < lstMergeMemoryData.Count && lstMergeMemoryData[intMergeMemoryDataPointer].decStartPoint <= (decimal)((lngDataCnt + lngCount2) * dblSampling))
                                 {
                                     ExeMemoryMerge(cToken, pbvvViewData, dtRow, ref bolReadFlag, ref bolWriteFlag,
-                                                   ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), esiSettingInfo, strText, strText2, strText3, bolStatusFlag,
-                                                   bolPPFlag, strFormat, ref intCount, ref lngMFileDataCnt, ref lstWriteData, lstMergeMemoryData[intMergeMemoryDataPointer].number, DEF_STORAGE_CSV_FILE_NAME, lstMergeMemoryData[intMergeMemoryDataPointer],
+                                                   ref intActiveChVal, Path.Combine(gstrSaveFolderPath, dtRow.CsvSubFolderName), esiSettingInfo, strRecordInfo, strChInfo, strDataInfo, bolStatusFlag,
+                                                   bolPPFlag, strFormat, ref intCount, ref lngMFileDataCnt, ref lstWriteData, lstMergeMemoryData[intMergeMemoryDataPointer].intBlockIndex, DEF_STORAGE_CSV_FILE_NAME, lstMergeMemoryData[intMergeMemoryDataPointer],
                                                    ref decOldStorageTimeVal, intDataSize,
                                                    ref stChannelInfArray, ref lstStorageData, ref ulngMdfTotalCnt, bolMdfSamplingMake, ref uintWriteDataSize);
                                     intMergeMemoryDataPointer++;
@@ -406,14 +406,14 @@ namespace RA3100FileConverterWPF
                                             // ﾍｯﾀﾞ出力
                                             if (gbolHeaderOutput)
                                             {
-                                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText, Encoding.UTF8);
-                                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText2, Encoding.UTF8);
-                                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strRecordInfo, Encoding.UTF8);
+                                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strChInfo, Encoding.UTF8);
+                                                File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                                             }
                                             else
                                             {
                                                 // ﾁｬﾝﾈﾙ名及び対応変数名出力
-                                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                                                File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                                             }
                                         }
                                         File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), lstWriteData.ToArray(), Encoding.UTF8);
@@ -487,14 +487,14 @@ namespace RA3100FileConverterWPF
                                 // ﾍｯﾀﾞ出力
                                 if (gbolHeaderOutput)
                                 {
-                                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText, Encoding.UTF8);
-                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText2, Encoding.UTF8);
-                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strRecordInfo, Encoding.UTF8);
+                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strChInfo, Encoding.UTF8);
+                                    File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                                 }
                                 else
                                 {
                                     // ﾁｬﾝﾈﾙ名及び対応変数名出力
-                                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strText3, Encoding.UTF8);
+                                    File.WriteAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), strDataInfo, Encoding.UTF8);
                                 }
                             }
                             File.AppendAllLines(Path.Combine(strOutputFolderPath, dtRow.TestName + string.Format(DEF_STORAGE_CSV_FILE_NAME, intCount.ToString(strFormat))), lstWriteData.ToArray(), Encoding.UTF8);

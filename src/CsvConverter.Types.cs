@@ -267,9 +267,9 @@ namespace RA3100FileConverterWPF
             public decimal decEndPointSP;
 
             ///<summary>
-            ///モジュールステータス
+            ///メモリブロック番号(0始まり)
             ///</summary>
-            public int number;
+            public int intBlockIndex;
         }
 
         /// <summary>
