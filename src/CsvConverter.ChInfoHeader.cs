@@ -36,7 +36,7 @@ namespace RA3100FileConverterWPF
                 setInfoAry[i - 1].intChModuleType = intModuleID;
                 switch (intModuleID)
                 {
-                    case 1:     //RA30-101
+                    case (int)enumModuleNameID.RA30_101:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -46,7 +46,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_101(strDataFolderPath, i, enumModuleNameID.RA30_101.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 2:     //RA30-102
+                    case (int)enumModuleNameID.RA30_102:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -56,7 +56,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_102(strDataFolderPath, i, enumModuleNameID.RA30_102.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 3:     //RA30-103
+                    case (int)enumModuleNameID.RA30_103:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -66,7 +66,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_103(strDataFolderPath, i, enumModuleNameID.RA30_103.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 4:     //RA30-104
+                    case (int)enumModuleNameID.RA30_104:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -76,7 +76,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_104(strDataFolderPath, i, enumModuleNameID.RA30_104.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 5:     //RA30-105
+                    case (int)enumModuleNameID.RA30_105:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -86,7 +86,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_105(strDataFolderPath, i, enumModuleNameID.RA30_105.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 6:     //RA30-106
+                    case (int)enumModuleNameID.RA30_106:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -96,7 +96,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_106(strDataFolderPath, i, enumModuleNameID.RA30_106.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 7:     //RA30-107
+                    case (int)enumModuleNameID.RA30_107:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -106,7 +106,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_107(strDataFolderPath, i, enumModuleNameID.RA30_107.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 8:     //RA30-108
+                    case (int)enumModuleNameID.RA30_108:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -116,7 +116,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_108(strDataFolderPath, i, enumModuleNameID.RA30_108.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 9:     //RA30-109
+                    case (int)enumModuleNameID.RA30_109:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -126,7 +126,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_109(strDataFolderPath, i, enumModuleNameID.RA30_109.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 12:     //RA30-112
+                    case (int)enumModuleNameID.RA30_112:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,
@@ -136,7 +136,7 @@ namespace RA3100FileConverterWPF
                         items.AddRange(GetChInfoHeaderRA30_112(strDataFolderPath, i, enumModuleNameID.RA30_112.ToString().Replace("_", "-"), intActiveCh, ref intActiveChVal, ref setInfoAry[i - 1]));
                         break;
 
-                    case 13:     //RA30-113
+                    case (int)enumModuleNameID.RA30_113:
                         int.TryParse(Utility.GetIniValueString(Path.Combine(strDataFolderPath, DEF_REC_MODULE_PARAM_INFO_FILE_NAME),
                                                             "Slot" + i.ToString(),
                                                             DEF_REC_MODULE_PARAM_INFO_KEY_ACTIVECH,

@@ -207,15 +207,15 @@ namespace RA3100FileConverterWPF
 
                         switch (setInfoAry[intSlotCount].intChModuleType)
                         {
-                            case 1:
-                            case 2:
-                            case 3:
-                            case 4:
-                            case 6:
-                            case 7:
-                            case 8:
-                            case 9:
-                            case 13:
+                            case (int)enumModuleNameID.RA30_101:
+                            case (int)enumModuleNameID.RA30_102:
+                            case (int)enumModuleNameID.RA30_103:
+                            case (int)enumModuleNameID.RA30_104:
+                            case (int)enumModuleNameID.RA30_106:
+                            case (int)enumModuleNameID.RA30_107:
+                            case (int)enumModuleNameID.RA30_108:
+                            case (int)enumModuleNameID.RA30_109:
+                            case (int)enumModuleNameID.RA30_113:
                                 // P-P値なら
                                 if (bolPPFlag == true)
                                 {
@@ -252,7 +252,7 @@ namespace RA3100FileConverterWPF
                                     continue;
                                 }
 
-                            case 5:
+                            case (int)enumModuleNameID.RA30_105:
                                 // P-P値なら
                                 if (bolPPFlag == true)
                                 {
