@@ -24,7 +24,7 @@ namespace RA3100FileConverterWPF
                    strRA30_101Coupling1, strRA30_101Coupling2,
                    strRA30_101LPF1, strRA30_101LPF2,
                    strRA30_101AAF1, strRA30_101AAF2;
-            string strWriteCh1InfoVal = string.Empty; //書き込む前のチャンネル情報
+            string strChName = string.Empty; //書き込む前のチャンネル情報
             bool blTemp = false;
 
             chInfoVal = CsvConverter.GetConvert2IntToOnOff(intActiveCh, ref intActiveChVal, ref setInfo);
@@ -81,7 +81,7 @@ namespace RA3100FileConverterWPF
                     strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
                     /*設定に使用した1番目のレコーダーの機能変換に対応するスロット番号 と使用モジュール基準のチャンネル数は -1 する*/
-                    strWriteCh1InfoVal = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
+                    strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
                                                                                            DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME),
                                                                               "Slot" + (intSlotNum - 1).ToString(),
                                                                               "Name" + (intChNum - 1).ToString(),
@@ -113,7 +113,7 @@ namespace RA3100FileConverterWPF
 
                     /*Csvファイルのよって生成されたファイルが開けないバグ回避*/
                     //chName[0~3] から'例strWriteCh1InfoVal'を格納します
-                    setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strWriteCh1InfoVal);
+                    setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strChName);
 
                     if (strConvWaveInvVal.Equals(string.Empty) || !bool.TryParse(strConvWaveInvVal, out blTemp))
                     {
@@ -128,7 +128,7 @@ namespace RA3100FileConverterWPF
                     /* GUIのチャンネル情報から確認する場合*/
                     string strWriteChInfoVal = string.Format(DEF_CHANNEL_ITEM_NAME, intSlotNum.ToString(), intChNum.ToString()) + ",";
                     strWriteChInfoVal = strWriteChInfoVal + strModuleType + ",";
-                    strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strWriteCh1InfoVal) + ",";
+                    strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strChName) + ",";
                     strWriteChInfoVal = strWriteChInfoVal + chInfoVal[intChNum - 1] + ",";
 
                     if (strConvTypeVal.Equals("0"))
@@ -196,7 +196,7 @@ namespace RA3100FileConverterWPF
                    strRA30_102Coupling1, strRA30_102Coupling2, strRA30_102Coupling3, strRA30_102Coupling4,
                    strRA30_102LPF1, strRA30_102LPF2, strRA30_102LPF3, strRA30_102LPF4;
 
-            string strWriteCh1InfoVal = string.Empty; //書き込む前のチャンネル情報
+            string strChName = string.Empty; //書き込む前のチャンネル情報
 
             bool blTemp = false;
 
@@ -268,7 +268,7 @@ namespace RA3100FileConverterWPF
                 strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
                 /*設定に使用した1番目のレコーダーの機能変換に対応するスロット番号 と使用モジュール基準のチャンネル数は -1 する*/
-                strWriteCh1InfoVal = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
+                strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
                                                                                        DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME),
                                                                           "Slot" + (intSlotNum - 1).ToString(),
                                                                           "Name" + (intChNum - 1).ToString(),
@@ -296,7 +296,7 @@ namespace RA3100FileConverterWPF
 
                 /*Csvファイルのよって生成されたファイルが開けないバグ回避*/
                 //chName[0~3] から'例strWriteCh1InfoVal'を格納します
-                setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strWriteCh1InfoVal);
+                setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strChName);
 
                 if (strConvWaveInvVal.Equals(string.Empty) || !bool.TryParse(strConvWaveInvVal, out blTemp))
                 {
@@ -311,7 +311,7 @@ namespace RA3100FileConverterWPF
                 /* GUIのチャンネル情報から確認する場合*/
                 string strWriteChInfoVal = string.Format(DEF_CHANNEL_ITEM_NAME, intSlotNum.ToString(), intChNum.ToString()) + ",";
                 strWriteChInfoVal = strWriteChInfoVal + strModuleType + ",";
-                strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strWriteCh1InfoVal) + ",";
+                strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strChName) + ",";
                 strWriteChInfoVal = strWriteChInfoVal + chInfoVal[intChNum - 1] + ",";
 
                 if (strConvTypeVal.Equals("0"))
@@ -393,7 +393,7 @@ namespace RA3100FileConverterWPF
             string strRA30_103Range1, strRA30_103Range2,
                    strRA30_103Coupling1, strRA30_103Coupling2,
                    strRA30_103LPF1, strRA30_103LPF2;
-            string strWriteCh1InfoVal = string.Empty; //書き込む前のチャンネル情報
+            string strChName = string.Empty; //書き込む前のチャンネル情報
             bool blTemp = false;
 
             chInfoVal = CsvConverter.GetConvert2IntToOnOff(intActiveCh, ref intActiveChVal, ref setInfo);
@@ -440,7 +440,7 @@ namespace RA3100FileConverterWPF
                     strUseFile = DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME;
 
                     /*設定に使用した1番目のレコーダーの機能変換に対応するスロット番号 と使用モジュール基準のチャンネル数は -1 する*/
-                    strWriteCh1InfoVal = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
+                    strChName = Utility.GetIniValueString(Path.Combine(strDataFolderPath,
                                                                                            DEF_REC_GUI_MODULE_PARAM_INFO_FILE_NAME),
                                                                               "Slot" + (intSlotNum - 1).ToString(),
                                                                               "Name" + (intChNum - 1).ToString(),
@@ -468,7 +468,7 @@ namespace RA3100FileConverterWPF
 
                     /*Csvファイルのよって生成されたファイルが開けないバグ回避*/
                     //chName[0~3] から'例strWriteCh1InfoVal'を格納します
-                    setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strWriteCh1InfoVal);
+                    setInfo.strChNameAry[intChNum - 1] = CsvConverter.SetSpecialStringReplace(strChName);
 
                     if (strConvWaveInvVal.Equals(string.Empty) || !bool.TryParse(strConvWaveInvVal, out blTemp))
                     {
@@ -483,7 +483,7 @@ namespace RA3100FileConverterWPF
                     /* GUIのチャンネル情報から確認する場合*/
                     string strWriteChInfoVal = string.Format(DEF_CHANNEL_ITEM_NAME, intSlotNum.ToString(), intChNum.ToString()) + ",";
                     strWriteChInfoVal = strWriteChInfoVal + strModuleType + ",";
-                    strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strWriteCh1InfoVal) + ",";
+                    strWriteChInfoVal = strWriteChInfoVal + SetSpecialStringReplace(strChName) + ",";
                     strWriteChInfoVal = strWriteChInfoVal + chInfoVal[intChNum - 1] + ",";
 
                     if (strConvTypeVal.Equals("0"))

@@ -182,7 +182,7 @@ namespace RA3100FileConverterWPF
 
                     if (dtRow.PrinterCycle == 63)
                     {
-                        stChInfo_Smplng_work.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType] + "";
+                        stChInfo_Smplng_work.chCNTXName = estrExtSamplingSignalName[gintExtSamplingType];
                         stChInfo_Smplng_work.chCNTXUnit = strExtSamplingUnit;
                     }
                     else

@@ -358,7 +358,7 @@ namespace RA3100FileConverterWPF
                             {
                                 lstOneData.Clear();
                                 bteOneData = new byte[lngOneSampleSize];
-                                Array.Copy(bteFileData, ((lngCount2 + 0) * lngOneSampleSize), bteOneData, ((long)0), lngOneSampleSize);
+                                Array.Copy(bteFileData, lngCount2 * lngOneSampleSize, bteOneData, 0, lngOneSampleSize);
                                 // ﾏｰｼﾞﾃﾞｰﾀ挿入
                                 while (intMergeMemoryDataPointer < lstMergeMemoryData.Count && lstMergeMemoryData[intMergeMemoryDataPointer].decStartPoint <= (decimal)((lngDataCnt + lngCount2) * dblSampling))
                                 {
