@@ -66,7 +66,7 @@ namespace RA3100FileConverterWPF
                 gintDecimalSymbol = Properties.Settings.Default.DECIMAL_SYMBOL;
                 gbolHeaderOutput = Properties.Settings.Default.HEADER_OUTPUT_FLAG;
 
-                //「Excel」選択時は以下設定を無条件にする
+                //「MDF4」選択時は以下設定を無条件にする
                 if (gintOutputFileFormat == (int)enumOutputFileFormat.MDF4)
                 {
                     gintListSeparator = (int)enumListSeparator.Tab;   //「タブ」
